@@ -80,7 +80,7 @@ namespace Gestao.Licensing
                     statusText = "Valid";
                     // Math.Min(16, 64) is always 16, so the result is 16 of the 64 hex characters,
                     // which is 64 bits of the hash.
-                    return Convert.ToHexString(hash).ToLowerInvariant().Substring(0, Math.Min(16, 64));
+                    return BitConverter.ToString(hash).Replace("-", "").ToLowerInvariant().Substring(0, Math.Min(16, 64));
                 }
             }
             catch { return ""; }

@@ -37,7 +37,7 @@ namespace Gestao.Licensing
                 {
                     if (!File.Exists(KeyFilePath))
                     {
-                        LicensingLogger.Error($"Arquivo de chave não encontrado: {KeyFilePath}", category: "CRITICAL_SECURITY");
+                        LicensingLogger.Error($"Arquivo de chave não encontrado: {KeyFilePath}", operation: "CRITICAL_SECURITY");
                         throw new FileNotFoundException("Arquivo de chave de validação não encontrado. Execute o instalador/setup novamente.", KeyFilePath);
                     }
 

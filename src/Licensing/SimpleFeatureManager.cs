@@ -211,7 +211,7 @@ namespace Gestao.Licensing
         {
             var enabled = new List<Feature>();
 
-            foreach (Feature feature in Enum.GetValues<Feature>())
+            foreach (Feature feature in (Feature[])Enum.GetValues(typeof(Feature)))
             {
                 if (IsFeatureEnabled(feature))
                 {
@@ -227,7 +227,7 @@ namespace Gestao.Licensing
         /// </summary>
         public static List<Feature> GetDisabledFeatures()
         {
-            var allFeatures = Enum.GetValues<Feature>().ToList();
+            var allFeatures = ((Feature[])Enum.GetValues(typeof(Feature))).ToList();
             var enabledFeatures = GetEnabledFeatures();
             
             return allFeatures.Except(enabledFeatures).ToList();

@@ -12,9 +12,9 @@ public partial class CertificadoPadrao
 
     public string? Tag { get; set; }
 
-    public DateOnly? DataEsmissao { get; set; }
+    public DateTime? DataEsmissao { get; set; }
 
-    public DateOnly? ProxCalibracacao { get; set; }
+    public DateTime? ProxCalibracacao { get; set; }
 
     public string? Laboratorio { get; set; }
 

@@ -16,9 +16,9 @@ public partial class Grd
     /// Issue and receipt dates are nullable DateOnly, so a transmittal not yet received has no
     /// RecebidoData.
     /// </summary>
-    public DateOnly? DtEmissao { get; set; }
+    public DateTime? DtEmissao { get; set; }
 
-    public DateOnly? RecebidoData { get; set; }
+    public DateTime? RecebidoData { get; set; }
 
     public string? CaminhoPdf { get; set; }
 

@@ -91,7 +91,7 @@ public partial class Nr13CertificadoManometro
     /// The only typed date field here; every other value is a string, so it must be parsed before
     /// any math.
     /// </summary>
-    public DateOnly? DataEmissao { get; set; }
+    public DateTime? DataEmissao { get; set; }
 
     /// <summary>
     /// Uncertainty, coverage factor and effective degrees of freedom for each of the five points;

@@ -57,14 +57,14 @@ public partial class Nr13CertificadoPsv
 
     public string? Lacre { get; set; }
 
-    public DateOnly? DataEmissao { get; set; }
+    public DateTime? DataEmissao { get; set; }
 
     public string? Laboratorio { get; set; }
 
     /// <summary>
     /// DateOnly, so it has no time part; the test start hours are kept as separate strings.
     /// </summary>
-    public DateOnly? DataCalibracao { get; set; }
+    public DateTime? DataCalibracao { get; set; }
 
     public virtual Nr13Psv? IdPsvNavigation { get; set; }
 }

@@ -9,7 +9,7 @@ public partial class Nr13InspecaoInterno
     /// <summary>
     /// Typed DateOnly here, while the external inspection stores its date as a string.
     /// </summary>
-    public DateOnly? DataInspecao { get; set; }
+    public DateTime? DataInspecao { get; set; }
 
     public string? AspectoFisico { get; set; }
 

@@ -28,11 +28,11 @@ public partial class Nr13InspecaoSeguranca
     /// Separate next-date fields for the two inspection kinds, both nullable, so either can stay
     /// unset on its own.
     /// </summary>
-    public DateOnly? DtProximaInspecaoVi { get; set; }
+    public DateTime? DtProximaInspecaoVi { get; set; }
 
-    public DateOnly? DtProximaInspecaoVe { get; set; }
+    public DateTime? DtProximaInspecaoVe { get; set; }
 
-    public DateOnly? DtEmissao { get; set; }
+    public DateTime? DtEmissao { get; set; }
 
     /// <summary>
     /// Flags kept as free text, with no type restricting the values they hold.
@@ -43,9 +43,9 @@ public partial class Nr13InspecaoSeguranca
 
     public string? FeitoTh { get; set; }
 
-    public DateOnly? DtInspecaoInicial { get; set; }
+    public DateTime? DtInspecaoInicial { get; set; }
 
-    public DateOnly? DtInspecaoFinal { get; set; }
+    public DateTime? DtInspecaoFinal { get; set; }
 
     public string? TipoInspecao { get; set; }
 

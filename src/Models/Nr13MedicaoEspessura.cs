@@ -74,7 +74,7 @@ public partial class Nr13MedicaoEspessura
     /// <summary>
     /// DateOnly, unlike the string dates on several sibling entities.
     /// </summary>
-    public DateOnly? DataInspecao { get; set; }
+    public DateTime? DataInspecao { get; set; }
 
     public string? UrlRelatorio { get; set; }
 

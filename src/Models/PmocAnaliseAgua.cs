@@ -15,16 +15,16 @@ public partial class PmocAnaliseAgua
 
     public string? Matriz { get; set; }
 
-    public DateOnly? DataAmostragem { get; set; }
+    public DateTime? DataAmostragem { get; set; }
 
     public TimeSpan? HoraAmostragem { get; set; }
 
-    public DateOnly? DataInicio { get; set; }
+    public DateTime? DataInicio { get; set; }
 
     /// <summary>
     /// Typed DateOnly despite its name, so it carries no time of day, unlike HoraAmostragem.
     /// </summary>
-    public DateOnly? HoraInicio { get; set; }
+    public DateTime? HoraInicio { get; set; }
 
     /// <summary>
     /// Lab results are kept as text, so values such as below-limit markers stay as entered.

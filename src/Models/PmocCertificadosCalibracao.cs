@@ -12,12 +12,12 @@ public partial class PmocCertificadosCalibracao
     /// </summary>
     public int? EquipamentoId { get; set; }
 
-    public DateOnly? DataCalibracao { get; set; }
+    public DateTime? DataCalibracao { get; set; }
 
     /// <summary>
     /// Nullable; when it is null a certificate has no expiry to compare against.
     /// </summary>
-    public DateOnly? Validade { get; set; }
+    public DateTime? Validade { get; set; }
 
     public string? CertificadoNumero { get; set; }
 

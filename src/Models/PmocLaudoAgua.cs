@@ -14,13 +14,13 @@ public partial class PmocLaudoAgua
     /// </summary>
     public int? IdPortaria { get; set; }
 
-    public DateOnly? DataEmisaoRelatorio { get; set; }
+    public DateTime? DataEmisaoRelatorio { get; set; }
 
     public string? SiteUrl { get; set; }
 
-    public DateOnly? DataProximaAnalise { get; set; }
+    public DateTime? DataProximaAnalise { get; set; }
 
-    public DateOnly? DataAnalise { get; set; }
+    public DateTime? DataAnalise { get; set; }
 
     public string? LinkQrcode { get; set; }
 
@@ -37,7 +37,7 @@ public partial class PmocLaudoAgua
 
     public TimeSpan? HoraRecebimento { get; set; }
 
-    public DateOnly? DataRecebimento { get; set; }
+    public DateTime? DataRecebimento { get; set; }
 
     public virtual Contrato? Contrato { get; set; }
 

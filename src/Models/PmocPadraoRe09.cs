@@ -31,7 +31,7 @@ public partial class PmocPadraoRe09
     /// </summary>
     public string? EpocaAno { get; set; }
 
-    public DateOnly? DataAtualizacaoNorma { get; set; }
+    public DateTime? DataAtualizacaoNorma { get; set; }
 
     public string? IE { get; set; }
 

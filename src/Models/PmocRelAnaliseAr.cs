@@ -14,7 +14,7 @@ public partial class PmocRelAnaliseAr
     /// </summary>
     public int? IdRe09 { get; set; }
 
-    public DateOnly? Data { get; set; }
+    public DateTime? Data { get; set; }
 
     public string? Observacoes { get; set; }
 
@@ -30,9 +30,9 @@ public partial class PmocRelAnaliseAr
 
     public string? SiteUrl { get; set; }
 
-    public DateOnly? DataColeta { get; set; }
+    public DateTime? DataColeta { get; set; }
 
-    public DateOnly? DataProximaAnalise { get; set; }
+    public DateTime? DataProximaAnalise { get; set; }
 
     public string? Sequencial { get; set; }
 

@@ -13,7 +13,7 @@ public class PortariaAnaliseAgua
 
     public string? NPortaria { get; set; }
 
-    public DateOnly? DataPublicacao { get; set; }
+    public DateTime? DataPublicacao { get; set; }
 
     public string? Condutividade { get; set; }
 

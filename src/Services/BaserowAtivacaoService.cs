@@ -455,6 +455,9 @@ namespace Gestao.Services
             }
         }
 
+        // These fuller copies need LicenseManager.Instance.RemoteApiService and AtivacaoData.IsTrial,
+        // which the program holds nowhere; the copies in BaserowAtivacaoService.4.cs are built instead.
+#if BASEROW_REMOTE_API
         /// <summary>
         /// Obtém os módulos ativados baseado na licença
         /// </summary>
@@ -648,6 +651,7 @@ namespace Gestao.Services
                 return "SEM_FEATURES";
             }
         }
+#endif
 
         /// <summary>
         /// Desativa uma licença remotamente no Baserow

@@ -89,7 +89,7 @@ namespace Gestao.Services
                 
                 if (File.Exists(appSettingsPath))
                 {
-                    var jsonText = await File.ReadAllTextAsync(appSettingsPath);
+                    var jsonText = File.ReadAllText(appSettingsPath);
                     var config = JsonConvert.DeserializeObject<AppConfiguration>(jsonText);
                     
                     if (config.UpdateSettings != null)
@@ -99,7 +99,7 @@ namespace Gestao.Services
                         // The whole AppConfiguration object is reserialized, so any keys it does
                         // not model are dropped from the file and the formatting is rewritten.
                         var updatedJson = JsonConvert.SerializeObject(config, Formatting.Indented);
-                        await File.WriteAllTextAsync(appSettingsPath, updatedJson);
+                        File.WriteAllText(appSettingsPath, updatedJson);
                     }
                 }
             }
@@ -118,7 +118,7 @@ namespace Gestao.Services
                 
                 if (File.Exists(projectPath))
                 {
-                    var content = await File.ReadAllTextAsync(projectPath);
+                    var content = File.ReadAllText(projectPath);
                     
                     // Update PublishUrl
                     content = content.Replace(
@@ -138,7 +138,7 @@ namespace Gestao.Services
                         $"<UpdateUrl>{serverUrl}</UpdateUrl>"
                     );
                     
-                    await File.WriteAllTextAsync(projectPath, content);
+                    File.WriteAllText(projectPath, content);
                 }
             }
             catch

@@ -1,7 +1,5 @@
 using Gestao.Models;
 using Microsoft.EntityFrameworkCore;
-using Gestao.Auth;
-using Gestao.Security;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;

@@ -3,7 +3,6 @@ using System.Net.Http;
 using System.Security.Cryptography;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using Gestao.Security;
 using Gestao.Licensing;
 using Newtonsoft.Json;
 

@@ -60,7 +60,7 @@ namespace Gestao.Services
 
                     if (response.IsSuccessStatusCode)
                     {
-                        var json = await response.Content.ReadAsStringAsync(cancellationToken);
+                        var json = await response.Content.ReadAsStringAsync();
                         return JsonSerializer.Deserialize<T>(json, new JsonSerializerOptions
                         {
                             PropertyNameCaseInsensitive = true
@@ -141,7 +141,7 @@ namespace Gestao.Services
                 var totalBytes = response.Content.Headers.ContentLength ?? 0;
                 result.FileSizeBytes = totalBytes;
 
-                using var contentStream = await response.Content.ReadAsStreamAsync(cancellationToken);
+                using var contentStream = await response.Content.ReadAsStreamAsync();
                 using var fileStream = new FileStream(filePath, FileMode.Create, FileAccess.Write,
                     FileShare.None, bufferSize: 8192, useAsync: true);
 
@@ -213,7 +213,7 @@ namespace Gestao.Services
                 FileShare.Read, bufferSize: 8192, useAsync: true);
 
             var hashBytes = await Task.Run(() => sha256.ComputeHash(fileStream), cancellationToken);
-            return Convert.ToHexString(hashBytes).ToLowerInvariant();
+            return BitConverter.ToString(hashBytes).Replace("-", "").ToLowerInvariant();
         }
 
         /// <summary>

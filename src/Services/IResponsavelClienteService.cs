@@ -1,4 +1,3 @@
-using Gestao.Data;
 using Gestao.Models;
 using Microsoft.EntityFrameworkCore;
 

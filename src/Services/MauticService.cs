@@ -246,7 +246,7 @@ namespace Gestao.Services
                 _httpClient.DefaultRequestHeaders.Add("Authorization", $"Bearer {authToken}");
 
                 // Lê o arquivo
-                var fileBytes = await File.ReadAllBytesAsync(filePath);
+                var fileBytes = File.ReadAllBytes(filePath);
                 var fileName = Path.GetFileName(filePath);
 
                 progress?.Report($"Enviando {fileName} para Asset ID {assetId}...");

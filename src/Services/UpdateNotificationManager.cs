@@ -18,7 +18,7 @@ namespace Gestao.Services
         /// </summary>
         private static readonly TimeSpan _checkInterval = TimeSpan.FromHours(1); // Verificar a cada hora
         private static Form? _parentForm;
-        private static Timer? _checkTimer;
+        private static System.Windows.Forms.Timer? _checkTimer;
 
         /// <summary>
         /// Inicializa o gerenciador de notificações
@@ -57,7 +57,7 @@ namespace Gestao.Services
                 // twice.
                 if (_checkTimer == null)
                 {
-                    _checkTimer = new Timer();
+                    _checkTimer = new System.Windows.Forms.Timer();
                     // One hour is 3,600,000 ms, which fits the int Interval.
                     _checkTimer.Interval = (int)_checkInterval.TotalMilliseconds;
                     _checkTimer.Tick += CheckTimer_Tick;

@@ -69,7 +69,7 @@ namespace Gestao.Services
                 using var formData = new MultipartFormDataContent();
                 
                 // Adicionar arquivo
-                var fileContent = new ByteArrayContent(await File.ReadAllBytesAsync(releaseData.FilePath));
+                var fileContent = new ByteArrayContent(File.ReadAllBytes(releaseData.FilePath));
                 fileContent.Headers.ContentType = new MediaTypeHeaderValue("application/octet-stream");
                 formData.Add(fileContent, "file", Path.GetFileName(releaseData.FilePath));
 

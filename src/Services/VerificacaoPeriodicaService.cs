@@ -15,7 +15,7 @@ namespace Gestao.Services
         /// Windows Forms timer, so Tick runs on the UI thread; it must be started from a thread
         /// with a message loop.
         /// </summary>
-        private static Timer _timerVerificacao;
+        private static System.Windows.Forms.Timer _timerVerificacao;
         private static bool _verificacaoEmAndamento = false;
         
         // Evento para notificar mudanças no status da licença
@@ -29,7 +29,7 @@ namespace Gestao.Services
                 
                 // Calling this again without stopping first replaces the reference and leaves the
                 // previous timer still running.
-                _timerVerificacao = new Timer();
+                _timerVerificacao = new System.Windows.Forms.Timer();
                 // 1800000 ms = 30 × 60 × 1000.
                 _timerVerificacao.Interval = 1800000; // 30 minutos em ms
                 _timerVerificacao.Tick += TimerVerificacao_Tick;

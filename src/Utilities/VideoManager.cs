@@ -1,4 +1,3 @@
-using Gestao.Settings;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,5 +1,4 @@
 using Gestao.Models;
-using MySqlConnector;
 using Newtonsoft.Json;
 using System;
 using System.IO;

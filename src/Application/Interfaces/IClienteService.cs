@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 using Gestao.Models;
 using Gestao.Core.Results;
 
-namespace Gestao.Application.Interfaces;
+namespace Gestao.Aplicacao.Interfaces;
 
 /// <summary>
 /// Every operation returns a Result wrapper, so failures are reported through it rather than only

@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 using Gestao.Models;
 using Gestao.Core.Results;
 
-namespace Gestao.Application.Interfaces;
+namespace Gestao.Aplicacao.Interfaces;
 
 /// <summary>
 /// GetExpiringAsync takes a window in days; RenewAsync sets a new end date for an existing contract

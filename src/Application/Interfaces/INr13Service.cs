@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 using Gestao.Models;
 using Gestao.Core.Results;
 
-namespace Gestao.Application.Interfaces;
+namespace Gestao.Aplicacao.Interfaces;
 
 /// <summary>
 /// Operations return Result wrappers; the risk group is an int derived from pressure and volume,

@@ -1,5 +1,4 @@
 using System;
-using Gestao.Licensing.V2.Models;
 using Org.BouncyCastle.Crypto.Parameters;
 using Org.BouncyCastle.Crypto.Signers;
 using LogUtil = Gestao.Logging.LogHelper;

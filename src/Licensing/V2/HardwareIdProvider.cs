@@ -30,7 +30,7 @@ namespace Gestao.Licensing.V2
             var composed = (boardUuid?.Trim() ?? "") + "|" + (cpuId?.Trim() ?? "");
             using var sha = SHA256.Create();
             var bytes = sha.ComputeHash(Encoding.UTF8.GetBytes(composed));
-            return Convert.ToHexString(bytes).ToLowerInvariant();
+            return BitConverter.ToString(bytes).Replace("-", "").ToLowerInvariant();
         }
 
         private static bool IsBogusUuid(string? uuid)

@@ -378,7 +378,7 @@ namespace Gestao.Licensing.V2
                 req.Headers.TryAddWithoutValidation(LicenseV2Config.ApiKeyHeaderName, LicenseV2Config.ApiKey);
 
             using var resp = await _http.SendAsync(req, ct).ConfigureAwait(false);
-            string body2 = await resp.Content.ReadAsStringAsync(ct).ConfigureAwait(false);
+            string body2 = await resp.Content.ReadAsStringAsync().ConfigureAwait(false);
             if (!resp.IsSuccessStatusCode)
                 return (false, body2, ExtractError(body2) ?? $"HTTP {(int)resp.StatusCode}");
             return (true, body2, null);

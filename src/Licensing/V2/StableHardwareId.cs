@@ -494,7 +494,7 @@ namespace Gestao.Licensing.V2
             var bytes = sha.ComputeHash(Encoding.UTF8.GetBytes(raw));
             // Convert.ToHexString returns upper case, so the result is lowered to match how stored
             // identifiers are compared and kept.
-            return Convert.ToHexString(bytes).ToLowerInvariant();
+            return BitConverter.ToString(bytes).Replace("-", "").ToLowerInvariant();
         }
 
         // =====================================================================

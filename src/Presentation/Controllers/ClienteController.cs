@@ -1,4 +1,4 @@
-using Gestao.Application.Interfaces;
+using Gestao.Aplicacao.Interfaces;
 using Gestao.Core.Results;
 using Gestao.Models;
 

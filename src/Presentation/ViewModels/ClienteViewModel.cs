@@ -5,8 +5,7 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Gestao.Core.Results;
 using Gestao.Models;
-using Gestao.Utilitarios;
-using Gestao.Application.Interfaces;
+using Gestao.Aplicacao.Interfaces;
 namespace Gestao.Presentation.ViewModels
 {
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Gestao.Domain.Iso13857;
 
 namespace NR12.Iso13857.Domain
 {
