@@ -6,24 +6,9 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using Gestao.View;
-using Gestao.Data.Model;
-using Gestao.Models.User;
-using Gestao.View.Auxiliaries;
-using Gestao.View.end;
-using Gestao.View.flanges;
-using Gestao.View.apps_end;
 using Gestao.View.apps_nr12;
 using Gestao.View.apps_nr13;
-using Gestao.View.caldeiras;
-using Gestao.View.vaso_pressao;
-using Gestao.View.etiqueta;
-using Gestao.View.nr13;
 using Gestao.View.pmoc;
-using Gestao.View.apps_pmoc;
-using Gestao.View.form_livro;
-using Gestao.View.capa;
-using Gestao.View.auxiliares.pmoc;
-using Gestao.View.equipamentos; // adiciona import para Equipamentos NR12
 using Gestao;
 using System.Diagnostics;
 

@@ -2,46 +2,10 @@ using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
-using ControlesFrequentes;
-// Alias para resolver conflitos de namespace com DevExpress.XtraGrid
-using ControlesGrid = ControlesFrequentes.Controles;
-using Gestao.CodigosExtraidos;
-using Gestao.FormsAEST;
-using Gestao.FormsAppInspecao;
-using Gestao.FormsAppListaVerificacao;
-using Gestao.FormsAppListaVerificacao.Logos;
-using Gestao.FormsLayout;
-using Gestao.FormsNr13;
-using Gestao.FormsPmoc;
-using Gestao.FormsRelatorios;
-using Gestao.HelpersMigracao;
-using Gestao.ModelsPmoc;
-using Gestao.ViewsPlanoRigging;
-using Gestao.ViewsPlanoRigging.AppUseJson;
 using Newtonsoft.Json;
-using Gestao.Extensions;
-// Alias para evitar ambiguidade entre equipamentos No-Break e Equipamentos de Comando Bimanual
-using Nobreak = Gestao.Models.nr12.maquinas.Equipamentos;
-// Alias para evitar ambiguidade com ComandoBimanual
-using ComandoBimanual = Gestao.Models.nr12.maquinas.ComandoBimanual;
-// Alias para evitar ambiguidade com MaoPedal
-using MaoPedal = Gestao.Models.nr12.maquinas.MaoPedal;
-// Alias para Procedure NR12 (evita ambiguidade com Gestao.ModelsPlanoRigging.procedures.Procedure)
-using ProcedureNR12 = Gestao.Models.Nr12.Maquinas.Procedure;
-// Aliases para Models NR11 (evitar ambiguidade com Models antigos)
-using Gestao.Models.NR11MaquinaFerramenta;
-using NR11AEST = Gestao.Models.NR11MaquinaFerramenta.AEST;
-using NR11Auditorias = Gestao.Models.NR11MaquinaFerramenta.Auditorias;
-using NR11Checklist = Gestao.Models.NR11MaquinaFerramenta.Checklist;
-using NR11ChecklistLibrary = Gestao.Models.NR11MaquinaFerramenta.ChecklistLibrary;
-using NR11ChecklistLibraryItem = Gestao.Models.NR11MaquinaFerramenta.ChecklistLibraryItem;
-using NR11ChecklistResposta = Gestao.Models.NR11MaquinaFerramenta.ChecklistResposta;
-using NR11Maquina = Gestao.Models.NR11MaquinaFerramenta.Maquina;
-using NR11MedidasProtecao = Gestao.Models.NR11MaquinaFerramenta.MedidasProtecao;
 namespace Gestao
 {
     using System;
-    using System.Diagnostics.Metrics;
     using System.IO.Compression;
     using System.Management;
     using System.Net.Http;
@@ -51,40 +15,13 @@ namespace Gestao
     using System.Text.Json;
     using System.Threading;
     using System.Windows.Forms;
-    using Controles.ModelsPmoc;
     using DevExpress.XtraBars;
     using DevExpress.XtraBars.Ribbon;
     using DevExpress.XtraEditors;
     using DevExpress.XtraGrid.Views.Grid;
-    using Gestao.CodigosExtraidos;
-    using Gestao.Data;
-    using Gestao.Data.Configuration;
-    using Gestao.FormsAEST;
-    using Gestao.FormsAppInspecao;
-    using Gestao.FormsAppInspecao.Equipamentos;
-    using Gestao.FormsAppInspecao.ProjetoPersonalizado;
-    using Gestao.FormsAppListaVerificacao;
-    using Gestao.FormsLayout;
-    using Gestao.FormsNr13;
-    using Gestao.FormsPmoc;
-    using Gestao.FormsRelatorios;
     using Gestao.Models;
-    using Gestao.ModelsPmoc;
     using Gestao.Services;
-    using Gestao.Services.Licensing;
-    using Gestao.Services.Licensing.Storage;
-    using Gestao.Services.LicenseManager;
-    using Gestao.ViewsNR13;
-    using Gestao.ViewsPlanoRigging;
     using Newtonsoft.Json;
-    using static Gestao.AppRegistroLogin;
-    using static Gestao.Services.LicenseApiClient;
-using Gestao.ViewsPlanoRigging.MigracaoPlanos;
-using Gestao.Modules.PlanoRigging;
-using Gestao.ViewsPlanoRigging.Suporte;
-using Gestao.Views.NR12.MaquinasEquipamentosAvulsos;
-using Gestao.Views.NR12.Cadastros;
-using ModelsNR12 = Gestao.Models.Nr12.Maquinas;
     public partial class FormPrincipal : RibbonForm
     {
         /// <summary>

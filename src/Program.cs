@@ -10,7 +10,6 @@ using Gestao.Utilities;
 using NLog;
 using Microsoft.Extensions.DependencyInjection;
 using Gestao.Logging;
-using Gestao.Data.Migrations;
 using Gestao.Models;
 using Gestao.View.apps_nr12;
 
