@@ -469,7 +469,7 @@ namespace Gestao
                 // The timer is a System.Timers.Timer, so Elapsed runs on a thread-pool thread, not
                 // the UI thread; any control access from the handler has to go through
                 // BeginInvoke, as the Valid branch and EncerrarPorRevogacao do.
-                _vigilanciaRevogacaoTimer = new System.Timers.Timer(Gestao.Licensing.V2.LicenseConfig.HeartbeatIntervalMs)
+                _vigilanciaRevogacaoTimer = new System.Timers.Timer(Gestao.Licensing.V2.LicenseV2Config.HeartbeatIntervalMs)
                 {
                     AutoReset = true
                 };
@@ -535,7 +535,7 @@ namespace Gestao
                 };
                 _vigilanciaRevogacaoTimer.Start();
 
-                LogHelper.Info($"🛡️ Vigilância de revogação remota (V2) iniciada ({Gestao.Licensing.V2.LicenseConfig.HeartbeatIntervalMs / 60000} min).");
+                LogHelper.Info($"🛡️ Vigilância de revogação remota (V2) iniciada ({Gestao.Licensing.V2.LicenseV2Config.HeartbeatIntervalMs / 60000} min).");
             }
             catch (Exception ex)
             {

@@ -590,7 +590,7 @@ namespace Gestao
                         await Task.Delay(5000);
 
                         // Verificar atualizações ClickOnce em background
-                        await CheckClickOnceUpdatesInBackgroundAsync();
+                        await UpdateNotificationManager.CheckClickOnceUpdatesInBackgroundAsync();
 
                         // Agendar verificação periódica (a cada 1 hora)
                         ScheduleNextUpdateCheck();

@@ -104,7 +104,7 @@ namespace Gestao.Services
         /// <summary>
         /// Verifica atualizações ClickOnce em background (silencioso)
         /// </summary>
-        private static async Task CheckClickOnceUpdatesInBackgroundAsync()
+        internal static async Task CheckClickOnceUpdatesInBackgroundAsync()
         {
             try
             {

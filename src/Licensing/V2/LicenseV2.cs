@@ -17,6 +17,8 @@ namespace Gestao.Licensing.V2
         public static string ApiKey { get; set; } = "";
         public static int MaxOfflineRevalidationFailures { get; set; } = 3;
         public static TimeSpan HttpTimeout { get; set; } = TimeSpan.FromSeconds(15);
+        /// <summary>Interval of the silent revocation heartbeat (5 minutes).</summary>
+        public static double HeartbeatIntervalMs { get; set; } = TimeSpan.FromMinutes(5).TotalMilliseconds;
 
         public static bool IsConfigured
         {
