@@ -42,7 +42,7 @@ namespace DevExpress.XtraEditors
             Appearance.Changed += (s, e) => sync.Apply(Appearance, this);
         }
 
-        public new AppearanceObject Appearance { get; } = new AppearanceObject();
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
         public SimpleButtonImageOptions ImageOptions { get; }
         public IStyleController StyleController { get; set; }
         public string ToolTip { get => tips.Text; set => tips.Text = value; }

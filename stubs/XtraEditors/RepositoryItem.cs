@@ -198,3 +198,101 @@ namespace DevExpress.XtraEditors.Mask
         }
     }
 }
+
+namespace DevExpress.XtraEditors.Repository
+{
+    public class RepositoryItemComboBox : RepositoryItemButtonEdit
+    {
+        private int dropDownRows = 7;
+        public RepositoryItemComboBox() : this(new ComboBox().Items) { }
+        internal RepositoryItemComboBox(ComboBox.ObjectCollection items) { Items = new ComboBoxItemCollection(items); }
+        public ComboBoxItemCollection Items { get; }
+        public int DropDownRows { get => dropDownRows; set { dropDownRows = value; OnChanged(); } }
+        public ShowDropDown ShowDropDown { get; set; } = ShowDropDown.SingleClick;
+    }
+
+    public class RepositoryItemLookUpEdit : RepositoryItemButtonEdit
+    {
+        private object dataSource;
+        private string displayMember = "", valueMember = "";
+        public object DataSource { get => dataSource; set { dataSource = value; OnChanged(); } }
+        public string DisplayMember { get => displayMember; set { displayMember = value ?? ""; OnChanged(); } }
+        public string ValueMember { get => valueMember; set { valueMember = value ?? ""; OnChanged(); } }
+        /// <summary>Unless False, Delete clears the value.</summary>
+        public DefaultBoolean AllowNullInput { get; set; }
+        public LookUpColumnInfoCollection Columns { get; } = new LookUpColumnInfoCollection();
+        public bool ShowHeader { get; set; } = true;
+        public bool ShowFooter { get; set; } = true;
+        public int DropDownRows { get; set; } = 7;
+    }
+
+    public class RepositoryItemRadioGroup : RepositoryItem
+    {
+        public RepositoryItemRadioGroup() { Items.Changed += (s, e) => OnChanged(); }
+        public RadioGroupItemCollection Items { get; } = new RadioGroupItemCollection();
+    }
+}
+
+namespace DevExpress.XtraEditors.Controls
+{
+    /// <summary>ComboBoxEdit.Properties.Items: the items of the drop-down list itself.</summary>
+    public class ComboBoxItemCollection : System.Collections.IEnumerable
+    {
+        private readonly ComboBox.ObjectCollection items;
+        internal ComboBoxItemCollection(ComboBox.ObjectCollection items) { this.items = items; }
+        public int Count => items.Count;
+        public object this[int index] { get => items[index]; set => items[index] = value; }
+        public int Add(object item) => items.Add(item);
+        public void AddRange(object[] range) => items.AddRange(range);
+        public void Insert(int index, object item) => items.Insert(index, item);
+        public void Remove(object item) => items.Remove(item);
+        public void RemoveAt(int index) => items.RemoveAt(index);
+        public void Clear() => items.Clear();
+        public bool Contains(object item) => items.Contains(item);
+        public int IndexOf(object item) => items.IndexOf(item);
+        public System.Collections.IEnumerator GetEnumerator() => items.GetEnumerator();
+    }
+
+    public class LookUpColumnInfo
+    {
+        public LookUpColumnInfo() { }
+        public LookUpColumnInfo(string fieldName) { FieldName = fieldName; Caption = fieldName; }
+        public LookUpColumnInfo(string fieldName, string caption) { FieldName = fieldName; Caption = caption; }
+        public LookUpColumnInfo(string fieldName, string caption, int width) : this(fieldName, caption) { Width = width; }
+        /// <summary><paramref name="sortOrder"/> is a DevExpress.Data.ColumnSortOrder value.</summary>
+        public LookUpColumnInfo(string fieldName, string caption, int width, FormatType formatType, string formatString,
+            bool visible, HorzAlignment alignment, Enum sortOrder, DefaultBoolean allowSort) : this(fieldName, caption, width)
+        {
+            FormatType = formatType; FormatString = formatString; Visible = visible; Alignment = alignment; SortOrder = sortOrder;
+        }
+        public string FieldName { get; set; }
+        public string Caption { get; set; }
+        public int Width { get; set; }
+        public FormatType FormatType { get; set; }
+        public string FormatString { get; set; }
+        public bool Visible { get; set; } = true;
+        public HorzAlignment Alignment { get; set; }
+        public Enum SortOrder { get; set; }
+    }
+
+    public class LookUpColumnInfoCollection : List<LookUpColumnInfo> { }
+
+    public class RadioGroupItem
+    {
+        public RadioGroupItem() { }
+        public RadioGroupItem(object value, string description) { Value = value; Description = description; }
+        public object Value { get; set; }
+        public string Description { get; set; }
+        public bool Enabled { get; set; } = true;
+    }
+
+    public class RadioGroupItemCollection : System.Collections.ObjectModel.Collection<RadioGroupItem>
+    {
+        internal event EventHandler Changed;
+        public void AddRange(RadioGroupItem[] items) { foreach (var i in items) Items.Add(i); Changed?.Invoke(this, EventArgs.Empty); }
+        protected override void InsertItem(int index, RadioGroupItem item) { base.InsertItem(index, item); Changed?.Invoke(this, EventArgs.Empty); }
+        protected override void RemoveItem(int index) { base.RemoveItem(index); Changed?.Invoke(this, EventArgs.Empty); }
+        protected override void SetItem(int index, RadioGroupItem item) { base.SetItem(index, item); Changed?.Invoke(this, EventArgs.Empty); }
+        protected override void ClearItems() { base.ClearItems(); Changed?.Invoke(this, EventArgs.Empty); }
+    }
+}

@@ -108,10 +108,14 @@ namespace DevExpress.XtraEditors
             base.OnTextChanged(e);
             Invalidate();
             if (writingText) return;
-            if (Equals(editValue, raw)) return;
-            editValue = raw;
+            object value = ParseText(raw);
+            if (Equals(editValue, value)) return;
+            editValue = value;
             OnEditValueChanged(EventArgs.Empty);
         }
+
+        /// <summary>The value typed text stands for; a text editor keeps the string.</summary>
+        protected virtual object ParseText(string text) => text;
 
         protected virtual void ApplyProperties()
         {
@@ -157,25 +161,26 @@ namespace DevExpress.XtraEditors
         protected override void WndProc(ref Message m)
         {
             base.WndProc(ref m);
-            if (m.Msg != WM_PAINT) return;
+            if (m.Msg == WM_PAINT)
+                using (var g = CreateGraphics()) PaintOverlay(g);
+        }
+
+        /// <summary>Draws what a TextBox can't: the grey prompt and the appearance's border colour.</summary>
+        protected virtual void PaintOverlay(Graphics g)
+        {
             var a = properties.Appearance;
             string prompt = Prompt;
-            bool border = a.Options.UseBorderColor && !a.BorderColor.IsEmpty;
-            if (prompt == null && !border) return;
-            using (var g = CreateGraphics())
+            if (prompt != null)
             {
-                if (prompt != null)
-                {
-                    var flags = TextFormatFlags.NoPadding | (Multiline ? TextFormatFlags.WordBreak : TextFormatFlags.VerticalCenter)
-                              | (TextAlign == HorizontalAlignment.Center ? TextFormatFlags.HorizontalCenter
-                              : TextAlign == HorizontalAlignment.Right ? TextFormatFlags.Right : TextFormatFlags.Left);
-                    var r = ClientRectangle; r.Inflate(-2, Multiline ? -1 : 0);
-                    TextRenderer.DrawText(g, prompt, Font, r, SystemColors.GrayText, flags);
-                }
-                if (border)
-                    using (var pen = new Pen(a.BorderColor))
-                        g.DrawRectangle(pen, 0, 0, ClientSize.Width - 1, ClientSize.Height - 1);
+                var flags = TextFormatFlags.NoPadding | (Multiline ? TextFormatFlags.WordBreak : TextFormatFlags.VerticalCenter)
+                          | (TextAlign == HorizontalAlignment.Center ? TextFormatFlags.HorizontalCenter
+                          : TextAlign == HorizontalAlignment.Right ? TextFormatFlags.Right : TextFormatFlags.Left);
+                var r = ClientRectangle; r.Inflate(-2, Multiline ? -1 : 0);
+                TextRenderer.DrawText(g, prompt, Font, r, SystemColors.GrayText, flags);
             }
+            if (a.Options.UseBorderColor && !a.BorderColor.IsEmpty)
+                using (var pen = new Pen(a.BorderColor))
+                    g.DrawRectangle(pen, 0, 0, ClientSize.Width - 1, ClientSize.Height - 1);
         }
     }
 
