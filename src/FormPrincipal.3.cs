@@ -401,7 +401,7 @@ namespace Gestao
 
             // This is the WinForms Timer, so Tick runs on the UI thread and the panel methods can
             // touch the labels directly.
-            timerStatusBar = new Timer();
+            timerStatusBar = new System.Windows.Forms.Timer();
             timerStatusBar.Interval = 30000; // 30 segundos
             // Only the external IP and the database panel are refreshed; local IP, machine name
             // and version stay as set at configuration until AtualizarStatusBar is called.

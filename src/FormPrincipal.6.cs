@@ -828,5 +828,38 @@ namespace Gestao
 
             return resultado.ToString();
         }
+
+        private async Task<string> TestarAdicionar(System.Net.Http.HttpClient client, string apiUrl, int tableId)
+        {
+            var resultado = new StringBuilder();
+
+            try
+            {
+                resultado.AppendLine($"\n✏️ Testando escrita na tabela {tableId}...");
+
+                var url = $"{apiUrl}/database/rows/table/{tableId}/?user_field_names=true";
+                // An empty row: Baserow fills every field with its default.
+                var response = await client.PostAsync(url, new StringContent("{}", Encoding.UTF8, "application/json"));
+                var content = await response.Content.ReadAsStringAsync();
+
+                resultado.AppendLine($"   Status: {(int)response.StatusCode} {response.StatusCode}");
+
+                if (response.IsSuccessStatusCode)
+                {
+                    var json = System.Text.Json.JsonDocument.Parse(content);
+                    resultado.AppendLine($"   ✅ SUCESSO! Registro criado com ID {json.RootElement.GetProperty("id")}");
+                }
+                else
+                {
+                    resultado.AppendLine($"   ❌ ERRO! {content}");
+                }
+            }
+            catch (Exception ex)
+            {
+                resultado.AppendLine($"   ❌ EXCEÇÃO: {ex.Message}");
+            }
+
+            return resultado.ToString();
+        }
     }
 }
