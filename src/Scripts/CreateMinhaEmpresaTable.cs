@@ -38,9 +38,11 @@ namespace Gestao.Scripts
                 using (var context = new MeuDbContext(optionsBuilder.Options))
                 {
                     // Verifica se a tabela já existe
-                    var tableExists = context.Database.SqlQueryRaw<int>(
-                        "SELECT COUNT(*) AS Value FROM sqlite_master WHERE type='table' AND name='minhaempresa'")
-                        .AsEnumerable().First();
+                    context.Database.OpenConnection();
+                    var comando = context.Database.GetDbConnection().CreateCommand();
+                    comando.CommandText =
+                        "SELECT COUNT(*) AS Value FROM sqlite_master WHERE type='table' AND name='minhaempresa'";
+                    var tableExists = Convert.ToInt32(comando.ExecuteScalar());
 
                     // The SQL query aliases the count AS Value because SqlQueryRaw for a scalar
                     // type reads a column with that name.
@@ -84,9 +86,9 @@ namespace Gestao.Scripts
                     }
 
                     // Verifica se já existe um registro
-                    var registroExiste = context.Database.SqlQueryRaw<int>(
-                        "SELECT COUNT(*) AS Value FROM minhaempresa")
-                        .AsEnumerable().First();
+                    comando.CommandText =
+                        "SELECT COUNT(*) AS Value FROM minhaempresa";
+                    var registroExiste = Convert.ToInt32(comando.ExecuteScalar());
 
                     // Inserts explicit id 1 only when the table is empty, so the single company
                     // record always has id 1.

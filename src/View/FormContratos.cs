@@ -577,7 +577,7 @@ namespace Gestao.View
                 DescartarAlteracoesLocais();
 
                 // Limpar cache para forçar reload
-                _db.ChangeTracker.Clear();
+                foreach (var entrada in _db.ChangeTracker.Entries().ToList()) entrada.State = EntityState.Detached;
                 await _db.Contratos.LoadAsync();
                 contratoBindingSource.DataSource = _db.Contratos.Local.ToBindingList();
                 gridControlContratos.RefreshDataSource();

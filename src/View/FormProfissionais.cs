@@ -506,7 +506,7 @@ namespace Gestao.View
                 DescartarAlteracoesLocais();
                 // Discarding alone would leave the tracked instances in place. Clearing the
                 // tracker makes LoadAsync build fresh entities with the current database values.
-                _db.ChangeTracker.Clear();
+                foreach (var entrada in _db.ChangeTracker.Entries().ToList()) entrada.State = EntityState.Detached;
 
                 await _db.Profissionais.LoadAsync();
                 profissionaiBindingSource.DataSource = _db.Profissionais.Local.ToBindingList();

@@ -414,7 +414,7 @@ namespace Gestao.View.nr_12
                 var equipamentoId = _equipamentoAtual.Id; // Guardar o ID antes de limpar
                 
                 // Limpar o ChangeTracker para forçar uma nova leitura do banco
-                _db.ChangeTracker.Clear();
+                foreach (var entrada in _db.ChangeTracker.Entries().ToList()) entrada.State = EntityState.Detached;
 
                 XtraMessageBox.Show("Equipamento salvo com sucesso!", "Sucesso", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 
