@@ -5,9 +5,10 @@ cd "$(dirname "$0")/.."
 dotnet build tests/Gestao.Tests.csproj -nologo -v q || exit 1
 runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 export MONO_IOMAP=all
-xvfb-run -a mono "$runner" tests/bin/Debug/Gestao.Tests.dll -noshadow | tee /tmp/gestao-tests.log
+log=$(mktemp)
+xvfb-run -a mono "$runner" tests/bin/Debug/Gestao.Tests.dll -noshadow | tee "$log"
 status=$?
-line=$(grep -aE "Total: [0-9]+" /tmp/gestao-tests.log | tail -1)
+line=$(grep -aE "Total: [0-9]+" "$log" | tail -1)
 total=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/')
 errors=$(echo "$line" | sed -E 's/.*Errors: ([0-9]+).*/\1/')
 failed=$(echo "$line" | sed -E 's/.*Failed: ([0-9]+).*/\1/')
