@@ -301,6 +301,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 for (int i = 0; i < list.Count; i++) { rows.Add(list[i]); sourceIndex.Add(i); }
             if (list != null && Columns.Count == 0) CreateColumnsFromData(list);
             ApplySort();
+            if (sourceReplaced) ColumnsChanged();   // editors and read-only state follow the new row type
 
             int newFocus;
             if (ds is BindingSource bs && bs.Position >= 0) newFocus = sourceIndex.IndexOf(bs.Position);
@@ -496,7 +497,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (e.RowIndex >= rows.Count || e.ColumnIndex >= shown.Count) return;
             var col = shown[e.ColumnIndex];
             var v = ReadField(rows[e.RowIndex], col.FieldName);
-            if (col.ColumnEdit is RepositoryItemCheckEdit ce) e.Value = Equals(v, ce.ValueChecked) || (v is bool b && b && Equals(ce.ValueChecked, true));
+            if (col.ColumnEdit is RepositoryItemCheckEdit ce) e.Value = Equals(v, ce.ValueChecked);
+            else if (Grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn) e.Value = v is bool b && b;
             else e.Value = v;
         }
 
@@ -514,7 +516,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (e.RowIndex < 0 || e.RowIndex >= rows.Count || e.ColumnIndex >= shown.Count) return;
             var col = shown[e.ColumnIndex];
-            if (!(col.ColumnEdit is RepositoryItemCheckEdit))
+            if (!(Grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn))
             {
                 var raw = ReadField(rows[e.RowIndex], col.FieldName);
                 e.Value = string.IsNullOrEmpty(col.DisplayFormat.FormatString) ? Convert.ToString(raw) : col.DisplayFormat.Format(raw);
@@ -585,7 +587,10 @@ namespace DevExpress.XtraGrid.Views.Grid
                 object sample = rows.Count > 0 ? rows[0] : null;
                 foreach (var c in shown)
                 {
-                    DataGridViewColumn dc = c.ColumnEdit is RepositoryItemCheckEdit ? new DataGridViewCheckBoxColumn() : (DataGridViewColumn)new DataGridViewTextBoxColumn();
+                    var s0 = sample; var prop = sample == null ? null : Target(ref s0, c.FieldName);
+                    var type = prop == null ? null : Nullable.GetUnderlyingType(prop.PropertyType) ?? prop.PropertyType;
+                    bool check = c.ColumnEdit is RepositoryItemCheckEdit || (c.ColumnEdit == null && type == typeof(bool));
+                    DataGridViewColumn dc = check ? new DataGridViewCheckBoxColumn() : (DataGridViewColumn)new DataGridViewTextBoxColumn();
                     dc.HeaderText = c.Caption;
                     dc.Name = c.Name ?? c.FieldName;
                     dc.SortMode = DataGridViewColumnSortMode.Programmatic;
@@ -593,11 +598,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     dc.Width = Math.Max(dc.MinimumWidth, c.Width);
                     dc.FillWeight = Math.Max(1, c.Width);
                     dc.ReadOnly = !c.OptionsColumn.AllowEdit || c.OptionsColumn.ReadOnly || (sample != null && !CanWrite(sample, c.FieldName));
-                    if (c.ColumnEdit == null && sample != null)
-                    {
-                        var s = sample; var p = Target(ref s, c.FieldName);
-                        if (p != null) dc.ValueType = Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType;
-                    }
+                    if (!check && type != null) dc.ValueType = type;
                     g.Columns.Add(dc);
                 }
             }
