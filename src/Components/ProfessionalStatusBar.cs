@@ -23,7 +23,7 @@ namespace Gestao.Components
         private ToolStripSeparator separator2;
         private ToolStripSeparator separator3;
         private ToolStripSeparator separator4;
-        private Timer timerAtualizacao;
+        private System.Windows.Forms.Timer timerAtualizacao;
         private bool ipExternoDisponivel = false;
         
         #endregion
@@ -194,7 +194,7 @@ namespace Gestao.Components
         /// </summary>
         private void InicializarTimer()
         {
-            timerAtualizacao = new Timer
+            timerAtualizacao = new System.Windows.Forms.Timer
             {
                 Interval = 30000 // 30 segundos
             };

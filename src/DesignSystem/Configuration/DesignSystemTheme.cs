@@ -1,4 +1,3 @@
-using Gestao.DesignSystem.DesignTokens;
 using Microsoft.Win32;
 using System.Text.Json;
 using System.Text.Json.Serialization;

@@ -106,7 +106,6 @@ namespace Gestao.DesignSystem.Utils
         {
             var textBox = new TextBox
             {
-                PlaceholderText = placeholder,
                 Size = size
             };
             FormStyles.ApplyTextBoxStyle(textBox);
