@@ -78,7 +78,7 @@ namespace Gestao.Domain
             }
         }
 
-        private static void LoadTabela1(JObject tables)
+        internal static void LoadTabela1(JObject tables)
         {
             // A missing "tabela1" section leaves the previous grades and matrix untouched.
             var tabela1Data = tables["tabela1"];
@@ -106,7 +106,7 @@ namespace Gestao.Domain
             }
         }
 
-        private static void LoadTabela2(JObject tables)
+        internal static void LoadTabela2(JObject tables)
         {
             var tabela2Data = tables["tabela2"];
             if (tabela2Data != null)

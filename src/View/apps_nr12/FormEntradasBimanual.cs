@@ -526,7 +526,7 @@ namespace Gestao.View.apps_nr12
                 LocalInstalacao = areaNome,
                 DataAvaliacao = DateTime.Now,
                 ResponsavelTecnico = "",
-                TipoPenetracao = rgTipoPenetracao?.SelectedIndex == 1 ? Models.TipoPenetracaoEnum.B2 : Models.TipoPenetracaoEnum.B1,
+                TipoPenetracao = rgTipoPenetracao?.SelectedIndex == 1 ? Models.TipoPenetracaoEnum.Impede_10_2 : Models.TipoPenetracaoEnum.NaoImpede_10_1,
                 ConfirmacaoAnteparo = chkConfirmaAnteparo?.Checked ?? false,
                 TempoResposta_T_ms = Convert.ToDecimal(numT?.EditValue ?? 0),
                 ToleranciaTempoResposta_tF_ms = Convert.ToDecimal(numTolerancia?.EditValue ?? 0),

@@ -152,7 +152,7 @@ namespace Gestao.View.apps_nr12
                 { 
                     Categoria = "Instalação", 
                     Descricao = "Evidência fotográfica anexada (obrigatório para 10.2)", 
-                    Verificado = _entrada.TipoPenetracao == TipoPenetracaoEnum.Impede_10_1 || _entrada.Anexos.Any(a => a.TipoArquivo == "Foto"),
+                    Verificado = _entrada.TipoPenetracao == TipoPenetracaoEnum.NaoImpede_10_1 || _entrada.Anexos.Any(a => a.TipoArquivo == "Foto"),
                     Observacoes = _entrada.TipoPenetracao == TipoPenetracaoEnum.Impede_10_2 ? "Foto do anteparo anexada" : "Não aplicável (10.1)"
                 });
                 

@@ -7,14 +7,15 @@ namespace NR12.Iso13857.Domain
     /// <summary>
     /// Resultado do cálculo de Emax conforme a abertura (ISO).
     /// </summary>
-    public sealed record ResultadoEMax(
+    public sealed record EMaxResult(
         int? e_max,
         string descricaoFaixa,
         int srUsado,
-        List<string> mensagens
+        List<string> mensagens,
+        Faixa faixaSelecionada = null
     );
 
-    public static class AberturaSolver
+    public static class AberturasSolver
     {
         private static string? LabelIntervalo(string tipo, IntervaloAB i)
         {
@@ -51,7 +52,7 @@ namespace NR12.Iso13857.Domain
         /// Returns null e_max with sr 0 when the type is unknown or no sr fits; messages then hold
         /// only the reason.
         /// </summary>
-        public static ResultadoEMax CalcularEMax(
+        public static EMaxResult CalcularEMax(
             Tabela4Inversa mapa,
             string tipo,
             int Ddisponivel,
@@ -62,7 +63,7 @@ namespace NR12.Iso13857.Domain
 
             if (mapa == null || mapa.tipos == null || !mapa.tipos.ContainsKey(tipo))
             {
-                return new ResultadoEMax(
+                return new EMaxResult(
                     null,
                     "",
                     0,
@@ -112,7 +113,7 @@ namespace NR12.Iso13857.Domain
             SrParaE? escolhido = elegiveis.LastOrDefault();
             if (escolhido == null)
             {
-                return new ResultadoEMax(
+                return new EMaxResult(
                     null,
                     "",
                     0,
@@ -155,7 +156,24 @@ namespace NR12.Iso13857.Domain
 
             trace.Add($"Tipo {tipo}, população 14+, sr usado {escolhido.sr} mm, D {Defetiva} mm. Sem interpolação.");
 
-            return new ResultadoEMax(emax, descFaixa, escolhido.sr, trace);
+            return new EMaxResult(emax, descFaixa, escolhido.sr, trace);
+        }
+
+        /// <summary>
+        /// O mesmo cálculo de CalcularEMax sobre as faixas já lidas de um tipo (AberturasRepo),
+        /// devolvendo também a faixa escolhida.
+        /// </summary>
+        public static EMaxResult CalcularEMaxPorDistancia(string tipo, int d, List<Faixa> faixas)
+        {
+            var mapa = new Tabela4Inversa();
+            mapa.tipos[tipo] = new TipoAberturaMap
+            {
+                sr_to_e = faixas.GroupBy(f => f.sr)
+                    .Select(g => new SrParaE { sr = g.Key, intervalos = g.Select(f => new IntervaloAB { gt = f.e_min, lte = f.e_max }).ToList() })
+                    .ToList()
+            };
+            var r = CalcularEMax(mapa, tipo, d);
+            return r with { faixaSelecionada = faixas.FirstOrDefault(f => f.sr == r.srUsado && f.e_max == r.e_max) };
         }
     }
 }

@@ -23,7 +23,7 @@ public static class Iso13857TableSolver
             if (hhReq <= hh)
                 return hhReq;
         }
-        return HHdesc[^1];
+        return HHdesc[HHdesc.Length - 1];
     }
 
     /// <summary>

@@ -84,4 +84,26 @@ namespace NR12.Iso13857.Domain
             return new Tabela4Inversa { tipos = tiposOut };
         }
     }
+
+    /// <summary>
+    /// Uma faixa da Tabela 4 (população 14+): e_min &lt; e ≤ e_max exige sr.
+    /// </summary>
+    public sealed record Faixa(int e_min, int e_max, int sr);
+
+    public static class AberturasRepo
+    {
+        /// <summary>
+        /// As faixas do tipo ("fenda", "quadrada", "circular"; sem diferenciar maiúsculas) lidas de
+        /// "tipos" por Tabela4Repo, por sr e depois e_max; tipo desconhecido dá lista vazia.
+        /// </summary>
+        public static List<Faixa> GetFaixas_14Mais(string tipo, string json)
+        {
+            if (!Tabela4Repo.LoadFromJson(json).tipos.TryGetValue(tipo, out var mapa))
+                return new List<Faixa>();
+            return mapa.sr_to_e
+                .SelectMany(s => s.intervalos.Select(i => new Faixa(i.gt ?? 0, i.lte ?? int.MaxValue, s.sr)))
+                .OrderBy(f => f.sr).ThenBy(f => f.e_max)
+                .ToList();
+        }
+    }
 }
