@@ -160,12 +160,12 @@ namespace Gestao.Controls
             // Desenhar estrutura física
             var estrutura = new RectangleF(Width - margin - 100, margin + 50, 80, height - 100);
             g.FillRectangle(new SolidBrush(Color.LightGray), estrutura);
-            g.DrawRectangle(Pens.Black, estrutura);
+            g.DrawRectangle(Pens.Black, Rectangle.Round(estrutura));
 
             // Desenhar cortina de luz
             var cortina = new RectangleF(Width - margin - 120, margin + 50, 20, height - 100);
             g.FillRectangle(new SolidBrush(_corCortinaLuz), cortina);
-            g.DrawRectangle(Pens.Blue, cortina);
+            g.DrawRectangle(Pens.Blue, Rectangle.Round(cortina));
 
             // Desenhar feixes de luz
             if (_distanciaS > 0)
@@ -185,12 +185,12 @@ namespace Gestao.Controls
                 // Desenhar zona de perigo
                 var zonaPerigo = new RectangleF(Width - margin - 100, margin + 50, (float)_distanciaS - 20, height - 100);
                 g.FillRectangle(new SolidBrush(Color.FromArgb(50, _corZonaPerigo)), zonaPerigo);
-                g.DrawRectangle(new Pen(_corZonaPerigo, 2), zonaPerigo);
+                g.DrawRectangle(new Pen(_corZonaPerigo, 2), Rectangle.Round(zonaPerigo));
 
                 // Desenhar zona segura
                 var zonaSegura = new RectangleF(margin, margin + 50, (float)_distanciaS, height - 100);
                 g.FillRectangle(new SolidBrush(Color.FromArgb(50, _corZonaSegura)), zonaSegura);
-                g.DrawRectangle(new Pen(_corZonaSegura, 2), zonaSegura);
+                g.DrawRectangle(new Pen(_corZonaSegura, 2), Rectangle.Round(zonaSegura));
 
                 // Desenhar linha de distância S
                 var inicioS = new PointF(margin + (float)_distanciaS, margin + 30);
@@ -223,12 +223,12 @@ namespace Gestao.Controls
             // Desenhar estrutura física
             var estrutura = new RectangleF(Width - margin - 100, margin + height - 100, 80, 80);
             g.FillRectangle(new SolidBrush(Color.LightGray), estrutura);
-            g.DrawRectangle(Pens.Black, estrutura);
+            g.DrawRectangle(Pens.Black, Rectangle.Round(estrutura));
 
             // Desenhar cortina de luz
             var cortina = new RectangleF(Width - margin - 120, margin + height - 100, 20, 80);
             g.FillRectangle(new SolidBrush(_corCortinaLuz), cortina);
-            g.DrawRectangle(Pens.Blue, cortina);
+            g.DrawRectangle(Pens.Blue, Rectangle.Round(cortina));
 
             // Desenhar feixes de luz
             if (_distanciaS > 0)
@@ -240,12 +240,12 @@ namespace Gestao.Controls
                 // Zona de perigo
                 var zonaPerigo = new RectangleF(Width - margin - 100, margin + height - 100, (float)_distanciaS - 20, 80);
                 g.FillRectangle(new SolidBrush(Color.FromArgb(50, _corZonaPerigo)), zonaPerigo);
-                g.DrawRectangle(new Pen(_corZonaPerigo, 2), zonaPerigo);
+                g.DrawRectangle(new Pen(_corZonaPerigo, 2), Rectangle.Round(zonaPerigo));
 
                 // Zona segura
                 var zonaSegura = new RectangleF(margin, margin + height - 100, (float)_distanciaS, 80);
                 g.FillRectangle(new SolidBrush(Color.FromArgb(50, _corZonaSegura)), zonaSegura);
-                g.DrawRectangle(new Pen(_corZonaSegura, 2), zonaSegura);
+                g.DrawRectangle(new Pen(_corZonaSegura, 2), Rectangle.Round(zonaSegura));
 
                 // Linha de distância S
                 var inicioS = new PointF(margin + (float)_distanciaS, margin + height - 120);
@@ -271,7 +271,7 @@ namespace Gestao.Controls
             // Desenhar estrutura física
             var estrutura = new RectangleF(Width - margin - 100, margin + height - 100, 80, 80);
             g.FillRectangle(new SolidBrush(Color.LightGray), estrutura);
-            g.DrawRectangle(Pens.Black, estrutura);
+            g.DrawRectangle(Pens.Black, Rectangle.Round(estrutura));
 
             // Desenhar cortina de luz inclinada
             var inicioCortina = new PointF(Width - margin - 120, margin + height - 100);

@@ -489,7 +489,7 @@ namespace Gestao.View.apps_nr12
                         {
                             // hhApply is drawn as the resulting HH, with the solver's HpsUsado. sh
                             // is passed unchanged as both the input and the result distance.
-                            plotCotas1.Atualizar(hh, hps, sh, hhApply, resHh.HpsUsado, sh, hhTravado: true);
+                            plotCotas1.Atualizar(hh, hps, sh, hhApply, resHh.HpsUsado, sh, isMinimumValue: true);
                             // Configurar para piscar HH por ser o objetivo
                             plotCotas1.SetObjectiveVariable("HH");
                             plotCotas1.StartBlinkingObjective("HH", 10);

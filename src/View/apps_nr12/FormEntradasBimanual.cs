@@ -758,7 +758,7 @@ namespace Gestao.View.apps_nr12
         private XtraTabPage tabCondicoes;
         private XtraTabPage tabAnexos;
         private XtraTabPage tabVisualizacao;
-        private Gestao.Controls.PlotBimanual plotBimanual1;
+        private Gestao.Controls.PlotComandoUnico plotBimanual1;
         private ComboBoxEdit cboCliente;
         private ComboBoxEdit cboArea;
         private TextEdit txtMaquina;
@@ -912,7 +912,7 @@ namespace Gestao.View.apps_nr12
             tabCondicoes = new XtraTabPage();
             tabAnexos = new XtraTabPage();
             tabVisualizacao = new XtraTabPage();
-            plotBimanual1 = new Gestao.Controls.PlotBimanual();
+            plotBimanual1 = new Gestao.Controls.PlotComandoUnico();
             ((System.ComponentModel.ISupportInitialize)panelBotoes).BeginInit();
             panelBotoes.SuspendLayout();
             gbIdentificacao.SuspendLayout();
