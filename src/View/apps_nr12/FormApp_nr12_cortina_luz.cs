@@ -19,6 +19,8 @@ namespace Gestao.View.apps_nr12
         /// </summary>
         private ErrorProvider errorProvider;
         private ToolTip toolTip;
+        // K, C e S do último cálculo, entregues ao relatório impresso.
+        private (double K, double C, double S) _ultimoCalculo;
         
         // Exemplo NORMATIVO CORRIGIDO - VALORES FIXOS
         private const double EXEMPLO_T_ESPE = 30.0;        // ms - ESPE/Interface
@@ -399,6 +401,7 @@ namespace Gestao.View.apps_nr12
                 // with H, so both must use the same clearance rule. Example: K = 1600, T = 0.280
                 // s, H = 200 → C = 1200 − 80 = 1120 and S = 448 + 1120 = 1568 mm.
                 double S = Iso13855Horizontal.CalcularS(K, tSec, H);
+                _ultimoCalculo = (K, C, S);
                 
                 // Exibe resultado (sempre calculado com regra correta)
                 this.txtS_mm.Text = S.ToString("F0");
@@ -815,6 +818,7 @@ namespace Gestao.View.apps_nr12
                 double S = resultadoPrincipal.S;
                 double K = resultadoPrincipal.K;
                 double C = resultadoPrincipal.C;
+                _ultimoCalculo = (K, C, S);
                 Iso13855Vertical.TipoCalculoVertical tipoCalculo = resultadoPrincipal.TipoCalculo;
                 
                 // Exibe resultado
@@ -1610,9 +1614,9 @@ namespace Gestao.View.apps_nr12
                     Aproximacao = this.cmbAproximacao.Text,
                     Resolucao = (double)this.numResolucao_d_mm.Value,
                     TempoTotal = tTotal,
-                    VelocidadeK = 1600.0,
-                    DistanciaC = 850.0,
-                    DistanciaS = 1000.0,
+                    VelocidadeK = _ultimoCalculo.K,
+                    DistanciaC = _ultimoCalculo.C,
+                    DistanciaS = _ultimoCalculo.S,
                     MemorialCalculo = GerarMemorialCalculoCompleto()
                 };
                 
@@ -2073,6 +2077,7 @@ namespace Gestao.View.apps_nr12
                 double feixeSuperior = (double)this.numFeixeSuperior_mm.Value;
                 double CRO = (double)this.numCRO_mm.Value;
                 bool alcanceCima = this.chkAlcancePorCima.Checked;
+                _ultimoCalculo = (K, C, S);
                 
                 LogHelper.Debug("Componentes de visualização atualizados");
             }
