@@ -213,15 +213,6 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        /// <summary>The row (data-source item) of the current value.</summary>
-        public object GetSelectedDataRow() => SelectedIndex >= 0 ? RowItem(SelectedIndex) : null;
-
-        private object RowItem(int index)
-        {
-            var list = ListBindingHelper.GetList(properties.DataSource) as IList;
-            return list != null && index < list.Count ? list[index] : null;
-        }
-
         private void Select(object value)
         {
             int index = -1;
@@ -297,11 +288,9 @@ namespace DevExpress.XtraEditors
         protected override RepositoryItemTextEdit CreateProperties() => new RepositoryItemDateEdit();
         public new RepositoryItemDateEdit Properties => (RepositoryItemDateEdit)base.Properties;
 
-        public DateTime DateTime
-        {
-            get => EditValue is DateTime d ? d : DateTime.MinValue;
-            set => EditValue = value;
-        }
+        /// <summary>DBNull (from data binding) and empty strings become null.</summary>
+        protected override object NormalizeValue(object value) =>
+            value is DBNull || value is string s && s.Length == 0 ? null : value;
 
         protected override string FormatValue(object value)
         {

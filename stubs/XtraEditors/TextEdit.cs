@@ -54,6 +54,7 @@ namespace DevExpress.XtraEditors
             get => editValue;
             set
             {
+                value = NormalizeValue(value);
                 if (Equals(editValue, value)) return;
                 editValue = value;
                 writingText = true;
@@ -62,6 +63,9 @@ namespace DevExpress.XtraEditors
                 OnEditValueChanged(EventArgs.Empty);
             }
         }
+
+        /// <summary>Turns a value given to EditValue into the kind this editor holds.</summary>
+        protected virtual object NormalizeValue(object value) => value;
 
         protected virtual void OnEditValueChanged(EventArgs e) => EditValueChanged?.Invoke(this, e);
 
