@@ -1705,7 +1705,7 @@ namespace Gestao.View.apps_nr12
                             // For small devices K = 2000 and C = 8(d − 14). Example: d = 40, T =
                             // 0.280 s → 560 + 208 = 768 mm.
                             resultado.S = Iso13855Vertical.CalcularS_DispositivoPequeno(d, T_sec, false);
-                            resultado.K = 2000;
+                            resultado.K = Iso13855Vertical.CalcularS_DispositivoPequenoDetalhado(d, T_sec, false).K_Usado;
                             resultado.C = Iso13855Vertical.CalcularC_DispositivoPequeno(d);
                             resultado.FormulaUsada = $"S = (K × T) + C = ({resultado.K:F0} × {T_sec:F3}) + {resultado.C:F0} = {resultado.S:F0}mm [6.2.3]";
                             break;

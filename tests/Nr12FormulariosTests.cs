@@ -1,0 +1,83 @@
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using DevExpress.XtraEditors;
+using DevExpress.XtraReports.UI;
+using Gestao.Models;
+using Gestao.Services;
+using Gestao.View.apps_nr12;
+
+namespace Gestao.Tests;
+
+public class Nr12FormulariosTests
+{
+    private static T Campo<T>(object obj, string nome) =>
+        (T)obj.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(obj);
+
+    private static void Chamar(object obj, string metodo, params object[] args) =>
+        obj.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(obj, args);
+
+    private static FormApp_nr12_cortina_luz CortinaVerticalMaoBraco(int tEspe, int tMecanico)
+    {
+        var form = new FormApp_nr12_cortina_luz();
+        Campo<ComboBox>(form, "comboxPosicionamento").SelectedItem = "Vertical";
+        Campo<ComboBox>(form, "cmbAproximacao").SelectedItem = "Mão/Braço";
+        Campo<CheckBox>(form, "chkAlcancePorCima").Checked = false;
+        Campo<NumericUpDown>(form, "numT_ESPE_ms").Value = tEspe;
+        Campo<NumericUpDown>(form, "numT_Controle_ms").Value = 0;
+        Campo<NumericUpDown>(form, "numT_Mecanico_ms").Value = tMecanico;
+        Campo<NumericUpDown>(form, "numT_Outros_ms").Value = 0;
+        Chamar(form, "CalcularAutomaticamente");
+        return form;
+    }
+
+    [Fact]
+    public void Cortina_vertical_mao_braco_com_T_100_ms_da_S_408_mm()
+    {
+        // Mão/Braço fixa d = 40: S = 2000 × 0,1 + 8 × (40 − 14) = 200 + 208
+        using var form = CortinaVerticalMaoBraco(30, 70);
+
+        Assert.Equal("408", Campo<TextBox>(form, "txtS_mm").Text);
+    }
+
+    [Fact]
+    public void Relatorio_da_cortina_recebe_K_C_e_S_calculados()
+    {
+        // T = 0,28 s: com K = 2000 S passaria de 500, então K = 1600 e S = 448 + 208 = 656
+        using var form = CortinaVerticalMaoBraco(30, 250);
+        string[] textos = null;
+        using var timer = new System.Windows.Forms.Timer { Interval = 200 };
+        timer.Tick += (s, e) =>
+        {
+            var preview = System.Windows.Forms.Application.OpenForms.OfType<ReportPreviewForm>().FirstOrDefault();
+            if (preview == null) return;
+            timer.Stop();
+            textos = Campo<XtraReport>(preview, "report").Pages.SelectMany(p => p.Texts).ToArray();
+            preview.Close();
+        };
+        timer.Start();
+
+        Chamar(form, "BtnExportar_Click", null, EventArgs.Empty);
+
+        var resumo = string.Join("\n", textos);
+        Assert.Contains("K (velocidade): 1600 mm/s", resumo);
+        Assert.Contains("C: 208 mm", resumo);
+        Assert.Contains("S: 656 mm", resumo);
+    }
+
+    [Fact]
+    public void Resultados_do_bimanual_mostram_S_de_300_mm()
+    {
+        var entrada = new EntradaCalculoModel { FatorK_mm_s = 2000, TempoTotal_ms = 150, AlturaBotoes_mm = 1000, DistanciaEntreBotoes_mm = 300 };
+        var resultado = new CalculoService().CalcularDistanciaMinima(entrada);
+        var cultura = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("pt-BR");
+        try
+        {
+            using var form = new FormResultadosBimanual(entrada, resultado);
+
+            Assert.Equal("S = 300,00 mm", Campo<LabelControl>(form, "lblDistanciaMinima").Text);
+        }
+        finally { CultureInfo.CurrentCulture = cultura; }
+    }
+}
