@@ -526,7 +526,7 @@ namespace Gestao.View.apps_nr12
                 LocalInstalacao = areaNome,
                 DataAvaliacao = DateTime.Now,
                 ResponsavelTecnico = "",
-                TipoPenetracao = rgTipoPenetracao?.SelectedIndex == 1 ? Models.TipoPenetracaoEnum.B2 : Models.TipoPenetracaoEnum.B1,
+                TipoPenetracao = rgTipoPenetracao?.SelectedIndex == 1 ? Models.TipoPenetracaoEnum.Impede_10_2 : Models.TipoPenetracaoEnum.NaoImpede_10_1,
                 ConfirmacaoAnteparo = chkConfirmaAnteparo?.Checked ?? false,
                 TempoResposta_T_ms = Convert.ToDecimal(numT?.EditValue ?? 0),
                 ToleranciaTempoResposta_tF_ms = Convert.ToDecimal(numTolerancia?.EditValue ?? 0),
@@ -758,7 +758,7 @@ namespace Gestao.View.apps_nr12
         private XtraTabPage tabCondicoes;
         private XtraTabPage tabAnexos;
         private XtraTabPage tabVisualizacao;
-        private Gestao.Controls.PlotBimanual plotBimanual1;
+        private Gestao.Controls.PlotComandoUnico plotBimanual1;
         private ComboBoxEdit cboCliente;
         private ComboBoxEdit cboArea;
         private TextEdit txtMaquina;
@@ -912,7 +912,7 @@ namespace Gestao.View.apps_nr12
             tabCondicoes = new XtraTabPage();
             tabAnexos = new XtraTabPage();
             tabVisualizacao = new XtraTabPage();
-            plotBimanual1 = new Gestao.Controls.PlotBimanual();
+            plotBimanual1 = new Gestao.Controls.PlotComandoUnico();
             ((System.ComponentModel.ISupportInitialize)panelBotoes).BeginInit();
             panelBotoes.SuspendLayout();
             gbIdentificacao.SuspendLayout();
