@@ -95,7 +95,7 @@ namespace Gestao.Services
         /// The defaults are placeholders; a usable instance must have BaseUrl and AuthToken set
         /// before use.
         /// </summary>
-        public string BaseUrl { get; set; } = "https://updates.nortec.example/updates"; // URL da API de atualizações
+        public string BaseUrl { get; set; } = ServerUrlConfigurado() ?? "https://updates.nortec.example/updates"; // URL da API de atualizações
         public string AuthToken { get; set; } = "YOUR_UPDATE_API_TOKEN"; // Token de autenticação
         public int TimeoutSeconds { get; set; } = 30; // Timeout para requisições
         public int MaxRetries { get; set; } = 3; // Número máximo de tentativas
@@ -109,5 +109,26 @@ namespace Gestao.Services
         /// %TEMP%\GestaoUpdates.
         /// </summary>
         public string TempDownloadPath { get; set; } = Path.Combine(Path.GetTempPath(), "GestaoUpdates"); // Pasta temporária para downloads
+
+        /// <summary>
+        /// UpdateSettings.ServerUrl from the appsettings.json the program loads (first found of
+        /// Licensing\, Gestao\Licensing\ and the executable folder, as Program.TryLoadConfiguration),
+        /// or null when there is none. UploadReleaseManager reads its base from here too.
+        /// </summary>
+        public static string? ServerUrlConfigurado()
+        {
+            try
+            {
+                var pasta = AppDomain.CurrentDomain.BaseDirectory;
+                var caminho = new[] { Path.Combine(pasta, "Licensing", "appsettings.json"), Path.Combine(pasta, "Gestao", "Licensing", "appsettings.json"), Path.Combine(pasta, "appsettings.json") }
+                    .FirstOrDefault(File.Exists);
+                var url = caminho == null ? null : JsonSerializer.Deserialize<Gestao.Utilities.AppConfiguration>(File.ReadAllText(caminho))?.UpdateSettings?.ServerUrl;
+                return string.IsNullOrWhiteSpace(url) ? null : url.TrimEnd('/');
+            }
+            catch
+            {
+                return null;
+            }
+        }
     }
 }

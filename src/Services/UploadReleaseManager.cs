@@ -16,7 +16,7 @@ namespace Gestao.Services
     public static class UploadReleaseManager
     {
         private static readonly HttpClient _httpClient;
-        private const string API_BASE_URL = "https://updates.nortec.example/updates";
+        private static readonly string API_BASE_URL = UpdateApiConfig.ServerUrlConfigurado() ?? "https://updates.nortec.example/updates";
         private const string AUTH_TOKEN = "YOUR_UPDATE_API_TOKEN";
         private const string UPLOAD_ENDPOINT = "/upload";
         private const string CHANGELOG_UPDATE_ENDPOINT = "/changelog";
