@@ -74,6 +74,19 @@ public partial class FormPrincipal : RibbonForm
     {
         try
         {
+            var existente = System.Windows.Forms.Application.OpenForms.OfType<Gestao.View.IA.FormGerenciarPrompts>().FirstOrDefault();
+            if (existente != null)
+            {
+                existente.BringToFront();
+                existente.Focus();
+            }
+            else
+            {
+                var promptsForm = new Gestao.View.IA.FormGerenciarPrompts();
+                promptsForm.MdiParent = this;
+                promptsForm.StartPosition = FormStartPosition.CenterScreen;
+                promptsForm.Show();
+            }
         }
         catch (Exception ex)
         {
