@@ -36,7 +36,7 @@ namespace Gestao.Services
             // ✅ Headers para evitar cache
             _httpClient.DefaultRequestHeaders.Add("Cache-Control", "no-cache, no-store, must-revalidate");
             _httpClient.DefaultRequestHeaders.Add("Pragma", "no-cache");
-            _httpClient.DefaultRequestHeaders.Add("Expires", "0");
+            _httpClient.DefaultRequestHeaders.TryAddWithoutValidation("Expires", "0");
         }
 
         /// <summary>
@@ -162,6 +162,7 @@ namespace Gestao.Services
                     }
                 }
 
+                fileStream.Dispose(); // closes the file (FileShare.None) before the hash check reads it
                 result.FilePath = filePath;
                 result.Success = true;
                 result.DownloadTime = DateTime.UtcNow - startTime;

@@ -44,6 +44,9 @@ namespace UpdateServer
         private readonly HttpListener _listener = new HttpListener();
         private readonly string _folder;
 
+        /// <summary>Where each request is logged (the console when run as a program); none if null.</summary>
+        public TextWriter Log { get; set; }
+
         public UpdateServer(int port, string folder)
         {
             _folder = Path.GetFullPath(folder);
@@ -80,7 +83,7 @@ namespace UpdateServer
             var req = ctx.Request;
             var segments = req.Url.AbsolutePath.Trim('/').Split('/');
             var last = segments[segments.Length - 1];
-            Console.WriteLine($"{DateTime.Now:HH:mm:ss} {req.HttpMethod} {req.Url.PathAndQuery}");
+            Log?.WriteLine($"{DateTime.Now:HH:mm:ss} {req.HttpMethod} {req.Url.PathAndQuery}");
 
             if (req.HttpMethod == "GET" && last == "check")
                 Check(ctx, req.QueryString["version"] ?? "");
@@ -313,7 +316,7 @@ namespace UpdateServer
             int port = args.Length > 0 ? int.Parse(args[0]) : 5080;
             string folder = args.Length > 1 ? args[1] : "releases";
 
-            using (var server = new UpdateServer(port, folder))
+            using (var server = new UpdateServer(port, folder) { Log = Console.Out })
             {
                 server.Start();
                 Console.WriteLine($"Update server replacement on http://127.0.0.1:{port}/updates (files in {Path.GetFullPath(folder)}). Ctrl+C stops it.");

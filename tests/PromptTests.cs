@@ -1,0 +1,47 @@
+using Gestao.Core.Exceptions;
+using Gestao.Models;
+using Gestao.Services;
+using Microsoft.EntityFrameworkCore;
+
+namespace Gestao.Tests;
+
+public class PromptTests
+{
+    private static MeuDbContext NovoContexto() =>
+        new MeuDbContext(new DbContextOptionsBuilder<MeuDbContext>().UseInMemoryDatabase("prompts-" + Guid.NewGuid()).Options);
+
+    [Fact]
+    public async Task Prompt_e_salvo_aparado_e_encontrado_na_busca()
+    {
+        using var ctx = NovoContexto();
+        var repo = new PromptRepository(ctx);
+
+        var salvo = await repo.SalvarAsync(new Prompt { Titulo = "  Laudo NR-12  ", Texto = " Resuma o laudo " });
+
+        Assert.NotEqual(0, salvo.Id);
+        var lido = await repo.ObterPorIdAsync(salvo.Id);
+        Assert.Equal("Laudo NR-12", lido.Titulo);
+        Assert.Equal("Resuma o laudo", lido.Texto);
+        Assert.Single(await repo.BuscarAsync("laudo"));
+        Assert.Empty(await repo.BuscarAsync("caldeira"));
+    }
+
+    [Fact]
+    public async Task Prompt_vazio_e_titulo_repetido_sao_recusados()
+    {
+        using var ctx = NovoContexto();
+        var repo = new PromptRepository(ctx);
+
+        var vazio = await Assert.ThrowsAsync<ValidationException>(() => repo.SalvarAsync(new Prompt { Titulo = "   ", Texto = "" }));
+        Assert.Equal(new[] { "Titulo", "Texto" }, vazio.Erros.Select(e => e.Campo));
+        Assert.Empty(await repo.ObterTodosAsync());
+
+        var primeiro = await repo.SalvarAsync(new Prompt { Titulo = "Resumo", Texto = "a" });
+        await Assert.ThrowsAsync<ValidationException>(() => repo.SalvarAsync(new Prompt { Titulo = "Resumo", Texto = "b" }));
+
+        primeiro.Texto = "editado";
+        await repo.SalvarAsync(primeiro); // its own title does not clash
+        Assert.NotNull(primeiro.DataModificacao);
+        Assert.Single(await repo.ObterTodosAsync());
+    }
+}
