@@ -790,12 +790,7 @@ public partial class FormApp_nr12_hrn : XtraForm
 	/// <param name="mensagem">Texto que será exibido na StatusStrip</param>
 	public void AtualizarStatusStrip2(string mensagem)
 	{
-		// Apenas altera o conteúdo do ToolStripStatusLabel2 se ele existir
-		if (toolStripStatusLabel2 != null)
-		{
-			toolStripStatusLabel2.Text = mensagem;
-			toolStripStatusLabel2.ForeColor = Color.Black; // Cor padrão para label 2
-		}
+		Utils.BarraStatusUtils.Atualizar(toolStripStatusLabel2, mensagem, Color.Black); // Cor padrão para label 2
 	}
 	
 	/// <summary>
@@ -805,12 +800,7 @@ public partial class FormApp_nr12_hrn : XtraForm
 	/// <param name="cor">Cor do texto que será exibido</param>
 	public void AtualizarStatusStrip2(string mensagem, Color cor)
 	{
-		// Apenas altera o conteúdo do ToolStripStatusLabel2 se ele existir
-		if (toolStripStatusLabel2 != null)
-		{
-			toolStripStatusLabel2.Text = mensagem;
-			toolStripStatusLabel2.ForeColor = cor;
-		}
+		Utils.BarraStatusUtils.Atualizar(toolStripStatusLabel2, mensagem, cor);
 	}
 	
 	/// <summary>

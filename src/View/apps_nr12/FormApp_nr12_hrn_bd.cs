@@ -599,12 +599,12 @@ namespace Gestao.View.apps_nr12
                 double? hrnAtual = null;
                 double? hrnResidual = null;
 
-                // The label is parsed with the invariant culture, so its text must use '.' as the
-                // decimal separator. The initial and cleared text "0.00" parses to 0, so a current
-                // row is written even when no option is chosen.
+                // The label is parsed with the current culture, the same one HRNCalculator
+                // writes it with ("F2"). Under a ',' culture the initial text "0.00" does not
+                // parse, so no row is written for a side nothing was chosen on.
                 if (!string.IsNullOrEmpty(lbl_resultado_hrn_antes.Text) &&
                     double.TryParse(lbl_resultado_hrn_antes.Text, System.Globalization.NumberStyles.Float,
-                        System.Globalization.CultureInfo.InvariantCulture, out double hrnValue))
+                        System.Globalization.CultureInfo.CurrentCulture, out double hrnValue))
                 {
                     hrnAtual = hrnValue;
                 }
@@ -613,7 +613,7 @@ namespace Gestao.View.apps_nr12
                 // also written after clearing.
                 if (!string.IsNullOrEmpty(lbl_resultado_hrn_depois.Text) &&
                     double.TryParse(lbl_resultado_hrn_depois.Text, System.Globalization.NumberStyles.Float,
-                        System.Globalization.CultureInfo.InvariantCulture, out double hrnResidValue))
+                        System.Globalization.CultureInfo.CurrentCulture, out double hrnResidValue))
                 {
                     hrnResidual = hrnResidValue;
                 }
@@ -776,8 +776,8 @@ namespace Gestao.View.apps_nr12
                     // Mostrar resultado
                     if (hrnAtual.HrnResultado.HasValue)
                     {
-                        // "F2" formats with the current culture, while saving parses the label
-                        // with the invariant culture.
+                        // "F2" formats with the current culture, the one saving parses the
+                        // label with.
                         lbl_resultado_hrn_antes.Text = hrnAtual.HrnResultado.Value.ToString("F2");
                     }
                 }

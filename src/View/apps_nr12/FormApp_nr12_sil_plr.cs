@@ -826,13 +826,31 @@ namespace Gestao.View.apps_nr12
                     if (!string.IsNullOrEmpty(group) && !ExisteRadioButtonMarcadoNoGroupControl(group))
                     {
                         AtualizarStatusStrip("Pronto");
-                        AtualizarStatusStrip2(string.Empty);
+                        Gestao.Utils.BarraStatusUtils.Atualizar(toolStripStatusLabel2, string.Empty, Color.Black);
                     }
                 }
             }
             catch (Exception ex)
             {
             }
+        }
+
+        /// <summary>
+        /// Nome do groupControl que contém o radio (chave do JSON de explicações), ou null
+        /// </summary>
+        private string? DeterminarGroupControlDoRadioButton(RadioButton radioButton)
+        {
+            for (Control? pai = radioButton.Parent; pai != null; pai = pai.Parent)
+                if (pai is GroupControl) return pai.Name;
+            return null;
+        }
+
+        /// <summary>
+        /// Liga o item "Vídeo Explicativo" ao vídeo de SIL/PLr
+        /// </summary>
+        private void ConfigureMenuEvents()
+        {
+            menu_video.Click += (s, e) => Gestao.Utilities.VideoManager.OpenSilPlrVideo();
         }
 
         /// <summary>
@@ -924,7 +942,7 @@ namespace Gestao.View.apps_nr12
             }
             if (!string.IsNullOrEmpty(exemploTexto))
             {
-                AtualizarStatusStrip2(exemploTexto, Color.DarkBlue);
+                Gestao.Utils.BarraStatusUtils.Atualizar(toolStripStatusLabel2, exemploTexto, Color.DarkBlue);
             }
         }
 
