@@ -768,6 +768,13 @@ namespace Gestao.View.nr_12
                 menu.Items.Add(new DevExpress.Utils.Menu.DXMenuItem("Novo Risco", (s, args) => AdicionarRisco()));
                 menu.Items.Add(new DevExpress.Utils.Menu.DXMenuItem("Editar Risco", (s, args) => EditarRisco()));
                 menu.Items.Add(new DevExpress.Utils.Menu.DXMenuItem("Excluir Risco", (s, args) => ExcluirRisco()));
+                // As ferramentas de banco recebem o Id do risco selecionado
+                if (gridViewRiscos.GetRowCellValue(gridViewRiscos.FocusedRowHandle, "Id") is int riscoId)
+                {
+                    menu.Items.Add(new DevExpress.Utils.Menu.DXMenuItem("HRN", (s, args) => new Gestao.View.apps_nr12.FormApp_nr12_hrn_bd(riscoId).ShowDialog()));
+                    menu.Items.Add(new DevExpress.Utils.Menu.DXMenuItem("SIL/PLr", (s, args) => new Gestao.View.apps_nr12.FormApp_nr12_sil_plr_bd(riscoId).ShowDialog()));
+                    menu.Items.Add(new DevExpress.Utils.Menu.DXMenuItem("Categoria de Risco", (s, args) => new Gestao.View.apps_nr12.FormApp_nr12_cat_risco_bd(riscoId).ShowDialog()));
+                }
                 e.Menu = menu;
             }
         }
