@@ -103,6 +103,9 @@ namespace DevExpress.XtraEditors.Repository
         private bool showTitle, percentView = true;
         public bool PercentView { get => percentView; set { percentView = value; OnChanged(); } }
         public bool ShowTitle { get => showTitle; set { showTitle = value; OnChanged(); } }
+        private int minimum, maximum = 100;
+        public int Minimum { get => minimum; set { minimum = value; OnChanged(); } }
+        public int Maximum { get => maximum; set { maximum = value; OnChanged(); } }
     }
 
     public class RepositoryItemMarqueeProgressBar : RepositoryItemProgressBar { }

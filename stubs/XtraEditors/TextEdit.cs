@@ -353,7 +353,7 @@ namespace DevExpress.XtraEditors
         public ProgressBarControl()
         {
             properties = CreateProperties();
-            properties.Changed += (s, e) => Invalidate();
+            properties.Changed += (s, e) => { Maximum = Math.Max(properties.Maximum, properties.Minimum); Minimum = properties.Minimum; Invalidate(); };
         }
 
         protected virtual RepositoryItemProgressBar CreateProperties() => new RepositoryItemProgressBar();
