@@ -1,11 +1,5 @@
 using Gestao.Models;
-using Gestao.View.gestao_os;
-using Gestao.Data.Context;
-using Gestao.Models.enuns;
-using Gestao.Models.form;
-using Gestao.Models.General;
 using Gestao.Services;
-using Gestao.Services.Core;
 using Gestao.Utils;
 using DevExpress.Utils;
 using DevExpress.XtraReports.UI;
@@ -15,9 +9,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using Gestao.Models.client;
-using Gestao.Interfaces;
-using Gestao.Repositories.Core;
 using Microsoft.EntityFrameworkCore;
 using System.Text;
 
