@@ -9,8 +9,6 @@ using System.Data;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using Gestao._controles;
-using Gestao.Library;
-using Gestao.Models.DTO;
 using static Gestao._controles.ESTexedit;
 
 namespace Gestao.View.nr_12

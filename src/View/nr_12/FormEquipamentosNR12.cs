@@ -4,7 +4,6 @@ using Microsoft.Extensions.Configuration;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using Gestao._controles;
-using Gestao.funcoes;
 using System;
 using System.ComponentModel;
 using System.Data;
@@ -12,16 +11,12 @@ using System.IO;
 using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using System.Net.Http.Json;
 using System.Text.Json;
 using System.Windows.Forms;
-using static Gestao.Form1;
 using Path = System.IO.Path;
 using File = System.IO.File;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraReports.UI;
-using Gestao.View.Ordem_servico;
-using Gestao.View.Fornecedores;
 
 namespace Gestao.View.nr_12
 {
