@@ -1,0 +1,88 @@
+using System.Globalization;
+using DevExpress.XtraEditors;
+using Gestao.Models;
+using Gestao.View.apps_nr12;
+using Gestao.View.nr_12;
+
+namespace Gestao.Tests;
+
+// Fica fora do projeto de testes (Gestao.Tests.csproj) enquanto as telas HRN, SIL/PLr, categoria e o cadastro
+// esperam os relatórios do stand-in (XtraReports) e Properties/Resources.resx.
+public partial class Nr12RiscoTests
+{
+    [Fact]
+    public void HRN_5_x_2_5_x_4_x_2_da_100_Alto()
+    {
+        using var form = new FormApp_nr12_hrn();
+        Achar<ComboBoxEdit>(form, "comboBoxEdit8").SelectedIndex = 4; // 5 - Fortuito
+        Achar<ComboBoxEdit>(form, "comboBoxEdit7").SelectedIndex = 3; // 2,5 - Diariamente
+        Achar<ComboBoxEdit>(form, "comboBoxEdit6").SelectedIndex = 4; // 4 - Fratura / Enfermidade Grave
+        Achar<ComboBoxEdit>(form, "comboBoxEdit5").SelectedIndex = 1; // 2 - 3-7 Pessoas
+
+        Assert.Equal(100.0, double.Parse(Achar<Label>(form, "lbl_resultado_hrn_depois").Text, CultureInfo.CurrentCulture));
+        Assert.Equal("Alto", Achar<Label>(form, "label37").Text);
+    }
+
+    [Fact]
+    public void PLr_de_S2_F2_P2_e_e()
+    {
+        using var form = new FormApp_nr12_sil_plr();
+        Achar<RadioButton>(form, "s2").Checked = true;
+        Achar<RadioButton>(form, "f2").Checked = true;
+        Achar<RadioButton>(form, "p2").Checked = true;
+
+        Assert.Equal("Resultado Plr:e", Achar<Label>(form, "label22").Text);
+    }
+
+    [Fact]
+    public void Categoria_de_S2_F2_P1_e_3()
+    {
+        using var form = new FormApp_nr12_cat_risco();
+        Achar<CheckEdit>(form, "RadioButton2").Checked = true; // S2
+        Achar<CheckEdit>(form, "RadioButton4").Checked = true; // F2
+        Achar<CheckEdit>(form, "RadioButton5").Checked = true; // P1
+
+        Assert.Equal("3", Achar<Label>(form, "label1").Text);
+    }
+
+    [Fact]
+    public void Cadastro_salva_equipamento_com_risco_e_o_acha_de_novo()
+    {
+        string nome = "Prensa " + Guid.NewGuid().ToString("N").Substring(0, 8);
+        var area = new Area { Area1 = "Estamparia", IdCliNavigation = new Cliente { Razao = "ACME Ltda" } };
+        using (var cadastro = new MeuDbContext())
+        {
+            cadastro.Areas.Add(area);
+            cadastro.Nr12Equipamentos.Add(new Nr12Equipamentos { Nome = "Outra máquina" });
+            cadastro.SaveChanges();
+        }
+        using (var form = new FormEquipamentosNR12())
+        {
+            form.Show();
+            var barra = Achar<Control>(form, "botoesUS1").Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>().Prepend(c)).OfType<ToolStrip>()
+                .SelectMany(t => t.Items.Cast<ToolStripItem>()).ToList();
+            barra.First(i => i.Text == "Novo").PerformClick();
+            Achar<Control>(form, "txtNome").Text = nome;
+            Achar<LookUpEdit>(form, "lueCliente").EditValue = area.IdCli;
+            Achar<LookUpEdit>(form, "lueArea").EditValue = area.Id;
+            ComDialogos(() => barra.First(i => i.Text == "Salvar").PerformClick());
+
+            // Como o usuário, escolhe na grade o equipamento salvo
+            var grade = (DevExpress.XtraGrid.Views.Grid.GridView)Achar<DevExpress.XtraGrid.GridControl>(form, "gridControlEquipamentos").MainView;
+            int linha = grade.LocateByValue("Nome", nome);
+            grade.FocusedRowHandle = linha == 0 ? 1 : 0;
+            grade.FocusedRowHandle = linha;
+
+            ComDialogos(() => Achar<SimpleButton>(form, "btnNovoRisco").PerformClick(), dialogo =>
+            {
+                if (!(dialogo is FormEditarRiscoNR12)) { dialogo.Close(); return; }
+                Achar<Control>(dialogo, "txtItemRisco").Text = "Esmagamento no martelo";
+                Achar<SimpleButton>(dialogo, "btnSalvar").PerformClick();
+            });
+        }
+
+        using var db = new MeuDbContext();
+        var equipamento = db.Nr12Equipamentos.Single(e => e.Nome == nome);
+        Assert.Equal("Esmagamento no martelo", db.Nr12Riscos.Single(r => r.EquipamentoId == equipamento.Id).ItemRisco);
+    }
+}
