@@ -1,7 +1,5 @@
 using System.Reflection;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Gestao.Tests;
 
 /// <summary>Finds a form's controls and clicks its toolbar items as a user would.</summary>
