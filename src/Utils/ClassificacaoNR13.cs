@@ -211,11 +211,11 @@ namespace Gestao.Utils
             if (fluidClass == FluidClass.A)
                 return true;
 
-            // Demais classes: PV > 8 MPa·m³
-            var pvMPa_m3 = pressaoKPa / 1000.0 * volumeM3;
-            // The limit is exclusive. For example, 1000 kPa with 8 m³ gives exactly 8 MPa·m³,
+            // Demais classes: PV > 8 kPa·m³
+            var pvKPa_m3 = pressaoKPa * volumeM3;
+            // The limit is exclusive. For example, 1000 kPa with 0.008 m³ gives exactly 8 kPa·m³,
             // which returns false.
-            return pvMPa_m3 > 8.0;
+            return pvKPa_m3 > 8.0;
         }
 
         /// <summary>

@@ -401,10 +401,8 @@ namespace Gestao.View.apps_nr13
                 
                 // Converter pressão para double para validação
                 double pressaoNumerica = 0;
-                // Volume is fixed at 0 in this path. Any volume-based figure below therefore
-                // multiplies to 0, and so does the capacity from CalcularCapacidadeAlivio (p × 0 /
-                // 1000).
-                double volumeNumerico = 0;
+                // Para caldeiras, usa volume padrão (o formulário não tem campo de volume)
+                double volumeNumerico = 1000;
                 // A zero or negative pressure empties the memo and stops, the same as an
                 // unparsable one. The category box is left as the live calculation set it.
                 if (!double.TryParse(pressaoOperacaoStr.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out pressaoNumerica) || pressaoNumerica <= 0)
@@ -431,8 +429,7 @@ namespace Gestao.View.apps_nr13
 
                 // Calcular prazos de inspeção
                 bool isEletrica = tipoEnum == TipoCaldeira.Elétrica;
-                // Both recuperadora enum values set this flag, but DeterminarTipoCaldeira can only
-                // return Recuperadora, and only for the exact text "recuperadora".
+                // Both recuperadora enum values set this flag.
                 bool isRecuperadora = tipoEnum == TipoCaldeira.Recuperadora || tipoEnum == TipoCaldeira.RecuperadoraAlcalis;
                 var (intExterna, intInterna, hidrostatico) = ClassificacaoCaldeirasNR13.CalcularPrazosInspecao(categoria, isEletrica, isRecuperadora);
 
@@ -498,8 +495,7 @@ namespace Gestao.View.apps_nr13
         private TipoCaldeira DeterminarTipoCaldeira(string tipoCaldeira)
         {
             // Matching is done on the lower-cased text, so "Elétrica" from the combo matches
-            // "elétrica". Any item not listed, including the combo's "Recuperadora de álcalis",
-            // falls through to Outros. A null input also reaches default.
+            // "elétrica". Any item not listed falls through to Outros. A null input also reaches default.
             switch (tipoCaldeira?.ToLowerInvariant())
             {
                 case "aquatubular": return TipoCaldeira.Aquatubular;
@@ -507,6 +503,7 @@ namespace Gestao.View.apps_nr13
                 case "mista": return TipoCaldeira.Mista;
                 case "elétrica": return TipoCaldeira.Elétrica;
                 case "recuperadora": return TipoCaldeira.Recuperadora;
+                case "recuperadora de álcalis": return TipoCaldeira.RecuperadoraAlcalis;
                 default: return TipoCaldeira.Outros;
             }
         }
@@ -774,12 +771,13 @@ namespace Gestao.View.apps_nr13
 
                 // Verificar informações de SGC e tipo de sistema de controle
                 bool isSGC = checkSGC.Checked;
-                bool isSIS = checkSGC.Checked;
+                bool isSIS = checksis.Checked;
+                bool isEletrica = tipoEnum == TipoCaldeira.Elétrica, isRecuperadora = tipoEnum == TipoCaldeira.Recuperadora || tipoEnum == TipoCaldeira.RecuperadoraAlcalis;
 
                 // Calcular prazos de inspeção
-                var (intExterna, intInterna, hidrostatico) = ClassificacaoCaldeirasNR13.CalcularPrazosInspecao(categoria, isSGC, isSIS);
-                int prazoHidrostatico = ClassificacaoCaldeirasNR13.CalcularPrazoTesteHidrostatico(categoria, isSGC);
-                int prazoValvulas = ClassificacaoCaldeirasNR13.CalcularPrazoManutencaoValvulas(categoria, isSGC);
+                var (intExterna, intInterna, hidrostatico) = ClassificacaoCaldeirasNR13.CalcularPrazosInspecao(categoria, isEletrica, isRecuperadora);
+                int prazoHidrostatico = ClassificacaoCaldeirasNR13.CalcularPrazoTesteHidrostatico(categoria, isEletrica);
+                int prazoValvulas = ClassificacaoCaldeirasNR13.CalcularPrazoManutencaoValvulas(categoria, isEletrica);
                 
                 // Gerar justificativa da categoria
                 string justificativaCategoria = ClassificacaoCaldeirasNR13.GerarJustificativaCategoria(categoria, pressaoNumerica, volumeNumerico);
@@ -796,7 +794,7 @@ namespace Gestao.View.apps_nr13
                 AtualizarCamposValvulasSeguranca(pressaoAjuste, tipoValvulaRecomendado, capacidadeAlivio, infoValvulas);
 
                 // Obter informações sobre testes obrigatórios
-                string infoTestesObrigatorios = ClassificacaoCaldeirasNR13.GerarInfoTestesObrigatorios(categoria, isSGC);
+                string infoTestesObrigatorios = ClassificacaoCaldeirasNR13.GerarInfoTestesObrigatorios(categoria, isEletrica);
 
                 // Verificar idade do equipamento (mais de 25 anos - recomendação NR-13)
                 string avisoIdade = "";
