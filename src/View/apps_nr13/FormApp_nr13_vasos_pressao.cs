@@ -116,6 +116,24 @@ namespace Gestao.View.apps_nr13
             }
         }
 
+        private bool VerificarSeVasoEstaExcluido()
+        {
+            string tipoFluido = comboFluidoTrabalho.EditValue?.ToString() ?? comboFluidoTrabalho.Text;
+            FluidClass fluidClass = string.IsNullOrEmpty(tipoFluido) ? FluidClass.D : ClassificacaoNR13.ClassificarFluido(tipoFluido);
+            return ClassificacaoNR13.IsExcluidoEscopoNR13(
+                checkDiametroInterno.Checked ? (double?)149 : null,
+                checkFibraVidro.Checked,
+                checkSistemaAuxiliar.Checked,
+                checkOcupacaoHumana.Checked,
+                checkAcumuladores.Checked,
+                checkTrocadorPlacas.Checked,
+                checkVasoSubmarino.Checked,
+                false,
+                checkApenasVacuo.Checked,
+                0,
+                fluidClass);
+        }
+
         private void ExecutarCalculo()
         {
             try
