@@ -38,7 +38,7 @@ namespace DevExpress.XtraBars
         }
     }
 
-    public class BarManager : Component, ISupportInitialize
+    public class BarManager : Component, ISupportInitialize, DevExpress.Utils.Menu.IDXMenuManager
     {
         private bool initializing;
         private readonly List<ToolStrip> strips = new List<ToolStrip>();
