@@ -21,6 +21,7 @@ public class Nr13FormTests
     public void Caldeira_a_1000_kPa_e_categoria_B_com_prazo_de_30_meses_pelo_SGC()
     {
         using var form = new FormApp_nr13_caldeiras();
+        form.Show();
         var tipo = Campo<ComboBoxEdit>(form, "tipo_caldeira");
         tipo.EditValue = "Aquatubular";
         Campo<ComboBoxEdit>(form, "comboUnidadePressao").EditValue = "kPa";
@@ -45,6 +46,7 @@ public class Nr13FormTests
     public void Caldeira_categoria_A_com_SPIE_tem_48_meses_so_com_o_SIS_marcado()
     {
         using var form = new FormApp_nr13_caldeiras();
+        form.Show();
         var tipo = Campo<ComboBoxEdit>(form, "tipo_caldeira");
         tipo.EditValue = "Aquatubular";
         Campo<ComboBoxEdit>(form, "comboUnidadePressao").EditValue = "kPa";
@@ -65,6 +67,7 @@ public class Nr13FormTests
     public void Caldeira_recuperadora_de_alcalis_sem_SPIE_tem_18_meses()
     {
         using var form = new FormApp_nr13_caldeiras();
+        form.Show();
         Campo<ComboBoxEdit>(form, "comboUnidadePressao").EditValue = "kPa";
         Campo<TextEdit>(form, "textPressaoOperacao").Text = "1000";
         Campo<ComboBoxEdit>(form, "tipo_caldeira").EditValue = "Recuperadora de álcalis";
@@ -75,6 +78,7 @@ public class Nr13FormTests
     private static FormApp_nr13_vasos_pressao Vaso(string tipo, string fluido, string pmo, string unidadePmo, string volume, string unidadeVolume)
     {
         var form = new FormApp_nr13_vasos_pressao();
+        form.Show();
         Campo<ComboBoxEdit>(form, "comboBoxEdit1").EditValue = tipo;
         Campo<ComboBoxEdit>(form, "comboFluidoTrabalho").EditValue = fluido;
         Campo<ComboBoxEdit>(form, "comboUnidadePmo").EditValue = unidadePmo;

@@ -273,6 +273,8 @@ namespace Gestao.View.apps_nr13
             // 
             // groupResultados
             // 
+            groupResultados.Controls.Add(groupValvulasSeguranca);
+            groupResultados.Controls.Add(dataLayoutControl4);
             groupResultados.Location = new System.Drawing.Point(536, 12);
             groupResultados.Name = "groupResultados";
             groupResultados.Size = new System.Drawing.Size(401, 447);
