@@ -1,8 +1,16 @@
+using System.Diagnostics;
 using System.Globalization;
+using System.IO;
 using System.Threading;
 using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using Gestao.Models;
 using Gestao.Utils;
 using Gestao.View.apps_nr13;
+
+// The form tests share one UI and the "bd" folder beside the program, so test classes run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Gestao.Tests;
 
@@ -136,5 +144,62 @@ public class Nr13FormTests
         Campo<CheckEdit>(hidrogenio, "checkApenasVacuo").Checked = true;
         Campo<SimpleButton>(hidrogenio, "btnCalcular").PerformClick();
         Assert.Contains("Categoria resultante", Campo<MemoEdit>(hidrogenio, "memoResultado").Text);
+    }
+
+    private static void Executar(string programa, string argumentos) =>
+        Process.Start(new ProcessStartInfo(programa, argumentos) { UseShellExecute = false }).WaitForExit();
+
+    private static ToolStripItem Botao(Control form, string texto) =>
+        Todos(form).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).First(i => i.Text == texto);
+
+    private static IEnumerable<Control> Todos(Control c) => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(Todos(k)));
+
+    [Fact]
+    public void Cadastro_de_fluidos_salva_um_fluido_e_o_lista_ao_reabrir()
+    {
+        // MeuDbContext() opens <program folder>/bd/gestao.db; "bd" is pointed at a temp folder here.
+        var pastaBd = Path.Combine(Path.GetDirectoryName(typeof(MeuDbContext).Assembly.Location), "bd");
+        var pastaTemp = Path.Combine(Path.GetTempPath(), "gestao-fluidos-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(pastaTemp);
+        if (Directory.Exists(pastaBd)) Directory.Delete(pastaBd, true);
+        Executar("ln", $"-s \"{pastaTemp}\" \"{pastaBd}\"");
+        var avisos = new List<string>();
+        try
+        {
+            using (var form = new Form_tab_Nr13_fluidos())
+            {
+                form.Show();
+                Botao(form, "Novo").PerformClick();
+                Campo<TextEdit>(form, "textFluido").Text = "Amônia";
+                // The success message is a modal box; it is closed as a user would press OK.
+                using var fechaAviso = new System.Windows.Forms.Timer { Interval = 200 };
+                fechaAviso.Tick += (s, e) =>
+                {
+                    foreach (var aviso in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        avisos.Add(aviso.Text);
+                        aviso.Close();
+                    }
+                };
+                fechaAviso.Start();
+                Botao(form, "Salvar").PerformClick();
+                fechaAviso.Stop();
+            }
+
+            using (var form = new Form_tab_Nr13_fluidos())
+            {
+                form.Show();
+                var lista = (GridView)Campo<GridControl>(form, "gridControlFluidos").MainView;
+                Assert.Equal(1, lista.RowCount);
+                Assert.Equal("Amônia", lista.GetRowCellValue(0, "Fluido"));
+            }
+            Assert.Equal(new[] { "Sucesso" }, avisos);
+            Assert.True(File.Exists(Path.Combine(pastaTemp, "gestao.db")));
+        }
+        finally
+        {
+            Executar("rm", $"\"{pastaBd}\"");
+            Directory.Delete(pastaTemp, true);
+        }
     }
 }
