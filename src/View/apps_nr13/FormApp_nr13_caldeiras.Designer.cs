@@ -275,7 +275,7 @@ namespace Gestao.View.apps_nr13
             // 
             groupResultados.Controls.Add(groupValvulasSeguranca);
             groupResultados.Controls.Add(dataLayoutControl4);
-            groupResultados.Location = new System.Drawing.Point(536, 12);
+            groupResultados.Location = new System.Drawing.Point(345, 12);
             groupResultados.Name = "groupResultados";
             groupResultados.Size = new System.Drawing.Size(401, 447);
             groupResultados.TabIndex = 30;
