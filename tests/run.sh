@@ -7,7 +7,7 @@ runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.conso
 export MONO_IOMAP=all
 xvfb-run -a mono "$runner" tests/bin/Debug/Gestao.Tests.dll -noshadow | tee /tmp/gestao-tests.log
 status=$?
-line=$(grep -E "Total: [0-9]+" /tmp/gestao-tests.log | tail -1)
+line=$(grep -aE "Total: [0-9]+" /tmp/gestao-tests.log | tail -1)
 total=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/')
 errors=$(echo "$line" | sed -E 's/.*Errors: ([0-9]+).*/\1/')
 failed=$(echo "$line" | sed -E 's/.*Failed: ([0-9]+).*/\1/')
