@@ -80,4 +80,23 @@ public class Nr12FormulariosTests
         }
         finally { CultureInfo.CurrentCulture = cultura; }
     }
+
+    [Fact]
+    public void Distancia_de_seguranca_com_HH_2000_e_HPS_1400_da_SH_1100()
+    {
+        FormApp_nr12_dist_seg form;
+        using (Dialogos.Responder(DialogResult.OK, out var textos))
+            form = new FormApp_nr12_dist_seg();
+        using (form)
+        {
+            Campo<RadioButton>(form, "rbSolveSh").Checked = true;
+            Campo<SpinEdit>(form, "nudHh").Value = 2000;
+            Campo<SpinEdit>(form, "nudHps").Value = 1400;
+
+            using (Dialogos.Responder(DialogResult.OK, out var mensagens))
+                Chamar(form, "TentarCalculoAutomaticoCompleto");
+
+            Assert.Equal(1100m, Campo<SpinEdit>(form, "nudSh").Value);
+        }
+    }
 }
