@@ -28,7 +28,7 @@ public class ComandoUnicoTests
         ajuste?.Invoke(form);
         using (Dialogos.Responder(DialogResult.OK, out var mensagens))
         {
-            Campo<SimpleButton>(form, "btnCalcular").PerformClick();
+            form.GetType().GetMethod("BtnCalcular_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
             textos.AddRange(mensagens);
         }
         return form;
