@@ -368,14 +368,14 @@ namespace Gestao.View.apps_nr12
             cboCliente = new ComboBoxEdit { Name = "cboCliente" };
             cboArea = new ComboBoxEdit { Name = "cboArea" };
             txtMaquina = new TextEdit { Name = "txtMaquina" };
-            rgTipoComando = new RadioGroup { Name = "rgTipoComando", EditValue = 0 };
+            rgTipoComando = new RadioGroup { Name = "rgTipoComando" };
             numAltura = new SpinEdit { Name = "numAltura", EditValue = 0m };
-            rgTipoPenetracao = new RadioGroup { Name = "rgTipoPenetracao", EditValue = 0 };
+            rgTipoPenetracao = new RadioGroup { Name = "rgTipoPenetracao" };
             panelAvisoAnteparo = new PanelControl { Name = "panelAvisoAnteparo", Visible = false };
             chkConfirmaAnteparo = new CheckEdit { Name = "chkConfirmaAnteparo" };
             btnAnexarAnteparo = new SimpleButton { Name = "btnAnexarAnteparo", Text = "📷 Anexar Foto do Anteparo" };
             lblAnexos = new LabelControl { Name = "lblAnexos" };
-            rgTipoTempo = new RadioGroup { Name = "rgTipoTempo", EditValue = 0 };
+            rgTipoTempo = new RadioGroup { Name = "rgTipoTempo" };
             numT = new SpinEdit { Name = "numT", EditValue = 200m };
             numTolerancia = new SpinEdit { Name = "numTolerancia", EditValue = 0m };
             lblTTotal = new LabelControl { Name = "lblTTotal", Text = "200 ms" };
@@ -411,12 +411,14 @@ namespace Gestao.View.apps_nr12
             rgTipoComando.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.RadioGroupItem[] {
                 new DevExpress.XtraEditors.Controls.RadioGroupItem(0, "Botão (mão)"),
                 new DevExpress.XtraEditors.Controls.RadioGroupItem(1, "Pedal (pé)")});
+            rgTipoComando.EditValue = 0;
             Linha(tabDispositivo, "Tipo de comando:", rgTipoComando, 20, 300);
             numAltura.Properties.MaxValue = 2000;
             Linha(tabDispositivo, "Altura de instalação (mm):", numAltura, 85, 150);
             rgTipoPenetracao.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.RadioGroupItem[] {
                 new DevExpress.XtraEditors.Controls.RadioGroupItem(0, "§10.1 - Não impede penetração (cálculo completo)"),
                 new DevExpress.XtraEditors.Controls.RadioGroupItem(1, "§10.2 - Impede penetração (com anteparo fixo)")});
+            rgTipoPenetracao.EditValue = 0;
             Linha(tabDispositivo, "Tipo de penetração:", rgTipoPenetracao, 120, 450);
             chkConfirmaAnteparo.Properties.Caption = "Confirmo existência de anteparo efetivo";
             chkConfirmaAnteparo.Location = new Point(10, 15);
@@ -437,6 +439,7 @@ namespace Gestao.View.apps_nr12
             rgTipoTempo.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.RadioGroupItem[] {
                 new DevExpress.XtraEditors.Controls.RadioGroupItem(0, "Tempo medido"),
                 new DevExpress.XtraEditors.Controls.RadioGroupItem(1, "Tempo calculado/declarado")});
+            rgTipoTempo.EditValue = 0;
             Linha(tabTempo, "Origem do tempo:", rgTipoTempo, 20, 300);
             numT.Properties.MinValue = 1;
             numT.Properties.MaxValue = 10000;
