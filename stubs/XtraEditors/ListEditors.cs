@@ -443,6 +443,7 @@ namespace DevExpress.XtraEditors
         private readonly RepositoryItemRadioGroup properties = new RepositoryItemRadioGroup();
         private readonly AppearanceSync appearance = new AppearanceSync();
         private int selectedIndex = -1;
+        private object valorPendente;
 
         public RadioGroup()
         {
@@ -454,6 +455,7 @@ namespace DevExpress.XtraEditors
             {
                 appearance.Apply(properties.Appearance, this);
                 if (selectedIndex >= properties.Items.Count) SelectedIndex = -1;
+                if (selectedIndex < 0 && valorPendente != null) EditValue = valorPendente;
                 Invalidate();
             };
         }
@@ -487,6 +489,8 @@ namespace DevExpress.XtraEditors
                 int found = -1;
                 for (int i = 0; i < properties.Items.Count; i++)
                     if (Equals(properties.Items[i].Value, value)) { found = i; break; }
+                // A value set before its item exists is picked when the item is added.
+                valorPendente = found < 0 ? value : null;
                 SelectedIndex = found;
             }
         }
