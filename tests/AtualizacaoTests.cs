@@ -1,41 +1,9 @@
-using System.Net;
-using System.Net.Sockets;
 using Gestao.Services;
 
 namespace Gestao.Tests;
 
-/// <summary>
-/// Runs the update-server replacement (stubs/UpdateServer) in-process on a free loopback port and
-/// points the program at it through appsettings.json UpdateSettings.ServerUrl, as the program is.
-/// One server for the class: UploadReleaseManager reads its base URL once.
-/// </summary>
-public sealed class ServidorAtualizacoesLocal : IDisposable
-{
-    public readonly string Pasta = Path.Combine(Path.GetTempPath(), "gestao-upd-" + Guid.NewGuid().ToString("N"));
-    private readonly string _appsettings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "appsettings.json");
-    private readonly UpdateServer.UpdateServer _servidor;
-
-    public ServidorAtualizacoesLocal()
-    {
-        var l = new TcpListener(IPAddress.Loopback, 0);
-        l.Start();
-        int porta = ((IPEndPoint)l.LocalEndpoint).Port;
-        l.Stop();
-
-        _servidor = new UpdateServer.UpdateServer(porta, Pasta);
-        _servidor.Start();
-        File.WriteAllText(_appsettings, "{ \"UpdateSettings\": { \"ServerUrl\": \"http://127.0.0.1:" + porta + "/updates/\" } }");
-    }
-
-    public void Dispose()
-    {
-        _servidor.Dispose();
-        File.Delete(_appsettings);
-        Directory.Delete(Pasta, true);
-    }
-}
-
-public class AtualizacaoTests : IClassFixture<ServidorAtualizacoesLocal>
+[Collection(ServidorAtualizacoesLocal.Colecao)]
+public class AtualizacaoTests
 {
     private readonly string _pasta;
 
@@ -70,8 +38,7 @@ public class AtualizacaoTests : IClassFixture<ServidorAtualizacoesLocal>
         Assert.Contains("Corrige cálculo", check.ReleaseNotes);
 
         var lista = await http.ListVersionsAsync();
-        Assert.Equal(1, lista!.TotalCount);
-        Assert.Equal(new[] { "Corrige cálculo", "Melhora relatório" }, lista.Versions[0].Notes);
+        Assert.Equal(new[] { "Corrige cálculo", "Melhora relatório" }, lista!.Versions.Single(v => v.Version == "1.2.0").Notes);
 
         var download = await http.DownloadFileAsync(check.DownloadUrl!, "baixado.zip");
         Assert.True(download.Success, download.ErrorMessage);

@@ -38,6 +38,14 @@ public static class Dialogos
         do { Application.DoEvents(); Thread.Sleep(10); } while (DateTime.Now < fim);
     }
 
+    /// <summary>Runs the pending messages until the condition holds (or the time is up); returns whether it holds.</summary>
+    public static bool Esperar(Func<bool> condicao, int milissegundos = 15000)
+    {
+        var fim = DateTime.Now.AddMilliseconds(milissegundos);
+        while (!condicao() && DateTime.Now < fim) { Application.DoEvents(); Thread.Sleep(10); }
+        return condicao();
+    }
+
     private static IEnumerable<string> Textos(Control pai)
     {
         foreach (Control c in pai.Controls)
@@ -45,5 +53,36 @@ public static class Dialogos
             if (!string.IsNullOrEmpty(c.Text) && !(c is Button)) yield return c.Text;
             foreach (var t in Textos(c)) yield return t;
         }
+    }
+}
+
+/// <summary>
+/// Mono's WindowsFormsSynchronizationContext posts through one control made on the first thread
+/// that made a control, and xunit runs tests on other threads too, where those posts never run.
+/// While this lives, the awaits of the code under test come back to the test's own thread, where
+/// Dialogos.Processar / Esperar run them.
+/// </summary>
+public sealed class ContextoDaThread : SynchronizationContext, IDisposable
+{
+    private readonly SynchronizationContext _anterior = Current;
+    private readonly bool _instalarAntes = WindowsFormsSynchronizationContext.AutoInstall;
+    private readonly Control _alvo = new Control();
+
+    public ContextoDaThread()
+    {
+        _ = _alvo.Handle;
+        WindowsFormsSynchronizationContext.AutoInstall = false;
+        SetSynchronizationContext(this);
+    }
+
+    public override void Post(SendOrPostCallback d, object state) => _alvo.BeginInvoke(d, state);
+    public override void Send(SendOrPostCallback d, object state) => _alvo.Invoke(d, state);
+    public override SynchronizationContext CreateCopy() => this;
+
+    public void Dispose()
+    {
+        WindowsFormsSynchronizationContext.AutoInstall = _instalarAntes;
+        SetSynchronizationContext(_anterior);
+        _alvo.Dispose();
     }
 }
