@@ -108,6 +108,8 @@ namespace Gestao.View.configuracao
             gridViewVersoes = new GridView(gridVersoes);
             memoNotas = new MemoEdit();
             progressDownload = new ProgressBarControl();
+            // The size comes first: the anchored controls keep their distances from this client area.
+            ClientSize = new Size(730, 474);
 
             lblVersaoAtual.Location = new Point(12, 14);
             lblVersaoAtual.AutoSize = true;
@@ -129,11 +131,11 @@ namespace Gestao.View.configuracao
             gridViewVersoes.OptionsView.ShowGroupPanel = false;
             gridViewVersoes.Columns.AddRange(new[]
             {
-                new GridColumn { FieldName = "Version", Caption = "Versão", Visible = true },
-                new GridColumn { FieldName = "ReleaseDate", Caption = "Data", Visible = true },
-                new GridColumn { FieldName = "Description", Caption = "Descrição", Visible = true },
-                new GridColumn { FieldName = "IsPreRelease", Caption = "Pré-release", Visible = true },
-                new GridColumn { FieldName = "FileSizeBytes", Caption = "Tamanho (bytes)", Visible = true }
+                new GridColumn { FieldName = "Version", Caption = "Versão", Visible = true, Width = 90 },
+                new GridColumn { FieldName = "ReleaseDate", Caption = "Data", Visible = true, Width = 140 },
+                new GridColumn { FieldName = "Description", Caption = "Descrição", Visible = true, Width = 250 },
+                new GridColumn { FieldName = "IsPreRelease", Caption = "Pré-release", Visible = true, Width = 80 },
+                new GridColumn { FieldName = "FileSizeBytes", Caption = "Tamanho (bytes)", Visible = true, Width = 110 }
             });
 
             memoNotas.Location = new Point(12, 326);
@@ -145,7 +147,6 @@ namespace Gestao.View.configuracao
             progressDownload.Anchor = AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Bottom;
 
             Controls.AddRange(new Control[] { lblVersaoAtual, lblStatus, btnVerificar, btnBaixar, gridVersoes, memoNotas, progressDownload });
-            ClientSize = new Size(730, 474);
             Text = "Gerenciador de Atualizações";
             StartPosition = FormStartPosition.CenterParent;
         }
