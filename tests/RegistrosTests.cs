@@ -1,0 +1,118 @@
+using DevExpress.XtraEditors;
+using Gestao.Models;
+using Gestao.View;
+
+namespace Gestao.Tests;
+
+/// <summary>The contracts and professionals registers, opened as the program opens them, over the program's database.</summary>
+public class RegistrosTests
+{
+    private static (int cliente, int responsavel) ClienteComResponsavel()
+    {
+        using var db = new MeuDbContext();
+        var cliente = new Cliente { Razao = "ACME Ltda" };
+        var responsavel = new ResponsavelCliente { Nome = "Maria", IdCliNavigation = cliente };
+        db.ResponsavelClientes.Add(responsavel);
+        db.SaveChanges();
+        return (cliente.Id, responsavel.Id);
+    }
+
+    private static void Abrir(Form form)
+    {
+        form.Show();
+        // The register loads its data on Shown, asynchronously.
+        Dialogos.Processar(800);
+    }
+
+    private static void Digitar(Form form, string campo, string texto)
+    {
+        var editor = Tela.Campo<TextEdit>(form, campo);
+        editor.Focus();
+        editor.EditValue = texto;
+    }
+
+    [Fact]
+    public void Contratos_salva_um_contrato_e_o_mostra_ao_reabrir()
+    {
+        Tela.BancoNovo();
+        var (idCliente, idResponsavel) = ClienteComResponsavel();
+
+        using (var form = new FormContratos())
+        {
+            Abrir(form);
+            Tela.Clicar(form, "Novo");
+            Tela.Campo<TextEdit>(form, "textNContrato").EditValue = "001";
+            Tela.Campo<LookUpEdit>(form, "lookUpCliente").EditValue = idCliente;
+            Tela.Campo<LookUpEdit>(form, "lookUpResponsavel").EditValue = idResponsavel;
+            Tela.Campo<TextEdit>(form, "textAno").EditValue = "2024";
+            Tela.Campo<TextEdit>(form, "textEmail").EditValue = "contato@acme.com.br";
+            Tela.Campo<TextEdit>(form, "textTipoContrato").EditValue = "Inspeção NR-13";
+            using (Dialogos.Responder(DialogResult.OK, out var textos))
+            {
+                Tela.Clicar(form, "Salvar");
+                Dialogos.Processar(300);
+                Assert.Contains("Contrato salvo com sucesso!", textos);
+            }
+        }
+
+        using (var db = new MeuDbContext())
+        {
+            var contrato = Assert.Single(db.Contratos.Where(c => c.IdCli == idCliente));
+            Assert.Equal("001", contrato.NContrato);
+            Assert.Equal(idResponsavel, contrato.IdRc);
+            Assert.Equal("2024", contrato.Ano);
+        }
+
+        using (var reaberto = new FormContratos())
+        {
+            Abrir(reaberto);
+            var grade = Tela.Campo<DevExpress.XtraGrid.Views.Grid.GridView>(reaberto, "gridView1");
+            Assert.Equal(1, grade.RowCount);
+            Assert.Equal("001", Tela.Campo<TextEdit>(reaberto, "textNContrato").EditValue);
+        }
+    }
+
+    [Fact]
+    public void Contratos_recusa_contrato_sem_numero()
+    {
+        Tela.BancoNovo();
+        var (idCliente, idResponsavel) = ClienteComResponsavel();
+
+        using var form = new FormContratos();
+        Abrir(form);
+        Tela.Clicar(form, "Novo");
+        Tela.Campo<LookUpEdit>(form, "lookUpCliente").EditValue = idCliente;
+        Tela.Campo<LookUpEdit>(form, "lookUpResponsavel").EditValue = idResponsavel;
+        Tela.Campo<TextEdit>(form, "textEmail").EditValue = "contato@acme.com.br";
+        Tela.Campo<TextEdit>(form, "textTipoContrato").EditValue = "Inspeção NR-13";
+        using (Dialogos.Responder(DialogResult.OK, out var textos))
+        {
+            Tela.Clicar(form, "Salvar");
+            Dialogos.Processar(300);
+            Assert.Contains("Campo 'Número do Contrato' é obrigatório!", textos);
+        }
+        using var db = new MeuDbContext();
+        Assert.Empty(db.Contratos);
+    }
+
+    [Fact]
+    public void Profissionais_recusa_CPF_invalido()
+    {
+        Tela.BancoNovo();
+        using var form = new FormProfissionais();
+        Abrir(form);
+        Tela.Clicar(form, "Novo");
+        // Typed as a user would, leaving each field for the next one (its binding takes the value on leaving).
+        Digitar(form, "textNome", "João da Silva");
+        Digitar(form, "textCPF", "529.982.247-24");
+        Tela.Campo<TextEdit>(form, "textCargo").Focus();
+        using (Dialogos.Responder(DialogResult.OK, out var textos))
+        {
+            Tela.Clicar(form, "Salvar");
+            Dialogos.Processar(300);
+            Assert.Contains("CPF inválido! Verifique os números digitados.", textos);
+        }
+        using var db = new MeuDbContext();
+        Assert.Empty(db.Profissionais);
+    }
+}
