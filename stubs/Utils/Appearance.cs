@@ -31,6 +31,12 @@ namespace DevExpress.Utils
     /// <summary>Colours and font of a control part; <see cref="Changed"/> lets the owner repaint.</summary>
     public class AppearanceObject
     {
+        /// <summary>
+        /// The suite's own default font: its containers don't take the font of the form they sit on,
+        /// so their fields keep the size they were designed with.
+        /// </summary>
+        internal static readonly Font DefaultFont = new Font("Tahoma", 8.25f);
+
         private Color backColor = Color.Empty, backColor2 = Color.Empty, foreColor = Color.Empty, borderColor = Color.Empty;
         private Font font;
         public event EventHandler Changed;

@@ -21,6 +21,7 @@ namespace DevExpress.XtraGrid
 
         public GridControl()
         {
+            Font = DevExpress.Utils.AppearanceObject.DefaultFont;
             Grid = new DataGridView
             {
                 Dock = DockStyle.Fill,

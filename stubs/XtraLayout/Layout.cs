@@ -249,6 +249,7 @@ namespace DevExpress.XtraLayout
         public LayoutControl()
         {
             AutoScroll = true;
+            Font = DevExpress.Utils.AppearanceObject.DefaultFont;
             SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
             Root = new LayoutControlGroup { GroupBordersVisible = false, Name = "Root" };
         }
