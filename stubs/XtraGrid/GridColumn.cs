@@ -27,8 +27,10 @@ namespace DevExpress.XtraGrid.Columns
         private bool visible;
         private int visibleIndex = -1, width = 75, minWidth = 20;
         private RepositoryItem columnEdit;
+        private DevExpress.Data.ColumnSortOrder sortOrder;
+        private int groupIndex = -1;
 
-        public GridColumn() { OptionsColumn = new OptionsColumn(this); }
+        public GridColumn() { OptionsColumn = new OptionsColumn(this); Summary = new GridColumnSummaryItemCollection(this); }
 
         public string Name { get; set; }
         /// <summary>Header text; the field name when no caption was given.</summary>
@@ -58,9 +60,28 @@ namespace DevExpress.XtraGrid.Columns
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public OptionsColumn OptionsColumn { get; }
         public GridView View { get; internal set; }
+        /// <summary>Setting it sorts the rows by this column (one sort column at a time, after the group columns).</summary>
+        public DevExpress.Data.ColumnSortOrder SortOrder { get => sortOrder; set { sortOrder = value; View?.SortChanged(this); } }
+        /// <summary>0 or more groups the rows by this column: they are ordered by the group columns first.</summary>
+        public int GroupIndex { get => groupIndex; set { groupIndex = value < 0 ? -1 : value; View?.SortChanged(null); } }
+        /// <summary>Totals of the shown rows, written in the view's footer line when ShowFooter is on.</summary>
+        public GridColumnSummaryItemCollection Summary { get; }
 
         internal void Changed() => View?.ColumnsChanged();
         internal void SetWidthSilently(int w) => width = w;
+        internal void SetSortSilently(DevExpress.Data.ColumnSortOrder order) => sortOrder = order;
+    }
+
+    public class GridColumnSummaryItemCollection : System.Collections.ObjectModel.Collection<GridColumnSummaryItem>
+    {
+        private readonly GridColumn column;
+        internal GridColumnSummaryItemCollection(GridColumn column) { this.column = column; }
+        protected override void InsertItem(int index, GridColumnSummaryItem item)
+        {
+            base.InsertItem(index, item);
+            if (string.IsNullOrEmpty(item.FieldName)) item.FieldName = column.FieldName;
+            column.View?.UpdateFooter();
+        }
     }
 
     public class GridColumnCollection : IEnumerable<GridColumn>
@@ -88,5 +109,34 @@ namespace DevExpress.XtraGrid.Columns
         public void Clear() { foreach (var c in list) c.View = null; list.Clear(); view.ColumnsChanged(); }
         public IEnumerator<GridColumn> GetEnumerator() => list.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => list.GetEnumerator();
+    }
+}
+
+namespace DevExpress.XtraGrid
+{
+    /// <summary>A Count or Sum of a field over the shown rows, written with <see cref="DisplayFormat"/>.</summary>
+    public class GridColumnSummaryItem
+    {
+        public DevExpress.Data.SummaryItemType SummaryType { get; set; }
+        public string DisplayFormat { get; set; }
+        public string FieldName { get; set; }
+
+        /// <summary>The formatted total over <paramref name="rows"/>, or null for a type not worked out here.</summary>
+        internal string Text(IEnumerable<object> rows)
+        {
+            object value;
+            switch (SummaryType)
+            {
+                case DevExpress.Data.SummaryItemType.Count: value = rows.Count(); break;
+                case DevExpress.Data.SummaryItemType.Sum:
+                    // A bool field adds up its true values.
+                    value = rows.Select(r => Views.Grid.GridView.ReadField(r, FieldName))
+                        .Where(v => v != null)
+                        .Sum(v => v is bool b ? (b ? 1m : 0m) : Convert.ToDecimal(v, System.Globalization.CultureInfo.CurrentCulture));
+                    break;
+                default: return null;
+            }
+            return string.Format(string.IsNullOrEmpty(DisplayFormat) ? "{0}" : DisplayFormat, value);
+        }
     }
 }

@@ -18,6 +18,8 @@ namespace DevExpress.XtraGrid
         private object dataSource;
         private BaseView mainView;
         internal readonly DataGridView Grid;
+        /// <summary>The footer line with the columns' summaries (shown when there are any).</summary>
+        internal readonly Label Footer = new Label { Dock = DockStyle.Bottom, Height = 22, Visible = false, TextAlign = System.Drawing.ContentAlignment.MiddleLeft, Padding = new Padding(4, 0, 0, 0) };
 
         public GridControl()
         {
@@ -34,6 +36,7 @@ namespace DevExpress.XtraGrid
                 RowHeadersWidth = 24,
             };
             Controls.Add(Grid);
+            Controls.Add(Footer);
         }
 
         /// <summary>A List, BindingSource or other list; given back as the same object.</summary>
@@ -64,6 +67,18 @@ namespace DevExpress.XtraGrid
 
         /// <summary>Re-reads the data source (e.g. a List the caller changed).</summary>
         public void RefreshDataSource() => (MainView as GridView)?.RefreshData();
+
+        /// <summary>Writes the main view's shown rows to an Excel workbook (ClosedXML).</summary>
+        public void ExportToXlsx(string filePath) => (MainView as GridView)?.ExportToXlsx(filePath);
+
+        /// <summary>Writes the main view's shown rows as a table to a PDF file, through the report stand-in.</summary>
+        public void ExportToPdf(string filePath) { if (MainView is GridView v) GridExport.ToReport(v).ExportToPdf(filePath); }
+
+        /// <summary>Shows the main view's rows, laid out as a report, in the report preview window.</summary>
+        public void ShowPrintPreview()
+        {
+            if (MainView is GridView v) new DevExpress.XtraReports.UI.ReportPrintTool(GridExport.ToReport(v)).ShowPreviewDialog();
+        }
 
         public void BeginInit() { }
         public void EndInit() { }

@@ -80,7 +80,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool EnableAppearanceEvenRow { get => evenRow; set { evenRow = value; Changed(); } }
         public bool EnableAppearanceOddRow { get => oddRow; set { oddRow = value; Changed(); } }
         public bool ShowAutoFilterRow { get; set; }
-        public bool ShowFooter { get; set; }
+        private bool showFooter;
+        private NewItemRowPosition newItemRowPosition;
+        public bool ShowFooter { get => showFooter; set { showFooter = value; Changed(); } }
+        /// <summary>Other than None, with AllowAddRows not False, shows an empty last row that adds an item to the list.</summary>
+        public NewItemRowPosition NewItemRowPosition { get => newItemRowPosition; set { newItemRowPosition = value; Changed(); } }
     }
 
     public class GridOptionsBehavior : GridOptionsBase
@@ -88,6 +92,17 @@ namespace DevExpress.XtraGrid.Views.Grid
         private bool editable = true;
         internal GridOptionsBehavior(GridView v) : base(v) { }
         public bool Editable { get => editable; set { editable = value; Changed(); } }
+        private DefaultBoolean allowAddRows, allowDeleteRows;
+        public DefaultBoolean AllowAddRows { get => allowAddRows; set { allowAddRows = value; Changed(); } }
+        /// <summary>True lets the Delete key remove the selected rows from the list.</summary>
+        public DefaultBoolean AllowDeleteRows { get => allowDeleteRows; set { allowDeleteRows = value; Changed(); } }
+    }
+
+    /// <summary>No filter editor or popup is drawn; filters come from ActiveFilterString.</summary>
+    public class GridOptionsFilter
+    {
+        public bool AllowFilterEditor { get; set; } = true;
+        public bool ShowAllTableValuesInFilterPopup { get; set; }
     }
 
     public class GridOptionsSelection : GridOptionsBase
@@ -105,6 +120,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal GridOptionsCustomization(GridView v) : base(v) { }
         public bool AllowColumnResizing { get => allowColumnResizing; set { allowColumnResizing = value; Changed(); } }
         public bool AllowSort { get; set; } = true;
+        private bool allowColumnMoving = true;
+        /// <summary>Lets the user drag column headers to another place.</summary>
+        public bool AllowColumnMoving { get => allowColumnMoving; set { allowColumnMoving = value; Changed(); } }
     }
 
     public class GridOptionsMenu
@@ -170,6 +188,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         private IBindingList watchedList;
         private BindingSource watchedSource;
         private DataGridView wiredGrid;
+        private string activeFilterString = "";
+        private Func<object, bool> filter;
 
         public GridView()
         {
@@ -188,6 +208,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridOptionsSelection OptionsSelection { get; }
         public GridOptionsCustomization OptionsCustomization { get; }
         public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
+        public GridOptionsFilter OptionsFilter { get; } = new GridOptionsFilter();
         public GridOptionsEditForm OptionsEditForm { get; } = new GridOptionsEditForm();
         public GridViewAppearances Appearance { get; } = new GridViewAppearances();
         public DrawFocusRectStyle FocusRectStyle { get; set; }
@@ -216,6 +237,28 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public int RowCount => rows.Count;
 
+        /// <summary>Shows only the rows that match, e.g. "[Ativo] = true" (see GridFilter); empty shows all.</summary>
+        public string ActiveFilterString
+        {
+            get => activeFilterString;
+            set
+            {
+                filter = GridFilter.Parse(value);
+                activeFilterString = value ?? "";
+                Reload(false);
+            }
+        }
+
+        /// <summary>The shown rows, in order.</summary>
+        internal IList<object> ShownRows => rows;
+
+        /// <summary>The shown columns, in the order the user sees them.</summary>
+        internal IEnumerable<GridColumn> ShownColumns =>
+            IsMain && Grid.Columns.Count == shown.Count ? shown.Select((c, i) => new { c, i }).OrderBy(x => Grid.Columns[x.i].DisplayIndex).Select(x => x.c) : shown;
+
+        /// <summary>Writes the shown rows and columns to an Excel workbook (ClosedXML).</summary>
+        public void ExportToXlsx(string filePath) => GridExport.ToXlsx(this, filePath);
+
         public int FocusedRowHandle
         {
             get => focused;
@@ -235,6 +278,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (column == null || !IsValidRowHandle(rowHandle)) return;
             if (!WriteField(rows[rowHandle], column.FieldName, value)) return;
             if (IsMain && rowHandle < Grid.RowCount) Grid.InvalidateRow(rowHandle);
+            UpdateFooter();
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, ReadField(rows[rowHandle], column.FieldName)));
         }
         public void SetRowCellValue(int rowHandle, string fieldName, object value) => SetRowCellValue(rowHandle, Columns[fieldName] ?? new GridColumn { FieldName = fieldName }, value);
@@ -298,7 +342,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             object focusedItem = GetFocusedRow();
             rows.Clear(); sourceIndex.Clear();
             if (list != null)
-                for (int i = 0; i < list.Count; i++) { rows.Add(list[i]); sourceIndex.Add(i); }
+                for (int i = 0; i < list.Count; i++)
+                    if (filter == null || filter(list[i])) { rows.Add(list[i]); sourceIndex.Add(i); }
             if (list != null && Columns.Count == 0) CreateColumnsFromData(list);
             ApplySort();
             if (sourceReplaced) ColumnsChanged();   // editors and read-only state follow the new row type
@@ -315,6 +360,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (rows.Count == 0) newFocus = GridControl.InvalidRowHandle;
 
             SyncRowCount();
+            UpdateFooter();
             SetFocused(newFocus, sourceReplaced && newFocus >= 0);
             if (IsMain) Grid.Invalidate();
         }
@@ -361,17 +407,24 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (made.Count > 0) Columns.AddRange(made.ToArray());
         }
 
+        /// <summary>Orders the rows by the group columns (by GroupIndex), then by the sort column.</summary>
         private void ApplySort()
         {
-            if (sortColumn == null || rows.Count < 2) return;
-            var order = Enumerable.Range(0, rows.Count).Select(i => new { Row = rows[i], Src = sourceIndex[i], Key = ReadField(rows[i], sortColumn.FieldName) }).ToList();
+            var keys = Columns.Where(c => c.GroupIndex >= 0).OrderBy(c => c.GroupIndex)
+                .Select(c => new { c.FieldName, Desc = c.SortOrder == DevExpress.Data.ColumnSortOrder.Descending }).ToList();
+            if (sortColumn != null) keys.Add(new { sortColumn.FieldName, Desc = sortDescending });
+            if (keys.Count == 0 || rows.Count < 2) return;
+            var order = Enumerable.Range(0, rows.Count).Select(i => new { Row = rows[i], Src = sourceIndex[i] }).ToList();
             var cmp = Comparer<object>.Create((a, b) =>
             {
                 if (a == null) return b == null ? 0 : -1;
                 if (b == null) return 1;
                 try { return Comparer.Default.Compare(a, b); } catch (ArgumentException) { return string.Compare(a.ToString(), b.ToString(), StringComparison.CurrentCulture); }
             });
-            order = (sortDescending ? order.OrderByDescending(o => o.Key, cmp) : order.OrderBy(o => o.Key, cmp)).ToList();
+            var sorted = keys[0].Desc ? order.OrderByDescending(o => ReadField(o.Row, keys[0].FieldName), cmp) : order.OrderBy(o => ReadField(o.Row, keys[0].FieldName), cmp);
+            foreach (var k in keys.Skip(1))
+                sorted = k.Desc ? sorted.ThenByDescending(o => ReadField(o.Row, k.FieldName), cmp) : sorted.ThenBy(o => ReadField(o.Row, k.FieldName), cmp);
+            order = sorted.ToList();
             rows.Clear(); sourceIndex.Clear();
             foreach (var o in order) { rows.Add(o.Row); sourceIndex.Add(o.Src); }
         }
@@ -476,7 +529,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             g.CellValueNeeded += (s, e) => { if (IsMain) OnCellValueNeeded(e); };
             g.CellValuePushed += (s, e) => { if (IsMain) OnCellValuePushed(e); };
             g.CellFormatting += (s, e) => { if (IsMain) OnCellFormatting(e); };
-            g.CurrentCellChanged += (s, e) => { if (IsMain && !syncing && g.CurrentCell != null) SetFocused(g.CurrentCell.RowIndex, false); };
+            g.CurrentCellChanged += (s, e) => { if (IsMain && !syncing && g.CurrentCell != null && g.CurrentCell.RowIndex < rows.Count) SetFocused(g.CurrentCell.RowIndex, false); };
+            g.NewRowNeeded += (s, e) => { if (IsMain) AddNewItem(); };
+            g.UserDeletingRow += (s, e) => { if (IsMain && e.Row.Index < rows.Count) RemoveItem(e.Row.Index); };
+            g.UserDeletedRow += (s, e) => { if (IsMain) Reload(false); };
             g.CurrentCellDirtyStateChanged += (s, e) =>
             {
                 if (IsMain && g.IsCurrentCellDirty && g.CurrentCell is DataGridViewCheckBoxCell) g.CommitEdit(DataGridViewDataErrorContexts.Commit);
@@ -538,15 +594,41 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (!OptionsCustomization.AllowSort || columnIndex < 0 || columnIndex >= shown.Count) return;
             var col = shown[columnIndex];
-            sortDescending = sortColumn == col && !sortDescending;
-            sortColumn = col;
+            col.SortOrder = sortColumn == col && !sortDescending ? DevExpress.Data.ColumnSortOrder.Descending : DevExpress.Data.ColumnSortOrder.Ascending;
+        }
+
+        /// <summary>A column's SortOrder (or any GroupIndex, when <paramref name="column"/> is null) changed: re-order the rows.</summary>
+        internal void SortChanged(GridColumn column)
+        {
+            if (column != null)
+            {
+                if (column.SortOrder == DevExpress.Data.ColumnSortOrder.None) { if (sortColumn == column) sortColumn = null; }
+                else
+                {
+                    if (sortColumn != null && sortColumn != column) sortColumn.SetSortSilently(DevExpress.Data.ColumnSortOrder.None);
+                    sortColumn = column;
+                    sortDescending = column.SortOrder == DevExpress.Data.ColumnSortOrder.Descending;
+                }
+            }
             object keep = GetFocusedRow();
             ApplySort();
-            foreach (DataGridViewColumn c in Grid.Columns) c.HeaderCell.SortGlyphDirection = SortOrder.None;
-            Grid.Columns[columnIndex].HeaderCell.SortGlyphDirection = sortDescending ? SortOrder.Descending : SortOrder.Ascending;
-            Grid.Invalidate();
+            if (IsMain)
+            {
+                for (int i = 0; i < shown.Count && i < Grid.Columns.Count; i++)
+                    Grid.Columns[i].HeaderCell.SortGlyphDirection = shown[i] != sortColumn ? SortOrder.None : sortDescending ? SortOrder.Descending : SortOrder.Ascending;
+                Grid.Invalidate();
+            }
             focused = GridControl.InvalidRowHandle;
             SetFocused(keep == null ? (rows.Count > 0 ? 0 : GridControl.InvalidRowHandle) : rows.IndexOf(keep), false);
+        }
+
+        /// <summary>Writes the columns' summaries over the shown rows in the footer line (when ShowFooter is on).</summary>
+        internal void UpdateFooter()
+        {
+            if (!IsMain) return;
+            var texts = OptionsView.ShowFooter ? ShownColumns.SelectMany(c => c.Summary).Select(i => i.Text(rows)).Where(t => t != null).ToList() : new List<string>();
+            GridControl.Footer.Text = string.Join("    ", texts);
+            GridControl.Footer.Visible = texts.Count > 0;
         }
 
         private void ShowMenu(Point location)
@@ -608,14 +690,36 @@ namespace DevExpress.XtraGrid.Views.Grid
             SetFocused(focused, false);
         }
 
+        /// <summary>The user started typing in the new-item row: a new item of the list's type is added to the list.</summary>
+        private void AddNewItem()
+        {
+            var list = CurrentList();
+            if (list == null || list.IsFixedSize) return;
+            var item = Activator.CreateInstance(ListBindingHelper.GetListItemType(list));
+            syncing = true;
+            try { list.Add(item); }
+            finally { syncing = false; }
+            rows.Add(item); sourceIndex.Add(list.Count - 1);
+            UpdateFooter();
+        }
+
+        /// <summary>The user deleted a row (Delete key): its item leaves the list; the rows are re-read afterwards.</summary>
+        private void RemoveItem(int rowHandle)
+        {
+            syncing = true;
+            try { CurrentList()?.Remove(rows[rowHandle]); }
+            finally { syncing = false; }
+        }
+
         private void SyncRowCount()
         {
             if (!IsMain) return;
             syncing = true;
             try
             {
+                int want = rows.Count + (Grid.AllowUserToAddRows ? 1 : 0);   // the new-item row comes last
                 if (Grid.Columns.Count == 0) Grid.Rows.Clear();
-                else if (Grid.RowCount != rows.Count) { if (rows.Count == 0) Grid.Rows.Clear(); else Grid.RowCount = rows.Count; }
+                else if (Grid.RowCount != want) { if (rows.Count == 0) Grid.Rows.Clear(); else Grid.RowCount = want; }
             }
             finally { syncing = false; }
         }
@@ -629,6 +733,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             g.MultiSelect = OptionsSelection.MultiSelect;
             g.RowHeadersVisible = OptionsView.ShowIndicator;
             g.AllowUserToResizeColumns = OptionsCustomization.AllowColumnResizing;
+            g.AllowUserToOrderColumns = OptionsCustomization.AllowColumnMoving;
+            g.AllowUserToDeleteRows = OptionsBehavior.AllowDeleteRows == DefaultBoolean.True && OptionsBehavior.Editable;
+            bool adding = OptionsView.NewItemRowPosition != NewItemRowPosition.None && OptionsBehavior.AllowAddRows != DefaultBoolean.False && OptionsBehavior.Editable;
+            if (g.AllowUserToAddRows != adding) { g.AllowUserToAddRows = adding; SyncRowCount(); }
             g.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
             var row = Appearance.Row;
             if (row.Options.UseBackColor) g.DefaultCellStyle.BackColor = row.BackColor;
@@ -644,6 +752,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (head.Options.UseForeColor) g.ColumnHeadersDefaultCellStyle.ForeColor = head.ForeColor;
             }
             if (head.TextOptions.HAlignment == HorzAlignment.Center) g.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            UpdateFooter();
             g.Invalidate();
         }
     }
