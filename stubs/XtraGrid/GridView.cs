@@ -530,7 +530,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             g.CellValuePushed += (s, e) => { if (IsMain) OnCellValuePushed(e); };
             g.CellFormatting += (s, e) => { if (IsMain) OnCellFormatting(e); };
             g.CurrentCellChanged += (s, e) => { if (IsMain && !syncing && g.CurrentCell != null && g.CurrentCell.RowIndex < rows.Count) SetFocused(g.CurrentCell.RowIndex, false); };
-            g.NewRowNeeded += (s, e) => { if (IsMain) AddNewItem(); };
             g.UserDeletingRow += (s, e) => { if (IsMain && e.Row.Index < rows.Count) RemoveItem(e.Row.Index); };
             g.UserDeletedRow += (s, e) => { if (IsMain) Reload(false); };
             g.CurrentCellDirtyStateChanged += (s, e) =>
@@ -560,6 +559,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private void OnCellValuePushed(DataGridViewCellValueEventArgs e)
         {
+            if (e.RowIndex == rows.Count && Grid.AllowUserToAddRows) AddNewItem();
             if (e.RowIndex >= rows.Count || e.ColumnIndex >= shown.Count) return;
             var col = shown[e.ColumnIndex];
             object v = e.Value;
@@ -690,7 +690,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             SetFocused(focused, false);
         }
 
-        /// <summary>The user started typing in the new-item row: a new item of the list's type is added to the list.</summary>
+        /// <summary>A value was typed into the new-item row: a new item of the list's type is added to the list.</summary>
         private void AddNewItem()
         {
             var list = CurrentList();
