@@ -56,6 +56,7 @@ public class FormulariosTests
     [Fact]
     public async Task Cadastro_de_clientes_recusa_CNPJ_invalido_com_a_mensagem_do_modelo()
     {
+        using var contexto = new ContextoDaThread();
         Tela.BancoNovo();
         using var form = new FormClientes();
         form.Show();

@@ -29,11 +29,14 @@ public class RegistrosTests
         var editor = Tela.Campo<TextEdit>(form, campo);
         editor.Focus();
         editor.EditValue = texto;
+        // What leaving the field does: its binding takes the value (focus is not reliable under Xvfb).
+        foreach (Binding ligacao in editor.DataBindings) ligacao.WriteValue();
     }
 
     [Fact]
     public void Contratos_salva_um_contrato_e_o_mostra_ao_reabrir()
     {
+        using var contexto = new ContextoDaThread();
         Tela.BancoNovo();
         var (idCliente, idResponsavel) = ClienteComResponsavel();
 
@@ -75,6 +78,7 @@ public class RegistrosTests
     [Fact]
     public void Contratos_recusa_contrato_sem_numero()
     {
+        using var contexto = new ContextoDaThread();
         Tela.BancoNovo();
         var (idCliente, idResponsavel) = ClienteComResponsavel();
 
@@ -98,6 +102,7 @@ public class RegistrosTests
     [Fact]
     public void Profissionais_recusa_CPF_invalido()
     {
+        using var contexto = new ContextoDaThread();
         Tela.BancoNovo();
         using var form = new FormProfissionais();
         Abrir(form);
