@@ -6,8 +6,7 @@ using Gestao.View.nr_12;
 
 namespace Gestao.Tests;
 
-// Fica fora do projeto de testes (Gestao.Tests.csproj) enquanto as telas HRN, SIL/PLr, categoria e o cadastro
-// esperam os relatórios do stand-in (XtraReports) e Properties/Resources.resx.
+// Telas HRN, SIL/PLr, categoria de risco e o cadastro de equipamentos NR-12.
 public partial class Nr12RiscoTests
 {
     [Fact]
@@ -43,6 +42,11 @@ public partial class Nr12RiscoTests
         Achar<CheckEdit>(form, "RadioButton5").Checked = true; // P1
 
         Assert.Equal("3", Achar<Label>(form, "label1").Text);
+
+        // S1 and S2 share a radio group: choosing S1 clears S2 and the category follows.
+        Achar<CheckEdit>(form, "RadioButton1").Checked = true;
+        Assert.False(Achar<CheckEdit>(form, "RadioButton2").Checked);
+        Assert.NotEqual("3", Achar<Label>(form, "label1").Text);
     }
 
     [Fact]
