@@ -112,25 +112,25 @@ namespace Gestao.View.apps_nr12
                 string numero_serie = comboBoxEdit6?.Text ?? "";
                 string modelo = comboBoxEdit5?.Text ?? "";
 
-                // This value is read from the "before" result label. It is parsed with the
-                // invariant culture, so "12.5" parses but "12,5" leaves it null, and so does an
-                // empty label.
+                // This value is read from the "before" result label, in the culture it was
+                // written in (HRNCalculator formats it with the current culture); an empty label
+                // leaves it null.
                 double? numero_expostos = null;
                 if (lbl_resultado_hrn_antes != null && !string.IsNullOrEmpty(lbl_resultado_hrn_antes.Text) &&
                     double.TryParse(lbl_resultado_hrn_antes.Text,
                           System.Globalization.NumberStyles.Float,
-                          System.Globalization.CultureInfo.InvariantCulture,
+                          System.Globalization.CultureInfo.CurrentCulture,
                           out double valueNumExp))
                 {
                     numero_expostos = valueNumExp;
                 }
-                // Same rule as above: text that does not parse in the invariant culture leaves the
-                // "after" value null, not zero.
+                // Same rule as above: text that does not parse leaves the "after" value null, not
+                // zero.
                 double? hrn_depois = null;
                 if (lbl_resultado_hrn_depois != null && !string.IsNullOrEmpty(lbl_resultado_hrn_depois.Text) &&
                     double.TryParse(lbl_resultado_hrn_depois.Text,
                           System.Globalization.NumberStyles.Float,
-                          System.Globalization.CultureInfo.InvariantCulture,
+                          System.Globalization.CultureInfo.CurrentCulture,
                           out double valueHrnDepois))
                 {
                     hrn_depois = valueHrnDepois;
