@@ -9,8 +9,7 @@ namespace Gestao.Tests;
 
 public class ComandoUnicoTests
 {
-    private static T Campo<T>(object obj, string nome) =>
-        (T)obj.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(obj);
+    private static T Campo<T>(object obj, string nome) => Tela.Campo<T>(obj, nome);
 
     /// <summary>Fills the form with K 2000 mm/s, T 150 ms, no tF, DDS or Z, then presses Calcular.</summary>
     private static FormEntradasComandoUnico Calcular(List<string> textos, Action<FormEntradasComandoUnico> ajuste = null)

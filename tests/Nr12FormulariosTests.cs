@@ -11,8 +11,7 @@ namespace Gestao.Tests;
 
 public class Nr12FormulariosTests
 {
-    private static T Campo<T>(object obj, string nome) =>
-        (T)obj.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(obj);
+    private static T Campo<T>(object obj, string nome) => Tela.Campo<T>(obj, nome);
 
     private static void Chamar(object obj, string metodo, params object[] args) =>
         obj.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(obj, args);

@@ -16,8 +16,7 @@ public partial class Nr12RiscoTests
         (T)raiz.Controls.Find(nome, true).First();
 
     // Os controles da tela de banco do HRN não têm nome: são lidos pelos campos do formulário.
-    private static T Campo<T>(object form, string nome) =>
-        (T)form.GetType().GetField(nome, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+    private static T Campo<T>(object form, string nome) => Tela.Campo<T>(form, nome);
 
     // Fecha as caixas de mensagem que o formulário abre durante a ação; antes, deixa "aoAbrir" mexer em cada diálogo novo.
     private static void ComDialogos(Action acao, Action<Form> aoAbrir = null)
