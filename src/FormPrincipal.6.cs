@@ -1,4 +1,4 @@
-using DevExpress.XtraBars;
+﻿using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using Gestao.Logging;
@@ -288,13 +288,13 @@ namespace Gestao
         {
             try
             {
-                // The flag is cleared only after DesativarModoDesenvolvedor returns. If that call
-                // throws, the flag stays true and the caption keeps saying the mode is active.
+                // The flag is cleared before DesativarModoDesenvolvedor, as AplicarRestricoesLicenca
+                // returns at once while it is set.
                 if (_modoDesenvolvedorAtivo)
                 {
                     // Desativar modo desenvolvedor
-                    DesativarModoDesenvolvedor();
                     _modoDesenvolvedorAtivo = false;
+                    DesativarModoDesenvolvedor();
                     btn_modo_desenvolvedor.Caption = Gestao.Utilities.Translations.BtnModoDesenvolvedor ?? "Modo Desenvolvedor";
 
                     XtraMessageBox.Show(

@@ -246,6 +246,10 @@ namespace Gestao
             ribbonControl1.PageHeaderItemLinks.Add(btn_teste_flyout);
             ribbonControl1.PageHeaderItemLinks.Add(btn_teste_popup);
             ribbonControl1.PageHeaderItemLinks.Add(btn_modo_desenvolvedor);
+            ribbonControl1.PageHeaderItemLinks.Add(btnVisualizarLogs);
+            ribbonControl1.PageHeaderItemLinks.Add(btnAbrirPastaLogs);
+            ribbonControl1.PageHeaderItemLinks.Add(btnExportarLogs);
+            ribbonControl1.PageHeaderItemLinks.Add(btnLimparLogsAntigos);
             ribbonControl1.Pages.AddRange(new RibbonPage[] { ribbon_inicial, ribbon_grd, ribbon_pmoc, ribbon_nr11, ribbon_nr12, ribbon_nr13, ribbon_bombas, ribbon_linha_vida, ribbon_app_nr12, ribbondistancias, ribbon_app_nr13, ribbon_ends, ribbon_plano_rigging, ribbonPage_IA });
             ribbonControl1.Size = new System.Drawing.Size(1111, 158);
             // 

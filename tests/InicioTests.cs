@@ -1,3 +1,4 @@
+using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
 using DevExpress.XtraBars;
@@ -28,6 +29,31 @@ public class InicioTests
             Assert.Contains(principal.MdiChildren, f => f is FormLicencaDx);
         }
     }
+
+    [Fact]
+    public void Modo_desenvolvedor_desligado_repoe_as_restricoes_da_licenca_recusada()
+    {
+        LicenseV2State.Set(null, false);
+        using (Dialogos.Responder(DialogResult.OK, out _))
+        using (var principal = new FormPrincipal())
+        {
+            principal.Show();
+            Dialogos.Processar(500);
+            // Behind the password: the mode is on as its handler leaves it.
+            typeof(FormPrincipal).GetField("_modoDesenvolvedorAtivo", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(principal, true);
+            Chamar(principal, "AtivarModoDesenvolvedor");
+            Assert.True(Tela.Campo<RibbonPage>(principal, "ribbon_app_nr12").Visible);
+
+            Chamar(principal, "btn_modo_desenvolvedor_ItemClick", null, null);
+
+            Assert.False(Tela.Campo<RibbonPage>(principal, "ribbon_app_nr12").Visible);
+            Assert.False(Tela.Campo<RibbonPage>(principal, "ribbon_plano_rigging").Visible);
+            Assert.False(Tela.Campo<BarButtonItem>(principal, "btn_hrn").Enabled);
+        }
+    }
+
+    private static void Chamar(object obj, string metodo, params object[] args) =>
+        obj.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(obj, args);
 
     [Fact]
     public void Senha_so_passa_quando_o_hash_confere()

@@ -57,8 +57,11 @@ namespace Gestao.View.configuracao
             };
 
             btnEnviar.Enabled = false;
-            var progresso = new Progress<string>(mensagem => lblProgresso.Text = mensagem);
+            // Progress<T> posts its reports: one still queued when the upload ends must not cover the result.
+            var concluido = false;
+            var progresso = new Progress<string>(mensagem => { if (!concluido) lblProgresso.Text = mensagem; });
             var resultado = await UploadReleaseManager.UploadReleaseAsync(dados, progresso);
+            concluido = true;
             btnEnviar.Enabled = true;
 
             if (resultado.Success)
