@@ -119,4 +119,19 @@ public class ControlesTests
         Assert.Equal("Carregando 120 clientes...", mensagem.Text);
         Assert.True(form.IsDisposed);
     }
+
+    [Fact]
+    public void Editor_ja_tem_o_valor_novo_no_seu_TextChanged()
+    {
+        // The vessel form's status reads each editor's EditValue from the editor's own TextChanged.
+        using var form = new Gestao.View.apps_nr13.FormApp_nr13_vasos_pressao();
+        form.Show();
+        Tela.Campo<DevExpress.XtraEditors.ComboBoxEdit>(form, "comboFluidoTrabalho").EditValue = "Ar comprimido";
+        Tela.Campo<DevExpress.XtraEditors.ComboBoxEdit>(form, "comboUnidadePmo").EditValue = "Bar";
+        Tela.Campo<DevExpress.XtraEditors.ComboBoxEdit>(form, "comboUnidadeVolume").EditValue = "Litros";
+        Tela.Campo<DevExpress.XtraEditors.TextEdit>(form, "textPmo").Text = "5";
+        Tela.Campo<DevExpress.XtraEditors.TextEdit>(form, "textVolume").Text = "56";
+
+        Assert.StartsWith("🔴 Enquadrado", Tela.Campo<ToolStripStatusLabel>(form, "statusLabelMessage1").Text);
+    }
 }

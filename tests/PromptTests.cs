@@ -44,4 +44,30 @@ public class PromptTests
         Assert.NotNull(primeiro.DataModificacao);
         Assert.Single(await repo.ObterTodosAsync());
     }
+
+    [Fact]
+    public void Editar_e_excluir_voltam_quando_um_prompt_e_escolhido_depois_de_cancelar()
+    {
+        using var contexto = new ContextoDaThread();
+        Tela.BancoNovo();
+        using (var db = new MeuDbContext())
+        {
+            db.Database.EnsureCreated();
+            var repo = new PromptRepository(db);
+            repo.SalvarAsync(new Prompt { Titulo = "Resumo", Texto = "a" }).GetAwaiter().GetResult();
+            repo.SalvarAsync(new Prompt { Titulo = "Laudo", Texto = "b" }).GetAwaiter().GetResult();
+        }
+        using var form = new Gestao.View.IA.FormGerenciarPrompts();
+        form.Show();
+        var grade = Tela.Campo<DevExpress.XtraGrid.Views.Grid.GridView>(form, "gvPrompts");
+        Assert.True(Dialogos.Esperar(() => grade.RowCount == 2));
+        Tela.Campo<Button>(form, "btnNovo").PerformClick();
+        Tela.Campo<Button>(form, "btnCancelar").PerformClick();
+        Assert.False(Tela.Campo<Button>(form, "btnEditar").Enabled);
+
+        grade.FocusedRowHandle = 1;
+
+        Assert.True(Tela.Campo<Button>(form, "btnEditar").Enabled);
+        Assert.True(Tela.Campo<Button>(form, "btnExcluir").Enabled);
+    }
 }

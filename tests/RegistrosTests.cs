@@ -120,4 +120,27 @@ public class RegistrosTests
         using var db = new MeuDbContext();
         Assert.Empty(db.Profissionais);
     }
+
+    [Fact]
+    public void Profissionais_salva_o_ultimo_campo_digitado_sem_sair_dele()
+    {
+        using var contexto = new ContextoDaThread();
+        Tela.BancoNovo();
+        using (var form = new FormProfissionais())
+        {
+            Abrir(form);
+            Tela.Clicar(form, "Novo");
+            // Typed only: no field is left and no binding is written by hand, as a bar click takes no focus.
+            Tela.Campo<TextEdit>(form, "textNome").Text = "João da Silva";
+            Tela.Campo<TextEdit>(form, "textCPF").Text = "529.982.247-25";
+            Tela.Campo<TextEdit>(form, "textRClasse").Text = "CREA-SP 123";
+            using (Dialogos.Responder(DialogResult.OK, out _))
+            {
+                Tela.Clicar(form, "Salvar");
+                Dialogos.Processar(300);
+            }
+        }
+        using var db = new MeuDbContext();
+        Assert.Equal("CREA-SP 123", Assert.Single(db.Profissionais).RegistroClasse);
+    }
 }

@@ -111,10 +111,10 @@ namespace Gestao.View
                 textRClasse.DataBindings.Clear();
 
                 // Configurar bindings com validação
-                textNome.DataBindings.Add("EditValue", profissionaiBindingSource, "Nome", true);
-                textCPF.DataBindings.Add("EditValue", profissionaiBindingSource, "Cpf", true);
-                textCargo.DataBindings.Add("EditValue", profissionaiBindingSource, "Especialidade", true);
-                textRClasse.DataBindings.Add("EditValue", profissionaiBindingSource, "RegistroClasse", true);
+                textNome.DataBindings.Add("EditValue", profissionaiBindingSource, "Nome", true, DataSourceUpdateMode.OnPropertyChanged);
+                textCPF.DataBindings.Add("EditValue", profissionaiBindingSource, "Cpf", true, DataSourceUpdateMode.OnPropertyChanged);
+                textCargo.DataBindings.Add("EditValue", profissionaiBindingSource, "Especialidade", true, DataSourceUpdateMode.OnPropertyChanged);
+                textRClasse.DataBindings.Add("EditValue", profissionaiBindingSource, "RegistroClasse", true, DataSourceUpdateMode.OnPropertyChanged);
             }
             catch (Exception)
             {

@@ -109,13 +109,13 @@ namespace DevExpress.XtraEditors
                 }
                 if (properties.Mask.SaveLiteral) raw = Text;
             }
+            // The value is updated first, so a TextChanged handler reading EditValue gets the new one.
+            object value = writingText ? editValue : ParseText(raw);
+            bool changed = !Equals(editValue, value);
+            editValue = value;
             base.OnTextChanged(e);
             Invalidate();
-            if (writingText) return;
-            object value = ParseText(raw);
-            if (Equals(editValue, value)) return;
-            editValue = value;
-            OnEditValueChanged(EventArgs.Empty);
+            if (changed) OnEditValueChanged(EventArgs.Empty);
         }
 
         /// <summary>The value typed text stands for; a text editor keeps the string.</summary>

@@ -367,6 +367,7 @@ namespace Gestao.View.IA
                 // through PreencherPrompt change the object the grid shows.
                 _promptSelecionado = gvPrompts.GetFocusedRow() as Prompt;
                 PreencherCampos();
+                AtualizarEstadoBotoes();
             }
         }
 
