@@ -438,7 +438,7 @@ namespace Gestao.View.apps_nr13
                 int prazoValvulas = ClassificacaoCaldeirasNR13.CalcularPrazoManutencaoValvulas(categoria, isEletrica);
 
                 // Atualizar campos de prazo
-                textPrazoInspecao.Text = intExterna.ToString();
+                textPrazoInspecao.Text = ClassificacaoCaldeirasNR13.CalcularPrazosInspecaoMeses(categoria, tipoEnum, checkSPIE.Checked, checkSGC.Checked, checksis.Checked).ToString();
                 if (textPrazoHidrostatico != null) textPrazoHidrostatico.Text = prazoHidrostatico.ToString();
                 if (textPrazoManutencaoValvulas != null) textPrazoManutencaoValvulas.Text = prazoValvulas.ToString();
 
@@ -1251,14 +1251,14 @@ namespace Gestao.View.apps_nr13
                 // Converte prazo de inspeção para int
                 int anosInspecao;
                 // A prazo that does not parse becomes 0, which makes the next date equal to the
-                // last inspection. The prazo text is applied with AddYears here.
+                // last inspection. The prazo text holds months and is applied with AddMonths here.
                 anosInspecao = int.TryParse(textPrazoInspecao.Text, out anosInspecao) ? anosInspecao : 0;
 
                 // Calcula data futura se há data da última inspeção
                 if (sender == dateUltimaInspecao && dateUltimaInspecao.EditValue != null)
                 {
                     DateTime ultimaInspecao = Convert.ToDateTime(dateUltimaInspecao.EditValue);
-                    dateInspecaoFutura.EditValue = ultimaInspecao.AddYears(anosInspecao);
+                    dateInspecaoFutura.EditValue = ultimaInspecao.AddMonths(anosInspecao);
 
                 }
             }
@@ -1287,7 +1287,7 @@ namespace Gestao.View.apps_nr13
                 if (dateUltimaInspecao.EditValue != null)
                 {
                     DateTime ultimaInspecao = Convert.ToDateTime(dateUltimaInspecao.EditValue);
-                    dateInspecaoFutura.EditValue = ultimaInspecao.AddYears(anosInspecao);
+                    dateInspecaoFutura.EditValue = ultimaInspecao.AddMonths(anosInspecao);
                 }
             }
             catch (Exception)
