@@ -128,7 +128,7 @@ namespace Gestao.View.apps_nr13
                 checkAcumuladores.Checked,
                 checkTrocadorPlacas.Checked,
                 checkVasoSubmarino.Checked,
-                false,
+                checkPanelasCoccao.Checked,
                 checkApenasVacuo.Checked,
                 0,
                 fluidClass);
@@ -165,6 +165,7 @@ namespace Gestao.View.apps_nr13
                         $"## 4. Base legal consultada\n" +
                         $"NR-13 atualizada pela **Portaria MTP nº 1.846/2022**, com retificação de **20/10/2022**\n" +
                         $"Item utilizado: campo de aplicação (exclusão de recipientes portáteis e transportáveis).";
+                    AtualizarStatusBarParaVasoPortatil(tipoInstalacao);
                     // Returning here skips the exclusion list, PV and category, leaving the PV
                     // fields with whatever they last held.
                     return;
