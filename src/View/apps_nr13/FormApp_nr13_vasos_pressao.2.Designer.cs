@@ -131,7 +131,7 @@ namespace Gestao.View.apps_nr13
                         
                         // Prazos SPIE
                         prazoExternoMesesSpie = extMesesSpie;
-                        prazoInternoMesesSpie = intMesesSpie >= 0 ? intMesesSpie : (int?)null;
+                        prazoInternoMesesSpie = intMesesSpie;
                     }
                 }
                 
