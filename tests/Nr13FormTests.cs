@@ -82,6 +82,22 @@ public class Nr13FormTests
         Assert.Equal("18", Campo<TextEdit>(form, "textPrazoInspecao").Text);
     }
 
+    [Fact]
+    public void Caldeira_a_10_bar_com_SGC_fica_em_30_meses_apos_Calcular_e_projeta_a_data_em_meses()
+    {
+        using var form = new FormApp_nr13_caldeiras();
+        form.Show();
+        Campo<ComboBoxEdit>(form, "comboUnidadePressao").EditValue = "bar";
+        Campo<TextEdit>(form, "textPressaoOperacao").Text = "10";
+        Campo<CheckEdit>(form, "checkSGC").Checked = true;
+        Campo<ComboBoxEdit>(form, "tipo_caldeira").EditValue = "Flamotubular";
+        Campo<SimpleButton>(form, "btn_calcular").PerformClick();
+        Campo<DateEdit>(form, "dateUltimaInspecao").EditValue = new DateTime(2024, 3, 15);
+
+        Assert.Equal("30", Campo<TextEdit>(form, "textPrazoInspecao").Text);
+        Assert.Equal(new DateTime(2026, 9, 15), Campo<DateEdit>(form, "dateInspecaoFutura").EditValue);
+    }
+
     private static FormApp_nr13_vasos_pressao Vaso(string tipo, string fluido, string pmo, string unidadePmo, string volume, string unidadeVolume)
     {
         var form = new FormApp_nr13_vasos_pressao();
@@ -129,6 +145,25 @@ public class Nr13FormTests
         var memo = Campo<MemoEdit>(form, "memoResultado").Text;
         Assert.Contains("Recipiente portátil", memo);
         Assert.DoesNotContain("Categoria resultante", memo);
+    }
+
+    [Fact]
+    public void Vaso_portatil_mostra_nao_enquadrado_na_barra_de_status()
+    {
+        using var form = Vaso("Portátil", "Ar comprimido", "5", "Bar", "56", "Litros");
+        Campo<SimpleButton>(form, "btnCalcular").PerformClick();
+
+        Assert.Equal("NR13 : Recipiente portátil | Categoria: -- | GPR: -- | Classe: --", Tela.Campo<ToolStripStatusLabel>(form, "statusLabelNr13").Text);
+    }
+
+    [Fact]
+    public void Vaso_panela_de_coccao_fica_fora_do_escopo()
+    {
+        using var form = Vaso("Fixo", "Ar comprimido", "5", "Bar", "56", "Litros");
+        Campo<CheckEdit>(form, "checkPanelasCoccao").Checked = true;
+        Campo<SimpleButton>(form, "btnCalcular").PerformClick();
+
+        Assert.Contains("Não enquadra no escopo da NR-13", Campo<MemoEdit>(form, "memoResultado").Text);
     }
 
     [Fact]
