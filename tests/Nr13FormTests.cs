@@ -145,14 +145,6 @@ public class Nr13FormTests
         var memo = Campo<MemoEdit>(form, "memoResultado").Text;
         Assert.Contains("Recipiente portátil", memo);
         Assert.DoesNotContain("Categoria resultante", memo);
-    }
-
-    [Fact]
-    public void Vaso_portatil_mostra_nao_enquadrado_na_barra_de_status()
-    {
-        using var form = Vaso("Portátil", "Ar comprimido", "5", "Bar", "56", "Litros");
-        Campo<SimpleButton>(form, "btnCalcular").PerformClick();
-
         Assert.Equal("NR13 : Recipiente portátil | Categoria: -- | GPR: -- | Classe: --", Tela.Campo<ToolStripStatusLabel>(form, "statusLabelNr13").Text);
     }
 
