@@ -81,6 +81,24 @@ public class Nr12FormulariosTests
     }
 
     [Fact]
+    public void Fenda_menor_que_65_mm_so_reduz_a_faixa_de_20_a_30_mm()
+    {
+        // Com Sr 300 a nota "fenda < 65 mm" leva 20 < e ≤ 30 de 850 a 200; o braço (30 < e ≤ 120) segue pedindo 850
+        FormApp_nr12_dist_seg form;
+        using (Dialogos.Responder(DialogResult.OK, out var textos))
+            form = new FormApp_nr12_dist_seg();
+        using (form)
+        using (Dialogos.Responder(DialogResult.OK, out var mensagens))
+        {
+            Campo<ComboBoxEdit>(form, "cmbAberturaTipo").SelectedItem = "fenda";
+            Campo<CheckEdit>(form, "chkNotaAFenda").Checked = true;
+            Campo<SpinEdit>(form, "nudDistanciaD").Value = 300;
+
+            Assert.Equal("30 mm", Campo<Label>(form, "label3").Text);
+        }
+    }
+
+    [Fact]
     public void Distancia_de_seguranca_com_HH_2000_e_HPS_1400_da_SH_1100()
     {
         FormApp_nr12_dist_seg form;

@@ -287,8 +287,8 @@ namespace Gestao.View.apps_nr12
                 new FaixaProtecao { ParteCorpo = "Mão", ImagemArquivo = "3 - mao.jpg", AberturaMin = 20, AberturaMax = 30, DistanciaFenda = 850, DistanciaQuadrado = 120, DistanciaCircular = 120, TemNotaEspecial = true }, // NOTA: Regra especial para fenda < 65mm, consultar NBR ISO 13857:2021
                 
                 // Braço até a junção com o ombro
-                new FaixaProtecao { ParteCorpo = "Braço até a junção com o ombro", ImagemArquivo = "4 - braco.jpg", AberturaMin = 30, AberturaMax = 40, DistanciaFenda = 850, DistanciaQuadrado = 200, DistanciaCircular = 120, TemNotaEspecial = true }, // NOTA: Regra especial para fenda < 65mm, consultar NBR ISO 13857:2021
-                new FaixaProtecao { ParteCorpo = "Braço até a junção com o ombro", ImagemArquivo = "4 - braco.jpg", AberturaMin = 40, AberturaMax = 120, DistanciaFenda = 850, DistanciaQuadrado = 850, DistanciaCircular = 850, TemNotaEspecial = true }  // NOTA: Regra especial para fenda < 65mm, consultar NBR ISO 13857:2021
+                new FaixaProtecao { ParteCorpo = "Braço até a junção com o ombro", ImagemArquivo = "4 - braco.jpg", AberturaMin = 30, AberturaMax = 40, DistanciaFenda = 850, DistanciaQuadrado = 200, DistanciaCircular = 120, TemNotaEspecial = false },
+                new FaixaProtecao { ParteCorpo = "Braço até a junção com o ombro", ImagemArquivo = "4 - braco.jpg", AberturaMin = 40, AberturaMax = 120, DistanciaFenda = 850, DistanciaQuadrado = 850, DistanciaCircular = 850, TemNotaEspecial = false }
             };
             
             LogHelper.Info($"Tabela 4 da NR12 inicializada com {tabelaProtecao.Count} faixas de proteção");
