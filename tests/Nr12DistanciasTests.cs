@@ -138,6 +138,15 @@ public class Nr12DistanciasTests
     }
 
     [Fact]
+    public void Cortina_que_passa_a_K_1600_nao_fica_abaixo_de_500_mm()
+    {
+        // d 14, T 0,3 s: 2000 × 0,3 = 600 passa de 500; com K 1600 daria 480, e fica em 500
+        var r = Iso13855Vertical.CalcularS_DispositivoPequenoDetalhado(14, 0.3);
+
+        Assert.Equal((1600.0, 500.0), (r.K_Usado, r.S_Final));
+    }
+
+    [Fact]
     public void Cortina_corpo_usa_C_850_e_resolucao_grande_tambem()
     {
         Assert.Equal(850.0, SafetyDistance.CVertical(false, 0, "Corpo", 30));

@@ -99,11 +99,11 @@ namespace Gestao.Utils
             double result;
 
             // Above 500 mm the calculation is redone with K = 1600, using the same C. The result
-            // may then end up at or below 500. Example: T = 0.3, d = 14 gives a first try of 600,
-            // which becomes 480.
+            // is then not less than 500. Example: T = 0.3, d = 14 gives a first try of 600,
+            // which becomes 500 rather than 480.
             if (sTry > LIMITE_S_500MM)
             {
-                result = K_CORPO_INTEIRO * Tsec + c;
+                result = Math.Max(K_CORPO_INTEIRO * Tsec + c, LIMITE_S_500MM);
                 trocouK = true;
                 kUsado = K_CORPO_INTEIRO;
             }
