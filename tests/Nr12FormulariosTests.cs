@@ -4,6 +4,7 @@ using System.Reflection;
 using DevExpress.XtraEditors;
 using DevExpress.XtraReports.UI;
 using Gestao.Models;
+using Gestao.Relatorios;
 using Gestao.Services;
 using Gestao.View.apps_nr12;
 
@@ -40,11 +41,16 @@ public class Nr12FormulariosTests
     }
 
     [Fact]
-    public void Relatorio_da_cortina_recebe_K_C_e_S_calculados()
+    public void Relatorio_da_cortina_recebe_K_C_S_e_memorial_calculados()
     {
-        // T = 0,28 s: com K = 2000 S passaria de 500, então K = 1600 e S = 448 + 208 = 656
+        // T = 0,28 s: com K = 2000 S passaria de 500, então K = 1600; com alcance por cima
+        // (Hh 800, Hps 1400) C é o CRO de 450 e S = 448 + 450 = 898
         using var form = CortinaVerticalMaoBraco(30, 250);
+        Campo<NumericUpDown>(form, "numAlturaZonaPerigo_mm").Value = 800;
+        Campo<NumericUpDown>(form, "numAlturaBordaSuperior_mm").Value = 1400;
+        Campo<CheckBox>(form, "chkAlcancePorCima").Checked = true;
         string[] textos = null;
+        string memorial = null;
         using var timer = new System.Windows.Forms.Timer { Interval = 200 };
         timer.Tick += (s, e) =>
         {
@@ -52,6 +58,7 @@ public class Nr12FormulariosTests
             if (preview == null) return;
             timer.Stop();
             textos = Campo<XtraReport>(preview, "report").Pages.SelectMany(p => p.Texts).ToArray();
+            memorial = Campo<DadosCalculoCortinaLuz>(Campo<XtraReport>(preview, "report"), "_dados").MemorialCalculo;
             preview.Close();
         };
         timer.Start();
@@ -60,8 +67,12 @@ public class Nr12FormulariosTests
 
         var resumo = string.Join("\n", textos);
         Assert.Contains("K (velocidade): 1600 mm/s", resumo);
-        Assert.Contains("C: 208 mm", resumo);
-        Assert.Contains("S: 656 mm", resumo);
+        Assert.Contains("C: 450 mm", resumo);
+        Assert.Contains("S: 898 mm", resumo);
+        Assert.Contains("CONSIDERAÇÃO ESPECÍFICA PARA MÃO/BRAÇO", memorial);
+        Assert.Contains("CRO consultado na Tabela 1 = 450mm", memorial);
+        Assert.Contains("= (1600 × 0", memorial);
+        Assert.Contains("requerida é S = 898mm", memorial);
     }
 
     [Fact]

@@ -1296,31 +1296,15 @@ namespace Gestao.View.apps_nr12
                 double tSec = Iso13855Horizontal.ConverterTemposParaSegundos(tESPE, tControle, tMecanico, tOutros);
                 Iso13855Vertical.TipoCalculoVertical tipoCalculo = Iso13855Vertical.DeterminarTipoCalculo(d);
                 
-                // A type not covered by the switch, such as FeixeUnico, leaves K, C and S at 0 in
-                // this memorial.
-                double K = 0, C = 0, S = 0;
-                
-                switch (tipoCalculo)
-                {
-                    case Iso13855Vertical.TipoCalculoVertical.DispositivoPequeno:
-                        K = 2000.0;
-                        C = Iso13855Vertical.CalcularC_DispositivoPequeno(d);
-                        S = Iso13855Vertical.CalcularS_DispositivoPequeno(d, tSec, false);
-                        break;
-                    case Iso13855Vertical.TipoCalculoVertical.DispositivoGrande:
-                        K = 1600.0;
-                        C = 850.0;
-                        S = Iso13855Vertical.CalcularS_DispositivoGrande(tSec);
-                        break;
-                }
+                // K, C and S are those the last calculation used (K 1600 once S with 2000 passed
+                // 500 mm, C the CRO when it applies), as the report's summary shows them.
+                var (K, C, S) = _ultimoCalculo;
                 
                 var validacaoFeixes = Iso13855Vertical.ValidarFeixes(feixeInferior, feixeSuperior, false);
                 var validacaoCapacidade = Iso13855Vertical.ValidarCapacidadeDetecao(d, true);
                 
-                // This rebuild passes aplicarCRO = false, approach "Manual" and no comparison.
-                // None of the approach-specific blocks in GerarMemorialCalculoVertical match, and
-                // CRO is reported as not applied even if the checkbox is ticked.
-                return GerarMemorialCalculoVertical(feixeInferior, feixeSuperior, d, K, tSec, C, S, tipoCalculo, validacaoFeixes, validacaoCapacidade, false, 0, true, "", "Manual", new ResultadoCalculoVertical(), new ResultadoCalculoVertical(), false);
+                // This rebuild passes the form's CRO choice, CRO value and approach, and no comparison.
+                return GerarMemorialCalculoVertical(feixeInferior, feixeSuperior, d, K, tSec, C, S, tipoCalculo, validacaoFeixes, validacaoCapacidade, DeveAplicarCRO(), (double)this.numCRO_mm.Value, true, "", this.cmbAproximacao.Text, new ResultadoCalculoVertical(), new ResultadoCalculoVertical(), false);
             }
             catch (Exception ex)
             {
