@@ -375,6 +375,9 @@ namespace Gestao.View.apps_nr12
                 // Conformity warnings are appended after the calculation, so the results window
                 // receives both calculation and validation warnings in one list.
                 resultado.Avisos.AddRange(avisosConformidade);
+                plotBimanual1.Atualizar(resultado.DistanciaMinima_S_mm, entrada.FatorK_mm_s, entrada.TempoTotal_ms,
+                    entrada.DDS_mm, entrada.ZTotal_mm, entrada.AlturaBotoes_mm,
+                    false, entrada.TipoPenetracao == Models.TipoPenetracaoEnum.Impede_10_2);
                 FormResultadosBimanual formResultados = new FormResultadosBimanual(entrada, resultado);
                 // The results window inherits this form's MDI parent, if any, and is shown
                 // modelessly, so this form stays open for edits and recalculation.
