@@ -1,5 +1,6 @@
 using System.Globalization;
 using DevExpress.XtraEditors;
+using DevExpress.XtraReports.UI;
 using Gestao.Models;
 using Gestao.View.apps_nr12;
 using Gestao.View.nr_12;
@@ -31,6 +32,37 @@ public partial class Nr12RiscoTests
         Achar<RadioButton>(form, "p2").Checked = true;
 
         Assert.Equal("Resultado Plr:e", Achar<Label>(form, "label22").Text);
+    }
+
+    // Clica em imprimir e devolve os textos do relatório aberto em pré-visualização, numa linha só.
+    private static string TextosDoRelatorio(Form form)
+    {
+        string textos = null;
+        ComDialogos(() => Campo<SimpleButton>(form, "btnImprimir").PerformClick(), f =>
+        {
+            if (f is ReportPreviewForm)
+                textos = string.Join(" ", Campo<XtraReport>(f, "report").Pages.SelectMany(p => p.Texts)).Replace("\n", " ");
+            f.Close();
+        });
+        return textos;
+    }
+
+    [Fact]
+    public void Relatorio_do_HRN_recebe_faixa_avaliacao_e_justificativas_no_lugar()
+    {
+        using var form = new FormApp_nr12_hrn();
+        form.Show();
+        Achar<ComboBoxEdit>(form, "comboBoxEdit8").SelectedIndex = 4; // 5 - Fortuito
+        Achar<ComboBoxEdit>(form, "comboBoxEdit7").SelectedIndex = 3; // 2,5 - Diariamente
+        Achar<ComboBoxEdit>(form, "comboBoxEdit6").SelectedIndex = 4; // 4 - Fratura / Enfermidade Grave
+        Achar<ComboBoxEdit>(form, "comboBoxEdit5").SelectedIndex = 1; // 2 - 3-7 Pessoas
+
+        var textos = TextosDoRelatorio(form);
+
+        Assert.Contains("Classificação de Risco: Alto", textos);
+        Assert.Contains("Avaliação: Devem ser realizadas ações para reduzir ou eliminar o risco.", textos);
+        Assert.Matches("• Frequência: [^•]*Operador exposto 1 a 3 vezes ao dia", textos);
+        Assert.Matches("• Severidade: [^•]*esmagamento do pé", textos);
     }
 
     [Fact]

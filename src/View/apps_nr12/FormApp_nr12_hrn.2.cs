@@ -139,8 +139,8 @@ namespace Gestao.View.apps_nr12
                 string opcaoAntesRisco = "";
                 string opcaoAntesTempo = "";        
 
-                // Panel text takes priority. The label lookups below only fill a value that is
-                // still empty here.
+                // Panel text is only a fallback: the label lookups below replace it with the band
+                // and the evaluation that HRNAuxiliar.ConfigurarControles writes to the labels.
                 if (panel13 != null && !string.IsNullOrEmpty(panel13.Text))
                 {
                     opcaoAntesRisco = panel13.Text;
@@ -166,27 +166,27 @@ namespace Gestao.View.apps_nr12
 
                 // Controls.Find with true searches all nested containers and takes the first
                 // match. The "as" cast yields null if that control is not a Label, and the
-                // fallback is then skipped.
+                // panel text is then kept.
                 var lbl35 = this.Controls.Find("label35", true).FirstOrDefault() as System.Windows.Forms.Label;
-                if (lbl35 != null && !string.IsNullOrEmpty(lbl35.Text) && string.IsNullOrEmpty(opcaoAntesRisco))
+                if (lbl35 != null && !string.IsNullOrEmpty(lbl35.Text))
                 {
                     opcaoAntesRisco = lbl35.Text;
                 }
 
                 var lbl36 = this.Controls.Find("label36", true).FirstOrDefault() as System.Windows.Forms.Label;
-                if (lbl36 != null && !string.IsNullOrEmpty(lbl36.Text) && string.IsNullOrEmpty(opcaoAntesTempo))
+                if (lbl36 != null && !string.IsNullOrEmpty(lbl36.Text))
                 {
                     opcaoAntesTempo = lbl36.Text;
                 }
 
                 var lbl37 = this.Controls.Find("label37", true).FirstOrDefault() as System.Windows.Forms.Label;
-                if (lbl37 != null && !string.IsNullOrEmpty(lbl37.Text) && string.IsNullOrEmpty(opcaoDepoisRisco))
+                if (lbl37 != null && !string.IsNullOrEmpty(lbl37.Text))
                 {
                     opcaoDepoisRisco = lbl37.Text;
                 }
 
                 var lbl40 = this.Controls.Find("label40", true).FirstOrDefault() as System.Windows.Forms.Label;
-                if (lbl40 != null && !string.IsNullOrEmpty(lbl40.Text) && string.IsNullOrEmpty(opcaoDepoisTempo))
+                if (lbl40 != null && !string.IsNullOrEmpty(lbl40.Text))
                 {
                     opcaoDepoisTempo = lbl40.Text;
                 }
@@ -267,7 +267,7 @@ namespace Gestao.View.apps_nr12
                     maquina, tag, numero_serie, modelo,
                     hrn_depois, opcaoDepoisRisco, opcaoDepoisTempo, imgDepois,
                   justificativaRiscoAntes, justificativaTempoAntes, justificativaRiscoDepois, justificativaTempoDepois,
-                justificativaDanoAntes, justificativaExpostosAntes, justificativaDanoDepois, justificativaExpostosDepois
+                justificativaDanoAntes, justificativaDanoDepois, justificativaExpostosAntes, justificativaExpostosDepois
                 );
 
 
