@@ -34,6 +34,16 @@ public partial class Nr12RiscoTests
         Assert.Equal("Resultado Plr:e", Achar<Label>(form, "label22").Text);
     }
 
+    // PLr S2 F2 P2; SIL Se 2 com F 5 + Pr 4 + Av 5 = Cl 14.
+    private static FormApp_nr12_sil_plr SilPlrSe2Cl14()
+    {
+        var form = new FormApp_nr12_sil_plr();
+        form.Show(); // ao abrir, a tela desmarca as opções
+        foreach (var nome in new[] { "s2", "f2", "p2", "radioButton36", "radioButton26", "radioButton30", "radioButton32" })
+            Achar<RadioButton>(form, nome).Checked = true;
+        return form;
+    }
+
     // Clica em imprimir e devolve os textos do relatório aberto em pré-visualização, numa linha só.
     private static string TextosDoRelatorio(Form form)
     {
@@ -45,6 +55,27 @@ public partial class Nr12RiscoTests
             f.Close();
         });
         return textos;
+    }
+
+    [Fact]
+    public void SIL_de_Se_2_com_Cl_14_e_SIL_2()
+    {
+        using var form = SilPlrSe2Cl14();
+
+        Assert.Equal("SIL 2", Achar<Label>(form, "label62").Text);
+    }
+
+    [Fact]
+    public void Relatorio_SIL_PLr_recebe_o_PLr_e_a_escolha_de_cada_grupo()
+    {
+        using var form = SilPlrSe2Cl14();
+
+        var textos = TextosDoRelatorio(form);
+
+        Assert.Contains("requer PLr e.", textos);
+        Assert.Contains("Frequência: 5. 0h à 24h", textos);
+        Assert.Contains("Probabilidade: 4. Alta", textos);
+        Assert.Contains("Capacidade de Evitar: 5. Impossível", textos);
     }
 
     [Fact]

@@ -479,23 +479,19 @@ public partial class FormApp_nr12_sil_plr : DevExpress.XtraEditors.XtraForm
             int numeroLogSoma = CalculateGroupControlSum();
             
             string silResult = "";
-            string plrResult = "";
+            // The PLr is the one label22 shows: "Resultado Plr:e" gives "e".
+            string plrResult = label22.Text.Substring(label22.Text.IndexOf(':') + 1).Trim();
             
             if (label62 != null)
             {
                 var label62Content = label62.Text;
-                // "---" is treated the same as an empty result. Text containing "SIL" goes to SIL.
-                // Text containing "PL" goes to PLr. Any other text goes to whichever panel was
-                // captured, which can be both.
+                // "---" is treated the same as an empty result. Text containing "SIL" goes to SIL,
+                // and any other text too when the SIL panel was captured.
                 if (!string.IsNullOrEmpty(label62Content) && label62Content != "---")
                 {
                     if (label62Content.ToUpper().Contains("SIL"))
                     {
                         silResult = label62Content;
-                    }
-                    else if (label62Content.ToUpper().Contains("PLR") || label62Content.ToUpper().Contains("PL"))
-                    {
-                        plrResult = label62Content;
                     }
                     else
                     {
@@ -503,17 +499,13 @@ public partial class FormApp_nr12_sil_plr : DevExpress.XtraEditors.XtraForm
                         {
                             silResult = label62Content;
                         }
-                        if (panel46Image != null)
-                        {
-                            plrResult = label62Content;
-                        }
                     }
                 }
             }
             
             var relatorioService = new Gestao.Services.RelatorioSilPlrService();
             // A missing panel is passed as a null image rather than aborting the report.
-            relatorioService.VisualizarRelatorio(s, f, p, numeroLogSoma, silResult, plrResult, groupControl4Selection, label27Content, label28Content, label29Content, panel46Image, panel47Image);
+            relatorioService.VisualizarRelatorio(s, f, p, numeroLogSoma, silResult, plrResult, groupControl4Selection, label29Content, label27Content, label28Content, panel46Image, panel47Image);
             
             // The captures are disposed as soon as the report call returns, so the service must
             // not hold on to them past the call.

@@ -740,7 +740,7 @@ namespace Gestao.View.apps_nr12
             label55.Name = "label55";
             label55.Size = new System.Drawing.Size(55, 37);
             label55.TabIndex = 22;
-            label55.Text = "OM";
+            label55.Text = "SIL 2";
             label55.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // label51
