@@ -1,5 +1,6 @@
 using System.Globalization;
 using DevExpress.XtraEditors;
+using DevExpress.XtraReports.UI;
 using Gestao.Models;
 using Gestao.View.apps_nr12;
 using Gestao.View.nr_12;
@@ -31,6 +32,68 @@ public partial class Nr12RiscoTests
         Achar<RadioButton>(form, "p2").Checked = true;
 
         Assert.Equal("Resultado Plr:e", Achar<Label>(form, "label22").Text);
+    }
+
+    // PLr S2 F2 P2; SIL Se 2 com F 5 + Pr 4 + Av 5 = Cl 14.
+    private static FormApp_nr12_sil_plr SilPlrSe2Cl14()
+    {
+        var form = new FormApp_nr12_sil_plr();
+        form.Show(); // ao abrir, a tela desmarca as opções
+        foreach (var nome in new[] { "s2", "f2", "p2", "radioButton36", "radioButton26", "radioButton30", "radioButton32" })
+            Achar<RadioButton>(form, nome).Checked = true;
+        return form;
+    }
+
+    // Clica em imprimir e devolve os textos do relatório aberto em pré-visualização, numa linha só.
+    private static string TextosDoRelatorio(Form form)
+    {
+        string textos = null;
+        ComDialogos(() => Campo<SimpleButton>(form, "btnImprimir").PerformClick(), f =>
+        {
+            if (f is ReportPreviewForm)
+                textos = string.Join(" ", Campo<XtraReport>(f, "report").Pages.SelectMany(p => p.Texts)).Replace("\n", " ");
+            f.Close();
+        });
+        return textos;
+    }
+
+    [Fact]
+    public void SIL_de_Se_2_com_Cl_14_e_SIL_2()
+    {
+        using var form = SilPlrSe2Cl14();
+
+        Assert.Equal("SIL 2", Achar<Label>(form, "label62").Text);
+    }
+
+    [Fact]
+    public void Relatorio_SIL_PLr_recebe_o_PLr_e_a_escolha_de_cada_grupo()
+    {
+        using var form = SilPlrSe2Cl14();
+
+        var textos = TextosDoRelatorio(form);
+
+        Assert.Contains("requer PLr e.", textos);
+        Assert.Contains("Frequência: 5. 0h à 24h", textos);
+        Assert.Contains("Probabilidade: 4. Alta", textos);
+        Assert.Contains("Capacidade de Evitar: 5. Impossível", textos);
+    }
+
+    [Fact]
+    public void Relatorio_do_HRN_recebe_faixa_avaliacao_e_justificativas_no_lugar()
+    {
+        using var form = new FormApp_nr12_hrn();
+        form.Show();
+        Achar<ComboBoxEdit>(form, "comboBoxEdit8").SelectedIndex = 4; // 5 - Fortuito
+        Achar<ComboBoxEdit>(form, "comboBoxEdit7").SelectedIndex = 3; // 2,5 - Diariamente
+        Achar<ComboBoxEdit>(form, "comboBoxEdit6").SelectedIndex = 4; // 4 - Fratura / Enfermidade Grave
+        Achar<ComboBoxEdit>(form, "comboBoxEdit5").SelectedIndex = 1; // 2 - 3-7 Pessoas
+
+        var textos = TextosDoRelatorio(form);
+
+        Assert.Contains("Classificação de Risco: Alto", textos);
+        Assert.Contains("Avaliação: Devem ser realizadas ações para reduzir ou eliminar o risco.", textos);
+        Assert.Matches("• Frequência: [^•]*Operador exposto 1 a 3 vezes ao dia", textos);
+        Assert.Matches("• Severidade: [^•]*esmagamento do pé", textos);
     }
 
     [Fact]
