@@ -1,5 +1,4 @@
 using System.Globalization;
-using System.Reflection;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using Gestao.Models;
@@ -27,7 +26,7 @@ public class ComandoUnicoTests
         ajuste?.Invoke(form);
         using (Dialogos.Responder(DialogResult.OK, out var mensagens))
         {
-            form.GetType().GetMethod("BtnCalcular_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+            Tela.Chamar(form, "BtnCalcular_Click", null, EventArgs.Empty);
             textos.AddRange(mensagens);
         }
         return form;

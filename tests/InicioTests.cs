@@ -41,19 +41,16 @@ public class InicioTests
             Dialogos.Processar(500);
             // Behind the password: the mode is on as its handler leaves it.
             typeof(FormPrincipal).GetField("_modoDesenvolvedorAtivo", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(principal, true);
-            Chamar(principal, "AtivarModoDesenvolvedor");
+            Tela.Chamar(principal, "AtivarModoDesenvolvedor");
             Assert.True(Tela.Campo<RibbonPage>(principal, "ribbon_app_nr12").Visible);
 
-            Chamar(principal, "btn_modo_desenvolvedor_ItemClick", null, null);
+            Tela.Chamar(principal, "btn_modo_desenvolvedor_ItemClick", null, null);
 
             Assert.False(Tela.Campo<RibbonPage>(principal, "ribbon_app_nr12").Visible);
             Assert.False(Tela.Campo<RibbonPage>(principal, "ribbon_plano_rigging").Visible);
             Assert.False(Tela.Campo<BarButtonItem>(principal, "btn_hrn").Enabled);
         }
     }
-
-    private static void Chamar(object obj, string metodo, params object[] args) =>
-        obj.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(obj, args);
 
     [Fact]
     public void Senha_so_passa_quando_o_hash_confere()

@@ -1,6 +1,5 @@
 using System.Globalization;
 using System.Linq;
-using System.Reflection;
 using DevExpress.XtraEditors;
 using DevExpress.XtraReports.UI;
 using Gestao.Models;
@@ -14,8 +13,7 @@ public class Nr12FormulariosTests
 {
     private static T Campo<T>(object obj, string nome) => Tela.Campo<T>(obj, nome);
 
-    private static void Chamar(object obj, string metodo, params object[] args) =>
-        obj.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(obj, args);
+    private static void Chamar(object obj, string metodo, params object[] args) => Tela.Chamar(obj, metodo, args);
 
     private static FormApp_nr12_cortina_luz CortinaVerticalMaoBraco(int tEspe, int tMecanico)
     {

@@ -13,6 +13,10 @@ public static class Tela
         throw new MissingFieldException(dono.GetType().Name, nome);
     }
 
+    /// <summary>Calls a form's private method, as its event or another of its methods would.</summary>
+    public static void Chamar(object dono, string metodo, params object[] args) =>
+        dono.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dono, args);
+
     public static void Clicar(Control raiz, string texto)
     {
         var item = Itens(raiz).First(i => i.Text == texto && i.Enabled);
