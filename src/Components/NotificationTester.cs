@@ -248,7 +248,7 @@ namespace Gestao.Components
                 // Criar um popup customizado como PopupControl
                 var popupForm = new Form();
                 popupForm.Text = mensagem.TituloMensagem;
-                popupForm.Size = new Size(300, 180);
+                popupForm.ClientSize = new Size(300, 180);
                 popupForm.StartPosition = FormStartPosition.CenterParent;
                 popupForm.FormBorderStyle = FormBorderStyle.FixedDialog;
                 popupForm.MaximizeBox = false;
