@@ -183,7 +183,7 @@ namespace Gestao.Controls
                 DesenharFeixeLuz(g, inicioFeixeSuperior, fimFeixeSuperior, "Feixe Superior");
 
                 // Desenhar zona de perigo
-                var zonaPerigo = new RectangleF(Width - margin - 100, margin + 50, (float)_distanciaS - 20, height - 100);
+                var zonaPerigo = new RectangleF(margin + (float)_distanciaS, margin + 50, Width - margin - 120 - (margin + (float)_distanciaS), height - 100);
                 g.FillRectangle(new SolidBrush(Color.FromArgb(50, _corZonaPerigo)), zonaPerigo);
                 g.DrawRectangle(new Pen(_corZonaPerigo, 2), Rectangle.Round(zonaPerigo));
 
@@ -238,7 +238,7 @@ namespace Gestao.Controls
                 DesenharFeixeLuz(g, inicioFeixe, fimFeixe, "Feixe Horizontal");
 
                 // Zona de perigo
-                var zonaPerigo = new RectangleF(Width - margin - 100, margin + height - 100, (float)_distanciaS - 20, 80);
+                var zonaPerigo = new RectangleF(margin + (float)_distanciaS, margin + height - 100, Width - margin - 120 - (margin + (float)_distanciaS), 80);
                 g.FillRectangle(new SolidBrush(Color.FromArgb(50, _corZonaPerigo)), zonaPerigo);
                 g.DrawRectangle(new Pen(_corZonaPerigo, 2), Rectangle.Round(zonaPerigo));
 
