@@ -14,7 +14,7 @@ namespace Gestao.Domain
     {
         /// <summary>
         /// GradeHH and GradeHPS are never assigned by any loader here, so they stay empty unless
-        /// set elsewhere; IsLoaded and the Sh/HhMax lookups depend on them.
+        /// set elsewhere.
         /// </summary>
         public static int[] GradeHH { get; private set; } = Array.Empty<int>();
         public static int[] GradeHPS { get; private set; } = Array.Empty<int>();
@@ -273,18 +273,17 @@ namespace Gestao.Domain
 
         public static int? CalcularShMinTabela2(int hh, int hps)
         {
-            // Checks and indexes GradeHH/GradeHPS, not the Tabela 2 grades, so the result is only
-            // meaningful when those grids match the Tabela 2 matrix dimensions.
-            if (MatrizTabela2_SH == null || GradeHH.Length == 0 || GradeHPS.Length == 0)
+            // Checks and indexes the Tabela 2 grades, which match the Tabela 2 matrix dimensions.
+            if (MatrizTabela2_SH == null || GradeHH_Tabela2.Length == 0 || GradeHPS_Tabela2.Length == 0)
                 return null;
                 
             // Snap-down duplo (conservador)
-            var shHH = SnapDownDesc(hh, GradeHH);
-            var shHPS = SnapDownAsc(hps, GradeHPS);
+            var shHH = SnapDownDesc(hh, GradeHH_Tabela2);
+            var shHPS = SnapDownAsc(hps, GradeHPS_Tabela2);
             
             // A snapped value missing from the grade gives -1 and a null result, not an exception.
-            var hhIndex = Array.IndexOf(GradeHH, shHH);
-            var hpsIndex = Array.IndexOf(GradeHPS, shHPS);
+            var hhIndex = Array.IndexOf(GradeHH_Tabela2, shHH);
+            var hpsIndex = Array.IndexOf(GradeHPS_Tabela2, shHPS);
             
             if (hhIndex == -1 || hpsIndex == -1) return null;
             
@@ -317,16 +316,16 @@ namespace Gestao.Domain
 
         public static int? CalcularShMinTabela1(int hh, int hps)
         {
-            // Uses GradeHH/GradeHPS to index MatrizTabela1_SH; the indices must fall inside that
+            // Uses the Tabela 1 grades to index MatrizTabela1_SH; the indices must fall inside that
             // matrix or the access throws.
-            if (MatrizTabela1_SH == null || GradeHH.Length == 0 || GradeHPS.Length == 0)
+            if (MatrizTabela1_SH == null || GradeHH_Tabela1.Length == 0 || GradeHPS_Tabela1.Length == 0)
                 return null;
                 
-            var shHH = SnapDownDesc(hh, GradeHH);
-            var shHPS = SnapDownAsc(hps, GradeHPS);
+            var shHH = SnapDownDesc(hh, GradeHH_Tabela1);
+            var shHPS = SnapDownAsc(hps, GradeHPS_Tabela1);
             
-            var hhIndex = Array.IndexOf(GradeHH, shHH);
-            var hpsIndex = Array.IndexOf(GradeHPS, shHPS);
+            var hhIndex = Array.IndexOf(GradeHH_Tabela1, shHH);
+            var hpsIndex = Array.IndexOf(GradeHPS_Tabela1, shHPS);
             
             if (hhIndex == -1 || hpsIndex == -1) return null;
             
@@ -336,24 +335,24 @@ namespace Gestao.Domain
         // Tabela 1 - HH máximo para atingir o patamar sobre a borda
         public static int? CalcularHhMaxTabela1(int hps, int sh)
         {
-            // Scans from the end of GradeHH and returns the first row whose SH is at most sh; on a
+            // Scans from the end of GradeHH_Tabela1 and returns the first row whose SH is at most sh; on a
             // descending grade that row holds the smallest HH.
-            if (MatrizTabela1_SH == null || GradeHH.Length == 0 || GradeHPS.Length == 0)
+            if (MatrizTabela1_SH == null || GradeHH_Tabela1.Length == 0 || GradeHPS_Tabela1.Length == 0)
                 return null;
                 
             // Snapping down HPS never picks a column above the given height.
-            int hpsSnapped = SnapDownAsc(hps, GradeHPS); // Snap-down para HPS
-            int hpsIndex = Array.IndexOf(GradeHPS, hpsSnapped);
+            int hpsSnapped = SnapDownAsc(hps, GradeHPS_Tabela1); // Snap-down para HPS
+            int hpsIndex = Array.IndexOf(GradeHPS_Tabela1, hpsSnapped);
             
             if (hpsIndex == -1) return null;
             
             // Varredura reversa da grade de HH
-            for (int hhIndex = GradeHH.Length - 1; hhIndex >= 0; hhIndex--)
+            for (int hhIndex = GradeHH_Tabela1.Length - 1; hhIndex >= 0; hhIndex--)
             {
                 var shValue = MatrizTabela1_SH[hhIndex, hpsIndex];
                 if (shValue != null && sh >= shValue.Value)
                 {
-                    return GradeHH[hhIndex];
+                    return GradeHH_Tabela1[hhIndex];
                 }
             }
             
@@ -364,21 +363,21 @@ namespace Gestao.Domain
         public static int? CalcularHhMaxTabela2(int hps, int sh)
         {
             // Same reverse scan as the Tabela 1 version, reading MatrizTabela2_SH.
-            if (MatrizTabela2_SH == null || GradeHH.Length == 0 || GradeHPS.Length == 0)
+            if (MatrizTabela2_SH == null || GradeHH_Tabela2.Length == 0 || GradeHPS_Tabela2.Length == 0)
                 return null;
                 
-            int hpsSnapped = SnapDownAsc(hps, GradeHPS); // Snap-down para HPS
-            int hpsIndex = Array.IndexOf(GradeHPS, hpsSnapped);
+            int hpsSnapped = SnapDownAsc(hps, GradeHPS_Tabela2); // Snap-down para HPS
+            int hpsIndex = Array.IndexOf(GradeHPS_Tabela2, hpsSnapped);
             
             if (hpsIndex == -1) return null;
             
             // Varredura reversa da grade de HH
-            for (int hhIndex = GradeHH.Length - 1; hhIndex >= 0; hhIndex--)
+            for (int hhIndex = GradeHH_Tabela2.Length - 1; hhIndex >= 0; hhIndex--)
             {
                 var shValue = MatrizTabela2_SH[hhIndex, hpsIndex];
                 if (shValue != null && sh >= shValue.Value)
                 {
-                    return GradeHH[hhIndex];
+                    return GradeHH_Tabela2[hhIndex];
                 }
             }
             
@@ -469,17 +468,17 @@ namespace Gestao.Domain
         }
 
         /// <summary>
-        /// Reflects only GradeHH/GradeHPS, which the loaders never fill, so it does not report
-        /// whether the table sections loaded.
+        /// Reports whether the Tabela 1 or Tabela 2 grades were filled by a load.
         /// </summary>
-        public static bool IsLoaded => GradeHH.Length > 0 && GradeHPS.Length > 0;
+        public static bool IsLoaded => (GradeHH_Tabela1.Length > 0 && GradeHPS_Tabela1.Length > 0)
+            || (GradeHH_Tabela2.Length > 0 && GradeHPS_Tabela2.Length > 0);
 
         public static string GetCellInfo(int hh, int hps, string tabela = "Tabela 2")
         {
             // Snaps with the same helpers as the lookups, so the text shows the grid cell that was
             // used; an empty grade passes the raw input through.
-            var shHH = SnapDownDesc(hh, GradeHH);
-            var shHPS = SnapUpAsc(hps, GradeHPS);
+            var shHH = SnapDownDesc(hh, tabela == "Tabela 1" ? GradeHH_Tabela1 : GradeHH_Tabela2);
+            var shHPS = SnapUpAsc(hps, tabela == "Tabela 1" ? GradeHPS_Tabela1 : GradeHPS_Tabela2);
             
             return $"{tabela} ativa, HH {shHH} mm, HPS {shHPS} mm, sem interpolação";
         }
