@@ -673,6 +673,8 @@ namespace Gestao
                         return;
                     }
 
+                    await UpdateNotificationManager.CheckClickOnceUpdatesInBackgroundAsync();
+
                     // Próxima verificação
                     ScheduleNextUpdateCheck();
                 }
