@@ -249,6 +249,7 @@ namespace Gestao.Logging
                 formulario.FormClosed += (s, e) => 
                 {
                     RegistrarEvento("Form_Closed", formulario, "Formulário fechado");
+                    _formulariosMonitorados.Remove($"{formulario.GetType().Name}_{formulario.GetHashCode()}");
                 };
 
                 formulario.FormClosing += (s, e) => 
@@ -439,7 +440,7 @@ namespace Gestao.Logging
                 var formulario = Application.OpenForms.Cast<Form>().FirstOrDefault();
                 var nomeFormulario = formulario?.GetType().Name ?? "Desconhecido";
 
-                LogHelper.Fatal($"💥 ERRO CRÍTICO na thread da aplicação (Formulário: {nomeFormulario})");
+                LogHelper.Fatal($"💥 ERRO CRÍTICO na thread da aplicação (Formulário: {nomeFormulario})", (e as System.Threading.ThreadExceptionEventArgs)?.Exception);
 
                 if (formulario != null)
                 {
@@ -530,8 +531,8 @@ namespace Gestao.Logging
                 var dataLimite = DateTime.Now.AddHours(-24); // Manter apenas últimas 24h
 
                 // Keys are copied to a list first, because removing from a Dictionary while
-                // enumerating it throws InvalidOperationException. Only events are trimmed. Form
-                // entries are kept until PararMonitoramento clears them.
+                // enumerating it throws InvalidOperationException. Only events are trimmed
+                // here; an open form's entry is removed when it closes.
                 var eventosParaRemover = _eventosMonitorados
                     .Where(kvp => kvp.Value.DataHora < dataLimite)
                     .Select(kvp => kvp.Key)
