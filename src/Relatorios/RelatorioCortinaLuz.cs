@@ -59,8 +59,8 @@ namespace Gestao.Relatorios
                 Multiline = true
             };
             _detailBand.Controls.Add(resumo);
-            // The calculation text gets its own band only when it has visible characters; blank or
-            // null text adds nothing.
+            // The calculation text is added below the summary only when it has visible characters;
+            // blank or null text adds nothing.
             if (!string.IsNullOrWhiteSpace(dados.MemorialCalculo))
             {
                 var memorial = new XRLabel
@@ -70,11 +70,10 @@ namespace Gestao.Relatorios
                     BoundsF = new System.Drawing.RectangleF(0,190,650,300),
                     Multiline = true
                 };
-                var extra = new DetailBand { HeightF = 320 };
-                // Each call adds more labels and another band, so calling DefinirDados twice on
-                // one report duplicates the summary.
-                Bands.Add(extra);
-                extra.Controls.Add(memorial);
+                // Each call adds more labels, so calling DefinirDados twice on one report duplicates
+                // the summary.
+                _detailBand.HeightF = System.Math.Max(_detailBand.HeightF, memorial.BoundsF.Bottom);
+                _detailBand.Controls.Add(memorial);
             }
         }
     }
