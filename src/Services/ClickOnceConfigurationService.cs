@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Threading.Tasks;
+using System.Text.RegularExpressions;
 using Microsoft.Extensions.Configuration;
 using Newtonsoft.Json;
 using Gestao.Utilities;
@@ -121,21 +122,21 @@ namespace Gestao.Services
                     var content = File.ReadAllText(projectPath);
                     
                     // Update PublishUrl
-                    content = content.Replace(
-                        "<PublishUrl>https://clickonce.example/</PublishUrl>",
-                        $"<PublishUrl>{serverUrl}</PublishUrl>"
+                    content = Regex.Replace(content,
+                        "<PublishUrl>[^<]*</PublishUrl>",
+                        m => $"<PublishUrl>{serverUrl}</PublishUrl>"
                     );
                     
                     // Update InstallUrl
-                    content = content.Replace(
-                        "<InstallUrl>https://clickonce.example/</InstallUrl>",
-                        $"<InstallUrl>{serverUrl}</InstallUrl>"
+                    content = Regex.Replace(content,
+                        "<InstallUrl>[^<]*</InstallUrl>",
+                        m => $"<InstallUrl>{serverUrl}</InstallUrl>"
                     );
                     
                     // Update UpdateUrl
-                    content = content.Replace(
-                        "<UpdateUrl>https://clickonce.example/</UpdateUrl>",
-                        $"<UpdateUrl>{serverUrl}</UpdateUrl>"
+                    content = Regex.Replace(content,
+                        "<UpdateUrl>[^<]*</UpdateUrl>",
+                        m => $"<UpdateUrl>{serverUrl}</UpdateUrl>"
                     );
                     
                     File.WriteAllText(projectPath, content);
