@@ -214,7 +214,7 @@ namespace Gestao.Services
                 SmtpPassword = "",
                 FromEmail = "noreply@rentetec.com",
                 ToEmail = "suporte@rentetec.com",
-                SendGridApiKey = "YOUR_SENDGRID_API_KEY", // API Key do SendGrid
+                SendGridApiKey = "", // API Key do SendGrid
                 UseSsl = true,
                 LastModified = DateTime.Now,
                 Version = "1.0"
