@@ -226,7 +226,7 @@ namespace Gestao.Services
                     smtpClient.Timeout = 10000; // 10 segundos para teste
 
                     // Tentar conectar
-                    await smtpClient.SendMailAsync(new MailMessage());
+                    await smtpClient.SendMailAsync(new MailMessage(_currentConfig.FromEmail, _currentConfig.ToEmail, "Teste de conexão SMTP", "Teste de conexão SMTP"));
 
                     return new EmailResult
                     {
