@@ -78,9 +78,8 @@ namespace Gestao.Services
     public static class MauticService
     {
         /// <summary>
-        /// Shared by every call for the life of the process, so each method below edits one set of
-        /// default headers. Two overlapping calls can each clear and reset the Authorization header
-        /// while the other's request is being sent.
+        /// Shared by every call for the life of the process. Each method below sets the
+        /// Authorization header on its own request message, leaving the default headers untouched.
         /// </summary>
         private static readonly HttpClient _httpClient;
         private const string MAUTIC_BASE_URL = "https://mautic.empresa.example";
@@ -239,11 +238,8 @@ namespace Gestao.Services
         {
             try
             {
-                // Configura o header de autorização
-                _httpClient.DefaultRequestHeaders.Clear();
-                // Clear removes every default header, not only Authorization. Anything else added
-                // to the shared client is lost.
-                _httpClient.DefaultRequestHeaders.Add("Authorization", $"Bearer {authToken}");
+                // Configura o header de autorização (por requisição)
+                var authHeaderValue = $"Bearer {authToken}";
 
                 // Lê o arquivo
                 var fileBytes = File.ReadAllBytes(filePath);
@@ -266,7 +262,9 @@ namespace Gestao.Services
                     formData.Add(new StringContent(DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ssZ")), "uploadDate");
 
                     // Faz a requisição para o endpoint de upload de assets
-                    var response = await _httpClient.PostAsync($"{MAUTIC_BASE_URL}{API_ENDPOINT}/assets/{assetId}/upload", formData);
+                    var request = new HttpRequestMessage(HttpMethod.Post, $"{MAUTIC_BASE_URL}{API_ENDPOINT}/assets/{assetId}/upload") { Content = formData };
+                    request.Headers.TryAddWithoutValidation("Authorization", authHeaderValue);
+                    var response = await _httpClient.SendAsync(request);
 
                     if (response.IsSuccessStatusCode)
                     {
@@ -324,13 +322,11 @@ namespace Gestao.Services
                     return new System.Collections.Generic.List<MauticAsset>();
                 }
 
-                // Configura o header de autorização
-                _httpClient.DefaultRequestHeaders.Clear();
-                // Same shared header reset as in the upload path. Concurrent list and upload calls
-                // race on it.
-                _httpClient.DefaultRequestHeaders.Add("Authorization", $"Bearer {authResult.AuthToken}");
+                // Configura o header de autorização (por requisição, como no upload)
+                var request = new HttpRequestMessage(HttpMethod.Get, $"{MAUTIC_BASE_URL}{API_ENDPOINT}/assets");
+                request.Headers.TryAddWithoutValidation("Authorization", $"Bearer {authResult.AuthToken}");
 
-                var response = await _httpClient.GetAsync($"{MAUTIC_BASE_URL}{API_ENDPOINT}/assets");
+                var response = await _httpClient.SendAsync(request);
                 if (response.IsSuccessStatusCode)
                 {
                     var content = await response.Content.ReadAsStringAsync();
