@@ -128,6 +128,27 @@ public class Nr13FormTests
     }
 
     [Fact]
+    public void Relatorio_do_vaso_de_ar_a_5_bar_e_56_litros_conclui_por_PV_maior_que_8()
+    {
+        using var form = Vaso("Fixo", "Ar comprimido", "5", "Bar", "56", "Litros");
+        string textos = null;
+        using var timer = new System.Windows.Forms.Timer { Interval = 200 };
+        timer.Tick += (s, e) =>
+        {
+            var preview = Application.OpenForms.OfType<DevExpress.XtraReports.UI.ReportPreviewForm>().FirstOrDefault();
+            if (preview == null) return;
+            timer.Stop();
+            textos = string.Join(" ", Tela.Campo<DevExpress.XtraReports.UI.XtraReport>(preview, "report").Pages.SelectMany(p => p.Texts)).Replace("\n", " ");
+            preview.Close();
+        };
+        timer.Start();
+
+        Campo<SimpleButton>(form, "simpleButton1").PerformClick();
+
+        Assert.Contains("enquadrado no escopo da NR-13 por P×V > 8 kPa·m³.", textos);
+    }
+
+    [Fact]
     public void Vaso_a_1000_kPa_com_0_01_m3_enquadra_na_NR13()
     {
         using var form = Vaso("Fixo", "Ar comprimido", "1000", "kPa", "0,01", "m³");

@@ -2,6 +2,7 @@ using DevExpress.XtraReports.UI;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Text.RegularExpressions;
 
 namespace Gestao.Services
 {
@@ -403,8 +404,8 @@ namespace Gestao.Services
                 posY += 10;
 
                 posY = AdicionarSubSecao(detail, "Válvula de Segurança:", posY);
-                // "> " at the start of a note is removed with the markdown markers, and so is
-                // every other "> " in the text.
+                // "> " at the start of a line is removed with the markdown markers; any other
+                // "> " in the text is kept.
                 posY = AdicionarTextoMultilinha(detail, "Desmontar, inspecionar e testar em prazo **não superior ao do exame interno** do vaso protegido.", posY);
                 posY += 10;
 
@@ -465,9 +466,9 @@ namespace Gestao.Services
             posY = AdicionarSecao(detail, $"{secao}. CONCLUSÃO", posY);
 
             string conclusao = "";
-            if (enquadradoNR13 && !string.IsNullOrEmpty(categoria))
+            if (enquadradoNR13)
             {
-                conclusao = $"**Categoria NR-13: {categoria}**\n\n";
+                conclusao = string.IsNullOrEmpty(categoria) ? "" : $"**Categoria NR-13: {categoria}**\n\n";
                 conclusao += "O equipamento está enquadrado no escopo da NR-13";
 
                 // The conclusion checks Class A whatever P×V is, so a Class A vessel above 8
@@ -595,7 +596,8 @@ namespace Gestao.Services
         private float AdicionarTextoMultilinha(DetailBand band, string texto, float posY)
         {
             // Remove formatações markdown do texto
-            texto = texto.Replace("**", "").Replace("__", "").Replace("> ", "");
+            texto = texto.Replace("**", "").Replace("__", "");
+            texto = Regex.Replace(texto, "^> ", "", RegexOptions.Multiline);
 
             var label = new XRLabel
             {
