@@ -43,6 +43,9 @@ namespace Gestao.Services
         {
             // Update attaches the whole object as modified, so every column is written from the
             // passed instance, including any left empty.
+            var rastreado = _context.ResponsavelClientes.Local.FirstOrDefault(r => r.Id == responsavel.Id);
+            if (rastreado != null && !ReferenceEquals(rastreado, responsavel))
+                _context.Entry(rastreado).State = EntityState.Detached;
             _context.ResponsavelClientes.Update(responsavel);
             await _context.SaveChangesAsync();
             return responsavel;
