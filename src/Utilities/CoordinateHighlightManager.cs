@@ -195,11 +195,11 @@ namespace Gestao.Utilities
                 _highlightedColumn = null;
                 _highlightedRow = null;
                 _currentSum = 0;
-                _currentHighlightedLabel = null;
-                UpdateSummaryLabel(0);
                 // Must run before the label reference is gone, because the old label has to be
                 // repainted without its circle.
                 ClearRedCircleHighlight();
+                _currentHighlightedLabel = null;
+                UpdateSummaryLabel(0);
                 _targetTable.Invalidate();
             }
             catch (Exception)
@@ -232,6 +232,7 @@ namespace Gestao.Utilities
                 {
                     // The field is set before invalidating so the queued repaint sees the new
                     // label.
+                    ClearRedCircleHighlight();
                     _currentHighlightedLabel = targetLabelName;
                     InvalidateLabel(targetLabelName);
                 }
