@@ -157,8 +157,8 @@ namespace Gestao.Utilities
                 Rectangle retangulo = new Rectangle(elemento.Posicao, elemento.Tamanho);
                 
                 // Cor de preenchimento
-                Brush brushCor = new SolidBrush(elemento.Cor);
-                g.FillRectangle(brushCor, retangulo);
+                using (Brush brushCor = new SolidBrush(elemento.Cor))
+                    g.FillRectangle(brushCor, retangulo);
                 
                 // Borda
                 g.DrawRectangle(Pens.Black, retangulo);
@@ -168,6 +168,7 @@ namespace Gestao.Utilities
                 stringFormat.Alignment = StringAlignment.Center;
                 stringFormat.LineAlignment = StringAlignment.Center;
                 g.DrawString(elemento.Nome, this.Font, Brushes.Black, retangulo, stringFormat);
+                stringFormat.Dispose();
             }
         }
 
