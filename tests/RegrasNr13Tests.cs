@@ -12,6 +12,7 @@ public class RegrasNr13Tests
         Assert.Equal("G5", r.GrupoDeRisco);
         Assert.Equal("V", r.Categoria);
         Assert.Equal(0.028, r.pv_MPa_m3, 6);
+        Assert.Equal(28000, r.pv_kPa_L, 6);
     }
 
     [Fact]

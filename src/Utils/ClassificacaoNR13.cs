@@ -150,7 +150,7 @@ namespace Gestao.Utils
             var pMPa = ParaMPa(pressaoValor, pressaoUnidade);
             var v_m3 = ParaM3(volumeValor, volumeUnidade);
             var pv_MPa_m3 = pMPa * v_m3; // MPa·m³
-            var pv_kPa_L = pv_MPa_m3 * 1000d; // calculado para informação, não é usado para decisão
+            var pv_kPa_L = pv_MPa_m3 * 1000000d; // calculado para informação, não é usado para decisão
 
             var fluidClass = ClassificarFluido(tipoFluido);
             var risco = DeterminarGrupoDeRisco(pv_MPa_m3);
