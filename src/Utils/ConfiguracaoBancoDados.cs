@@ -1,6 +1,7 @@
 using Gestao.Models;
 using Newtonsoft.Json;
 using System;
+using System.Data.Common;
 using System.IO;
 
 namespace Gestao.Utils
@@ -139,11 +140,13 @@ namespace Gestao.Utils
             }
             else if (config.TipoBanco == "MySQL")
             {
-                return $"Server={config.MySQL.Servidor};" +
-                       $"Port={config.MySQL.Porta};" +
-                       $"Database={config.MySQL.NomeBanco};" +
-                       $"Uid={config.MySQL.Usuario};" +
-                       $"Pwd={config.MySQL.Senha};";
+                var builder = new DbConnectionStringBuilder();
+                builder["Server"] = config.MySQL.Servidor ?? "";
+                builder["Port"] = config.MySQL.Porta ?? "";
+                builder["Database"] = config.MySQL.NomeBanco ?? "";
+                builder["Uid"] = config.MySQL.Usuario ?? "";
+                builder["Pwd"] = config.MySQL.Senha ?? "";
+                return builder.ConnectionString + ";";
             }
 
             // An unknown or null TipoBanco throws here, while ValidarConfiguracao returns false
