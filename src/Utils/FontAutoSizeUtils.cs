@@ -131,10 +131,13 @@ namespace Gestao.Utils
                 // Dispor a fonte antiga se não for a fonte padrão do Windows Forms
                 if (oldFont != SystemFonts.DefaultFont &&
                     oldFont != SystemFonts.DialogFont &&
-                    oldFont != SystemFonts.CaptionFont)
+                    oldFont != SystemFonts.CaptionFont &&
+                    oldFont != Control.DefaultFont &&
+                    (label.Parent == null || oldFont != label.Parent.Font))
                 {
                     // The replaced font is disposed unless it is one of the three system font
-                    // instances, which are compared by reference.
+                    // instances or a font inherited from the parent or the default, which are
+                    // compared by reference.
                     oldFont?.Dispose();
                 }
             }
