@@ -135,11 +135,13 @@ namespace Gestao.Utils
                 controlesFiltrados.Sort((a, b) =>
                 {
                     // Controls less than 10 px apart vertically are treated as one row and ordered
-                    // left to right. Top and Left are relative to each control's own parent, so
-                    // nested controls are compared in different coordinate systems.
-                    if (Math.Abs(a.Top - b.Top) < 10) 
-                        return a.Left.CompareTo(b.Left);
-                    return a.Top.CompareTo(b.Top);
+                    // left to right. Positions are taken in screen coordinates, so nested controls
+                    // are compared in the same coordinate system.
+                    var pa = a.Parent != null ? a.Parent.PointToScreen(a.Location) : a.Location;
+                    var pb = b.Parent != null ? b.Parent.PointToScreen(b.Location) : b.Location;
+                    if (Math.Abs(pa.Y - pb.Y) < 10) 
+                        return pa.X.CompareTo(pb.X);
+                    return pa.Y.CompareTo(pb.Y);
                 });
 
                 return controlesFiltrados;
