@@ -265,11 +265,26 @@ namespace Gestao.Utils
                 var entradasProximas = _dadosTabelaA1.Where(e => 
                     Math.Abs(e.AlturaZonaPerigo - alturaZonaPerigo) < 0.1).ToList();
 
+                // Se a altura está entre duas linhas, usa as duas linhas vizinhas (mais conservador)
+                if (!entradasProximas.Any()
+                    && _dadosTabelaA1.Any(e => e.AlturaZonaPerigo < alturaZonaPerigo)
+                    && _dadosTabelaA1.Any(e => e.AlturaZonaPerigo > alturaZonaPerigo))
+                {
+                    var linhaInferior = _dadosTabelaA1.Where(e => e.AlturaZonaPerigo < alturaZonaPerigo).Max(e => e.AlturaZonaPerigo);
+                    var linhaSuperior = _dadosTabelaA1.Where(e => e.AlturaZonaPerigo > alturaZonaPerigo).Min(e => e.AlturaZonaPerigo);
+                    var entradasVizinhas = _dadosTabelaA1.Where(e =>
+                        e.AlturaZonaPerigo == linhaInferior || e.AlturaZonaPerigo == linhaSuperior).ToList();
+                    var entradasColuna = entradasVizinhas.Where(e =>
+                        Math.Abs(e.AlturaBordaSuperior - alturaBordaSuperior) < 0.1).ToList();
+                    return (entradasColuna.Any() ? entradasColuna : entradasVizinhas).Max(e => e.CRO);
+                }
+
                 // This branch runs only when a matches a table row to within 0.1 mm but b matches
                 // no column. The code does not interpolate between columns. It returns the largest
                 // CRO in the whole row. For example, a = 2500 and b = 1000 returns 400, the value
                 // at b = 900, even though both neighbouring columns, 900 and 1100, give at most
-                // 400. An a that lies between rows, such as 2300, matches nothing and returns 0.
+                // 400. An a that lies between rows, such as 2300, is handled above using the two
+                // neighbouring rows.
                 if (entradasProximas.Any())
                 {
                     // Retorna o valor máximo (mais conservador)
