@@ -143,4 +143,23 @@ public class RegistrosTests
         using var db = new MeuDbContext();
         Assert.Equal("CREA-SP 123", Assert.Single(db.Profissionais).RegistroClasse);
     }
+
+    [Fact]
+    public void Profissionais_novo_com_assinatura_e_gravado_ao_mudar_de_linha()
+    {
+        using var contexto = new ContextoDaThread();
+        Tela.BancoNovo();
+        using (var form = new FormProfissionais())
+        {
+            Abrir(form);
+            Tela.Clicar(form, "Novo");
+            Digitar(form, "textNome", "João da Silva");
+            // What choosing the signature file leaves on the record.
+            ((Profissionai)Tela.Campo<BindingSource>(form, "profissionaiBindingSource").Current).CaminhoAssinatura = "Assinatura_Joao.png";
+            using (Dialogos.Responder(DialogResult.OK, out _))
+                Tela.Chamar(form, "GridView1_FocusedRowChanged", form, null);
+        }
+        using var db = new MeuDbContext();
+        Assert.Equal("Assinatura_Joao.png", Assert.Single(db.Profissionais).CaminhoAssinatura);
+    }
 }

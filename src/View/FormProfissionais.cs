@@ -208,8 +208,9 @@ namespace Gestao.View
                                 CarregarAssinatura(nomeArquivo);
                                 // Changing the path on a tracked entity would be detected anyway.
                                 // Marking it Modified makes sure the signature is saved even for
-                                // an entity that has not changed otherwise.
-                                _db.Entry(profissional).State = EntityState.Modified;
+                                // an entity that has not changed otherwise. A new entity stays Added.
+                                if (_db.Entry(profissional).State != EntityState.Added)
+                                    _db.Entry(profissional).State = EntityState.Modified;
                                 ConfigurarBotoes(true);
                                 _editando = true;
                             }
@@ -338,7 +339,8 @@ namespace Gestao.View
                     {
                         try
                         {
-                            _db.Entry(profissionalAtual).State = EntityState.Modified;
+                            if (_db.Entry(profissionalAtual).State != EntityState.Added)
+                                _db.Entry(profissionalAtual).State = EntityState.Modified;
                             _db.SaveChanges();
                         }
                         catch (Exception)
