@@ -176,8 +176,8 @@ namespace Gestao.View.IA
 
 
         /// <summary>
-        /// Copies the displayed text to the clipboard and then replaces it with a confirmation that
-        /// ends with the copied text.
+        /// Copies the selected prompt to the clipboard and then replaces the displayed text with a
+        /// confirmation that ends with the copied text.
         /// </summary>
         private void BtnEnviarPrompt_Click(object sender, EventArgs e)
         {
@@ -187,10 +187,11 @@ namespace Gestao.View.IA
             if (!string.IsNullOrEmpty(txtPromptSelecionado.Text))
             {
                 // Copiar prompt para área de transferência
-                Clipboard.SetText(txtPromptSelecionado.Text);
+                string prompt = lstPrompts.SelectedItem != null ? ObterConteudoPrompt(lstPrompts.SelectedItem.ToString()) : txtPromptSelecionado.Text;
+                Clipboard.SetText(prompt);
                 
                 // Mostrar confirmação
-                txtPromptSelecionado.Text = "✅ Prompt copiado para a área de transferência!\n\nAgora você pode:\n1. Ir para o ChatGPT (botão btnChatGPT)\n2. Colar o prompt (Ctrl+V)\n3. Enviar para análise\n\nPrompt original:\n" + txtPromptSelecionado.Text;
+                txtPromptSelecionado.Text = "✅ Prompt copiado para a área de transferência!\n\nAgora você pode:\n1. Ir para o ChatGPT (botão btnChatGPT)\n2. Colar o prompt (Ctrl+V)\n3. Enviar para análise\n\nPrompt original:\n" + prompt;
             }
             else
             {
