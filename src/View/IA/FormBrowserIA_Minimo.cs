@@ -278,7 +278,7 @@ namespace Gestao.View.IA
                     Clipboard.SetText(_txtPromptSelecionado.Text);
                     
                     // Mostrar feedback
-                    _txtPromptSelecionado.Text = "✅ Prompt copiado para a área de transferência!\n\nAgora vá ao ChatGPT e cole (Ctrl+V) o prompt na caixa de texto.";
+                    XtraMessageBox.Show(this, "✅ Prompt copiado para a área de transferência!\n\nAgora vá ao ChatGPT e cole (Ctrl+V) o prompt na caixa de texto.");
                 }
             }
             catch (Exception)
