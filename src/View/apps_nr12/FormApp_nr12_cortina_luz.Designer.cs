@@ -37,6 +37,7 @@ namespace Gestao.View.apps_nr12
             this.layoutControlItem2 = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutControlItem1 = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutControlItem3 = new DevExpress.XtraLayout.LayoutControlItem();
+            this.layoutControlItem9 = new DevExpress.XtraLayout.LayoutControlItem();
             this.statusStrip = new System.Windows.Forms.StatusStrip();
             this.toolStripStatusLabel1 = new System.Windows.Forms.ToolStripStatusLabel();
             this.groupBoxFeixes = new System.Windows.Forms.GroupBox();
@@ -83,6 +84,7 @@ namespace Gestao.View.apps_nr12
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem2)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem3)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem9)).BeginInit();
             this.statusStrip.SuspendLayout();
             this.groupBoxFeixes.SuspendLayout();
             this.groupBox1.SuspendLayout();
@@ -323,9 +325,9 @@ namespace Gestao.View.apps_nr12
             // btnLimpar
             // 
             this.btnLimpar.Font = new System.Drawing.Font("Segoe UI", 10F);
-            this.btnLimpar.Location = new System.Drawing.Point(734, 12);
+            this.btnLimpar.Location = new System.Drawing.Point(654, 12);
             this.btnLimpar.Name = "btnLimpar";
-            this.btnLimpar.Size = new System.Drawing.Size(238, 31);
+            this.btnLimpar.Size = new System.Drawing.Size(157, 31);
             this.btnLimpar.TabIndex = 1;
             this.btnLimpar.Text = "Limpar";
             this.btnLimpar.UseVisualStyleBackColor = true;
@@ -335,7 +337,7 @@ namespace Gestao.View.apps_nr12
             this.btnCalcular.Font = new System.Drawing.Font("Segoe UI", 10F, System.Drawing.FontStyle.Bold);
             this.btnCalcular.Location = new System.Drawing.Point(493, 12);
             this.btnCalcular.Name = "btnCalcular";
-            this.btnCalcular.Size = new System.Drawing.Size(237, 31);
+            this.btnCalcular.Size = new System.Drawing.Size(157, 31);
             this.btnCalcular.TabIndex = 0;
             this.btnCalcular.Text = "Calcular";
             this.btnCalcular.UseVisualStyleBackColor = true;
@@ -343,9 +345,9 @@ namespace Gestao.View.apps_nr12
             // btnExportar
             // 
             this.btnExportar.Font = new System.Drawing.Font("Segoe UI", 10F);
-            this.btnExportar.Location = new System.Drawing.Point(978, 12);
+            this.btnExportar.Location = new System.Drawing.Point(815, 12);
             this.btnExportar.Name = "btnExportar";
-            this.btnExportar.Size = new System.Drawing.Size(238, 31);
+            this.btnExportar.Size = new System.Drawing.Size(157, 31);
             this.btnExportar.TabIndex = 2;
             this.btnExportar.Text = "Imprimir/Exportar";
             this.btnExportar.UseVisualStyleBackColor = true;
@@ -367,7 +369,8 @@ namespace Gestao.View.apps_nr12
             this.Root.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] {
             this.layoutControlItem2,
             this.layoutControlItem1,
-            this.layoutControlItem3});
+            this.layoutControlItem3,
+            this.layoutControlItem9});
             this.Root.Name = "Root";
             this.Root.Size = new System.Drawing.Size(984, 55);
             this.Root.TextVisible = false;
@@ -386,16 +389,24 @@ namespace Gestao.View.apps_nr12
             this.layoutControlItem1.Control = this.btnCalcular;
             this.layoutControlItem1.Location = new System.Drawing.Point(481, 0);
             this.layoutControlItem1.Name = "layoutControlItem1";
-            this.layoutControlItem1.Size = new System.Drawing.Size(241, 35);
+            this.layoutControlItem1.Size = new System.Drawing.Size(161, 35);
             this.layoutControlItem1.TextVisible = false;
             // 
             // layoutControlItem3
             // 
             this.layoutControlItem3.Control = this.btnLimpar;
-            this.layoutControlItem3.Location = new System.Drawing.Point(722, 0);
+            this.layoutControlItem3.Location = new System.Drawing.Point(642, 0);
             this.layoutControlItem3.Name = "layoutControlItem3";
-            this.layoutControlItem3.Size = new System.Drawing.Size(242, 35);
+            this.layoutControlItem3.Size = new System.Drawing.Size(161, 35);
             this.layoutControlItem3.TextVisible = false;
+            // 
+            // layoutControlItem9
+            // 
+            this.layoutControlItem9.Control = this.btnExportar;
+            this.layoutControlItem9.Location = new System.Drawing.Point(803, 0);
+            this.layoutControlItem9.Name = "layoutControlItem9";
+            this.layoutControlItem9.Size = new System.Drawing.Size(161, 35);
+            this.layoutControlItem9.TextVisible = false;
             // 
             // statusStrip
             // 
@@ -677,6 +688,7 @@ namespace Gestao.View.apps_nr12
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem2)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem3)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem9)).EndInit();
             this.statusStrip.ResumeLayout(false);
             this.statusStrip.PerformLayout();
             this.groupBoxFeixes.ResumeLayout(false);
@@ -750,5 +762,6 @@ namespace Gestao.View.apps_nr12
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem6;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem7;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem8;
+        private DevExpress.XtraLayout.LayoutControlItem layoutControlItem9;
     }
 }
