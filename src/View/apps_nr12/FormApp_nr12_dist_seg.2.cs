@@ -150,7 +150,7 @@ namespace Gestao.View.apps_nr12
                         byte[] imageBytes = File.ReadAllBytes(caminhoEncontrado);
                         
                         // Cria a imagem a partir dos bytes
-                        using var ms = new System.IO.MemoryStream(imageBytes);
+                        var ms = new System.IO.MemoryStream(imageBytes);
                         // The bytes were read in full first, so the file on disk is not held open
                         // while the image is in use.
                         var img = System.Drawing.Image.FromStream(ms);
