@@ -272,9 +272,9 @@ namespace Gestao.View.apps_nr12
                 {
                     // Modo: Aberturas Regulares - calcular e_max
                     var tipoAberturaReal = cmbAberturaTipo?.Text ?? "fenda"; // Tipo real da malha
-                    // In the regular-opening mode the horizontal distance field supplies D. Any
+                    // In the regular-opening mode the dedicated distance field supplies D. Any
                     // fraction in the numeric value is truncated by the int cast.
-                    int d = (int)nudSh.Value;
+                    int d = (int)nudDistanciaD.Value;
 
                     // Carregar JSON
                     var json = EncontrarArquivoJson();
