@@ -320,7 +320,7 @@ namespace Gestao.View.apps_nr12 {
                     // Espaço para legenda abaixo do gráfico
                     const int legendColumnWidth = 400;
                     const int legendSpacing = 20;
-                    const int legendBottomMargin = 160;
+                    const int legendBottomMargin = 180;
 
                     // Ajustar largura para incluir a largura da legenda
                     int finalWidth = Math.Max(totalWidth, legendColumnWidth + legendSpacing * 2);
@@ -390,7 +390,7 @@ namespace Gestao.View.apps_nr12 {
                     // Espaço para legenda abaixo do gráfico
                     const int legendColumnWidth = 400;
                     const int legendSpacing = 20;
-                    const int legendBottomMargin = 160;
+                    const int legendBottomMargin = 180;
                     
                     // Largura: usar largura do gráfico ou da legenda (o que for maior)
                     int finalWidth = Math.Max(plotCotas1.Width, legendColumnWidth + legendSpacing * 2);
