@@ -248,7 +248,7 @@ namespace Gestao.View.apps_nr12
             for (int i = 0; i < viewFatoresZ.RowCount; i++)
             {
                 var factor = viewFatoresZ.GetRow(i) as FatorZModel;
-                if (factor != null) zTotal += factor.Valor_mm;
+                if (factor != null && !string.IsNullOrWhiteSpace(factor.Descricao)) zTotal += factor.Valor_mm;
             }
 
             lblZTotal.Text = $"{zTotal} mm";
@@ -535,7 +535,7 @@ namespace Gestao.View.apps_nr12
                 ToleranciaTempoResposta_tF_ms = Convert.ToDecimal(numTolerancia?.EditValue ?? 0),
                 TempoTotal_ms = Convert.ToDecimal(numT?.EditValue ?? 0) + Convert.ToDecimal(numTolerancia?.EditValue ?? 0),
                 TempoFoiMedido = rgTipoTempo?.SelectedIndex == 0,
-                FatorK_mm_s = cboK?.SelectedIndex == 0 ? 2000 : 1600,
+                FatorK_mm_s = cboK?.SelectedIndex == 1 ? 1600 : 2000,
                 JustificativaK1600 = cboK?.SelectedIndex == 1 ? txtJustificativaK?.Text : null,
                 DDS_mm = Convert.ToDecimal(numDDS?.EditValue ?? 0),
                 FatoresZ = ObterFatoresZ(),
