@@ -90,6 +90,35 @@ public class Nr12FormulariosTests
     }
 
     [Fact]
+    public void Bimanual_com_K_digitado_usa_2000_mm_s_e_PLc_nao_cumpre_o_checklist()
+    {
+        var cultura = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("pt-BR");
+        FormEntradasBimanual form;
+        using (Dialogos.Responder(DialogResult.OK, out _))
+            form = new FormEntradasBimanual();
+        try
+        {
+            Campo<ComboBoxEdit>(form, "cboCliente").Text = "Cliente Teste";
+            Campo<TextEdit>(form, "txtMaquina").Text = "Prensa 1";
+            // Typed, not picked from the list: no item is selected.
+            Campo<ComboBoxEdit>(form, "cboK").Text = "2000";
+            Campo<SpinEdit>(form, "numT").EditValue = 150m;
+            Campo<SpinEdit>(form, "numTolerancia").EditValue = 0m;
+            Campo<DevExpress.XtraGrid.GridControl>(form, "gridFatoresZ").DataSource = new List<FatorZModel>();
+            Campo<ComboBoxEdit>(form, "cboPerformanceLevel").EditValue = "PLc - Categoria 2";
+            using (Dialogos.Responder(DialogResult.OK, out _))
+                Chamar(form, "BtnCalcular_Click", null, EventArgs.Empty);
+
+            using var resultados = Application.OpenForms.OfType<FormResultadosBimanual>().Single();
+            Assert.Equal("S = 300,00 mm", Campo<LabelControl>(resultados, "lblDistanciaMinima").Text);
+            var itens = (List<ItemChecklistModel>)Campo<DevExpress.XtraGrid.GridControl>(resultados, "gridChecklist").DataSource;
+            Assert.False(itens.Single(i => i.Descricao.StartsWith("Performance Level")).Verificado);
+        }
+        finally { form.Dispose(); CultureInfo.CurrentCulture = cultura; }
+    }
+
+    [Fact]
     public void Fenda_menor_que_65_mm_so_reduz_a_faixa_de_20_a_30_mm()
     {
         // Com Sr 300 a nota "fenda < 65 mm" leva 20 < e ≤ 30 de 850 a 200; o braço (30 < e ≤ 120) segue pedindo 850

@@ -144,7 +144,7 @@ namespace Gestao.View.apps_nr12
                 { 
                     Categoria = "Instalação", 
                     Descricao = "Performance Level adequado (mínimo PLd)", 
-                    Verificado = !string.IsNullOrEmpty(_entrada.PerformanceLevel) && _entrada.PerformanceLevel.Contains("PL"),
+                    Verificado = !string.IsNullOrEmpty(_entrada.PerformanceLevel) && (_entrada.PerformanceLevel.Contains("PLd") || _entrada.PerformanceLevel.Contains("PLe")),
                     Observacoes = _entrada.PerformanceLevel ?? "Não informado"
                 });
                 
