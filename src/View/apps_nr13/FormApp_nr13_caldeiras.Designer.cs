@@ -976,9 +976,9 @@ namespace Gestao.View.apps_nr13
             Controls.Add(statusStrip1);
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             MaximizeBox = false;
-            MaximumSize = new System.Drawing.Size(346, 470);
+            MaximumSize = System.Drawing.Size.Empty;
             MinimizeBox = false;
-            MinimumSize = new System.Drawing.Size(346, 470);
+            MinimumSize = System.Drawing.Size.Empty;
             Name = "FormApp_nr13_caldeiras";
             Text = "NR-13 - Classificação de Caldeiras";
             ((System.ComponentModel.ISupportInitialize)groupControl1).EndInit();
