@@ -40,7 +40,11 @@ namespace Gestao.View.apps_nr13
                 }
                 else
                 {
-                    double.TryParse(pmoString.Replace(",", "."), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out pmo);
+                    if (!double.TryParse(pmoString.Replace(",", "."), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out pmo))
+                    {
+                        MessageBox.Show("Valor de pressão inválido.", "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
+                    }
                 }
                 
                 // Parsing Volume
@@ -58,7 +62,11 @@ namespace Gestao.View.apps_nr13
                 }
                 else
                 {
-                    double.TryParse(volumeString.Replace(",", "."), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out volume);
+                    if (!double.TryParse(volumeString.Replace(",", "."), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out volume))
+                    {
+                        MessageBox.Show("Valor de volume inválido.", "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
+                    }
                 }
                 
                 string unidadePmoString = comboUnidadePmo.EditValue?.ToString() ?? comboUnidadePmo.Text;
@@ -71,7 +79,7 @@ namespace Gestao.View.apps_nr13
                 double pmoMPa = Utils.ConversaoUnidades.ConverterPressao(pmo, unidadePressao, Utils.ConversaoUnidades.UnidadePressao.MPa);
                 double volumeM3 = Utils.ConversaoUnidades.ConverterVolume(volume, unidadeVolume, Utils.ConversaoUnidades.UnidadeVolume.M3);
                 double energiaMPaM3 = pmoMPa * volumeM3;
-                double energiaKPaLitro = energiaMPaM3 * 1000;
+                double energiaKPaLitro = energiaMPaM3 * 1000000;
                 
                 double pmoKPa = Utils.ConversaoUnidades.ConverterPressao(pmo, unidadePressao, Utils.ConversaoUnidades.UnidadePressao.KPa);
                 double energiaKj = pmoKPa * volumeM3;
