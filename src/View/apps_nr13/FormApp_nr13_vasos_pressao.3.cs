@@ -470,6 +470,7 @@ namespace Gestao.View.apps_nr13
                 out double valorAtual))
             {
                 // ✅ Formatar com 2 decimais
+                textoAtual = textoAtual.Replace(".", ",");
                 if (!textoAtual.Contains(","))
                 {
                     // Sem vírgula: adicionar ,00
