@@ -107,6 +107,7 @@ namespace Gestao.View.apps_nr13
                 dateVisualExternoComSpie.BackColor = System.Drawing.Color.LightGray;
                 dateVisualInternoComSpie.BackColor = System.Drawing.Color.LightGray;
                 
+                memoResultado.Clear();
                 // Limpar as datas também
                 dateVisualExternoSemSpie.EditValue = null;
                 dateVisualInternoSemSpie.EditValue = null;
