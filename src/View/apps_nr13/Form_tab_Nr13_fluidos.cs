@@ -184,7 +184,15 @@ namespace Gestao.View.apps_nr13
                     };
                     
                     _context.Nr13Fluidos.Add(novoFluido);
-                    _context.SaveChanges();
+                    try
+                    {
+                        _context.SaveChanges();
+                    }
+                    catch
+                    {
+                        _context.Nr13Fluidos.Remove(novoFluido);
+                        throw;
+                    }
                     
                     // Reset before the reload so later saves are treated as updates.
                     _modoNovo = false;
@@ -230,9 +238,17 @@ namespace Gestao.View.apps_nr13
                 if (resultado == DialogResult.Yes)
                 {
                     // Removal works on the tracked instance. If SaveChanges throws, the entity
-                    // stays marked as deleted in _context until the form closes.
+                    // is reloaded so it is no longer marked as deleted in _context.
                     _context.Nr13Fluidos.Remove(_fluidoAtual);
-                    _context.SaveChanges();
+                    try
+                    {
+                        _context.SaveChanges();
+                    }
+                    catch
+                    {
+                        _context.Entry(_fluidoAtual).Reload();
+                        throw;
+                    }
                     
                     XtraMessageBox.Show("Fluido excluído com sucesso!", "Sucesso", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     CarregarDados();
