@@ -178,6 +178,7 @@ namespace Gestao.View.configuracao
             this.panelConteudo.Location = new System.Drawing.Point(30, 80);
             this.panelConteudo.Name = "panelConteudo";
             this.panelConteudo.Size = new System.Drawing.Size(740, 162);
+            this.panelConteudo.AutoScroll = true;
             this.panelConteudo.TabIndex = 2;
 
             // Label Nome
@@ -201,6 +202,8 @@ namespace Gestao.View.configuracao
             this.lblCargo.Text = "Engenheiro Mecânico | Especialista em Segurança de Máquinas";
 
             // Label Descrição
+            this.lblDescricao.AutoSize = true;
+            this.lblDescricao.MaximumSize = new System.Drawing.Size(550, 0);
             this.lblDescricao.Font = new System.Drawing.Font("Segoe UI", 9F);
             this.lblDescricao.ForeColor = System.Drawing.Color.FromArgb(60, 60, 60);
             this.lblDescricao.Location = new System.Drawing.Point(15, 75);
