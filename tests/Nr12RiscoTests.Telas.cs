@@ -146,10 +146,17 @@ public partial class Nr12RiscoTests
                 Achar<Control>(dialogo, "txtItemRisco").Text = "Esmagamento no martelo";
                 Achar<SimpleButton>(dialogo, "btnSalvar").PerformClick();
             });
+
+            // Em edição, marca Manual no abastecimento e salva de novo
+            barra.First(i => i.Text == "Editar").PerformClick();
+            var modos = (DevExpress.XtraGrid.Views.Grid.GridView)Achar<DevExpress.XtraGrid.GridControl>(form, "gridControlModoOperacao").MainView;
+            modos.SetRowCellValue(0, modos.Columns["Manual"], true);
+            ComDialogos(() => barra.First(i => i.Text == "Salvar").PerformClick());
         }
 
         using var db = new MeuDbContext();
         var equipamento = db.Nr12Equipamentos.Single(e => e.Nome == nome);
         Assert.Equal("Esmagamento no martelo", db.Nr12Riscos.Single(r => r.EquipamentoId == equipamento.Id).ItemRisco);
+        Assert.Equal("Manual", db.Nr12Operacao.Single(o => o.EquipamentoId == equipamento.Id).AbastecimentoModo);
     }
 }

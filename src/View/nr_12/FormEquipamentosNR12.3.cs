@@ -511,9 +511,9 @@ namespace Gestao.View.nr_12
                 var descargaModo = operacao?.DescargaModo ?? "Automático";
 
                 // Criar lista para o grid
-                var gridData = new List<object>
+                var gridData = new List<ModoOperacaoLinha>
                 {
-                    new
+                    new ModoOperacaoLinha
                     {
                         // The labels "Abastecimento", "Processo" and "Descarga", and the mode
                         // strings "Automático", "Manual" and "Semi-Automático", must match exactly
@@ -524,14 +524,14 @@ namespace Gestao.View.nr_12
                         Manual = abastecimentoModo == "Manual",
                         SemiAutomatico = abastecimentoModo == "Semi-Automático"
                     },
-                    new
+                    new ModoOperacaoLinha
                     {
                         Operacao = "Processo",
                         Automatico = processoModo == "Automático",
                         Manual = processoModo == "Manual",
                         SemiAutomatico = processoModo == "Semi-Automático"
                     },
-                    new
+                    new ModoOperacaoLinha
                     {
                         Operacao = "Descarga",
                         Automatico = descargaModo == "Automático",
@@ -731,7 +731,7 @@ namespace Gestao.View.nr_12
         {
             try
             {
-                // The rows are anonymous objects, so their properties are read by reflection using
+                // The row properties are read by reflection using
                 // the exact property names built in CarregarGridModoOperacao. A missing property
                 // reads as false.
                 var automatico = item.GetType().GetProperty("Automatico")?.GetValue(item) as bool? ?? false;
@@ -751,6 +751,14 @@ namespace Gestao.View.nr_12
             {
                 return "Automático";
             }
+        }
+
+        private class ModoOperacaoLinha
+        {
+            public string Operacao { get; set; } = string.Empty;
+            public bool Automatico { get; set; }
+            public bool Manual { get; set; }
+            public bool SemiAutomatico { get; set; }
         }
 
         #region Métodos para Riscos
