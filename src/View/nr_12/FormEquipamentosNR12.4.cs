@@ -178,13 +178,14 @@ namespace Gestao.View.nr_12
                         
                         // Verificar estado das entidades afetadas
                         var entradas = _db.ChangeTracker.Entries<Nr12Riscos>().ToList();
-                        // Logs the tracked state of every risk entity after a failed save. An
-                        // entity whose insert failed stays Added in the context and will be
-                        // retried by the next SaveChanges on this same context.
+                        // Logs the tracked state of every risk entity after a failed save. The
+                        // entity whose insert failed is then detached, so the next SaveChanges on
+                        // this same context does not retry it.
                         foreach (var entrada in entradas)
                         {
                             System.Diagnostics.Debug.WriteLine($">>> Entidade estado: {entrada.State}");
                         }
+                        _db.Entry(novoRisco).State = EntityState.Detached;
                         
                         XtraMessageBox.Show(
                             $"Erro ao salvar risco no banco de dados:{Environment.NewLine}{dbEx.Message}{Environment.NewLine}{Environment.NewLine}Detalhes internos:{Environment.NewLine}{innerEx?.Message ?? "N/A"}",
@@ -498,6 +499,7 @@ namespace Gestao.View.nr_12
                     catch (DbUpdateException dbEx)
                     {
                         var innerEx = dbEx.InnerException;
+                        _db.Entry(novaDoc).State = EntityState.Detached;
                         System.Diagnostics.Debug.WriteLine($">>> ERRO ao salvar documentação: {dbEx.Message}");
                         System.Diagnostics.Debug.WriteLine($">>> Inner: {innerEx?.Message ?? "N/A"}");
                         XtraMessageBox.Show(
@@ -708,6 +710,7 @@ namespace Gestao.View.nr_12
                     catch (DbUpdateException dbEx)
                     {
                         var innerEx = dbEx.InnerException;
+                        _db.Entry(novoDispositivo).State = EntityState.Detached;
                         System.Diagnostics.Debug.WriteLine($">>> ERRO ao salvar dispositivo: {dbEx.Message}");
                         System.Diagnostics.Debug.WriteLine($">>> Inner: {innerEx?.Message ?? "N/A"}");
                         XtraMessageBox.Show(
