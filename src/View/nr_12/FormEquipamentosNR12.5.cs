@@ -147,6 +147,7 @@ namespace Gestao.View.nr_12
                     }
                     catch (Microsoft.EntityFrameworkCore.DbUpdateException dbEx)
                     {
+                        _db.Entry(novoTreinamento).State = EntityState.Detached;
                         // Capturar erro de banco de dados específico
                         var innerException = dbEx.InnerException;
                         var erroMsg = $"Erro ao salvar treinamento no banco de dados:{Environment.NewLine}";
@@ -438,14 +439,13 @@ namespace Gestao.View.nr_12
                         }
                     }
                     
-                    // Category, SIL and PLr are shown or hidden according to the row currently
-                    // being painted, so the last row painted decides their visibility for the
-                    // whole grid.
+                    // Category, SIL and PLr values are hidden on rows that do not require
+                    // automation; the columns themselves stay visible.
                     if (e.Column == colCategoria || e.Column == colSil || e.Column == colPlr)
                     {
                         if (risco != null && risco.RequerAutomaticao != true)
                         {
-                            e.Column.Visible = false;
+                            e.Appearance.ForeColor = Color.Transparent;
                         }
                         else if (risco != null)
                         {
