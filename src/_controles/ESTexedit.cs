@@ -16,6 +16,7 @@ namespace Gestao._controles
     {
         private bool _obrigatorio = false;
         private bool _validandoObrigatorio = false;
+        private bool _coresErro = false;
         private Color _corAnterior;
         private Color _corBordaAnterior;
         private Color _corFoco = Color.LightYellow;
@@ -111,8 +112,12 @@ namespace Gestao._controles
         private void ESTexedit_Enter(object sender, EventArgs e)
         {
             // Salva cores atuais antes de mudar
-            _corAnterior = base.BackColor;
-            _corBordaAnterior = Properties.Appearance.BorderColor;
+            if (!_coresErro)
+            {
+                _corAnterior = base.BackColor;
+                _corBordaAnterior = Properties.Appearance.BorderColor;
+            }
+            _coresErro = false;
 
             // Aplica cores de foco
             base.BackColor = _corFoco;
@@ -130,6 +135,7 @@ namespace Gestao._controles
             if (_obrigatorio && EstaVazio && !_validandoObrigatorio)
             {
                 _validandoObrigatorio = true;
+                _coresErro = true;
 
                 // Aplica cores de erro
                 base.BackColor = Color.LightCoral;
@@ -183,6 +189,7 @@ namespace Gestao._controles
         {
             if (_obrigatorio && EstaVazio)
             {
+                _coresErro = true;
                 // Aplica cores de erro e força redesenho
                 base.BackColor = Color.LightCoral;
                 Properties.Appearance.BorderColor = Color.Red;
