@@ -19,6 +19,9 @@ namespace Gestao._controles
         private bool _anoInvalido = false;
         private bool _eventosRegistrados = false;
         private bool _validando = false;
+        private bool _coresAlteradas = false;
+        private Color _corFundoOriginal;
+        private Color _corBordaOriginal;
 
         /// <summary>
         /// Ativa ou desativa a validação automática do Ano
@@ -168,16 +171,15 @@ namespace Gestao._controles
                 if (string.IsNullOrWhiteSpace(anoTexto) || anoTexto.Length == 0)
                 {
                     _anoInvalido = false;
-                    // base.OnLeave is called only on the accepting paths. The invalid paths return
-                    // without it, so Leave handlers further along do not see the bad value.
-                    base.OnLeave(e);
+                    // The accepting paths put back the colours left by an earlier invalid entry.
+                    RestaurarCores();
                     return;
                 }
 
                 if (!_ValidarAno)
                 {
                     _anoInvalido = false;
-                    base.OnLeave(e);
+                    RestaurarCores();
                     return;
                 }
 
@@ -185,8 +187,9 @@ namespace Gestao._controles
                 if (anoTexto.Length > 0 && anoTexto.Length < 4)
                 {
                     _anoInvalido = true;
-                    // Nothing in this class puts BackColor or the border back after a later valid
-                    // entry. LimparAno clears only the flag and the text.
+                    // The accepting paths of Leave put BackColor and the border back after a later
+                    // valid entry. LimparAno clears only the flag and the text.
+                    if (!_coresAlteradas) { _corFundoOriginal = this.BackColor; _corBordaOriginal = this.Properties.Appearance.BorderColor; _coresAlteradas = true; }
                     this.BackColor = _CorAnoInvalido;
                     this.Properties.Appearance.BorderColor = _CorBordaAnoInvalido;
                     this.Properties.Appearance.Options.UseBorderColor = true;
@@ -214,6 +217,7 @@ namespace Gestao._controles
                     if (!ValidarAno(anoTexto, out _, out mensagemErro))
                     {
                         _anoInvalido = true;
+                        if (!_coresAlteradas) { _corFundoOriginal = this.BackColor; _corBordaOriginal = this.Properties.Appearance.BorderColor; _coresAlteradas = true; }
                         this.BackColor = _CorAnoInvalido;
                         this.Properties.Appearance.BorderColor = _CorBordaAnoInvalido;
                         this.Properties.Appearance.Options.UseBorderColor = true;
@@ -233,19 +237,19 @@ namespace Gestao._controles
                     else
                     {
                         _anoInvalido = false;
-                        base.OnLeave(e);
+                        RestaurarCores();
                         return;
                     }
                 }
 
                 _anoInvalido = false;
-                base.OnLeave(e);
+                RestaurarCores();
                 return;  
             }
             catch
             {
                 _anoInvalido = false;
-                base.OnLeave(e);
+                RestaurarCores();
                 return;  
             }
             finally
@@ -254,6 +258,16 @@ namespace Gestao._controles
                 // not blocked by _validando.
                 _validando = false;
             }
+        }
+
+        private void RestaurarCores()
+        {
+            if (!_coresAlteradas)
+                return;
+            this.BackColor = _corFundoOriginal;
+            this.Properties.Appearance.BorderColor = _corBordaOriginal;
+            _coresAlteradas = false;
+            this.Refresh();
         }
 
         // ✓ MÉTODO AUXILIAR DE VALIDAÇÃO COM MENSAGEM
