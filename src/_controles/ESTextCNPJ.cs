@@ -54,7 +54,7 @@ namespace Gestao._controles
                 // Configurações do CNPJ com máscara automática
                 Properties.Mask.MaskType = MaskType.Simple;
                 // Fourteen digits in 2.3.3/4-2 groups; MaxLength 18 matches the formatted length.
-                Properties.Mask.EditMask = @"00.000.000/0000-00";
+                Properties.Mask.EditMask = @"00\.000\.000\/0000-00";
                 Properties.Mask.UseMaskAsDisplayFormat = true;
                 Properties.Mask.SaveLiteral = false;
                 Properties.CharacterCasing = CharacterCasing.Normal;
@@ -134,10 +134,7 @@ namespace Gestao._controles
                 if (string.IsNullOrWhiteSpace(textoCompleto) || textoCompleto.Length == 0)
                 {
                     _cnpjInvalido = false;
-                    // Raises Leave again from inside its own handler; the _validando flag keeps
-                    // this handler from running twice, while the base handler still gets a second
-                    // call.
-                    base.OnLeave(e); // agora deixa o TextEdit continuar o fluxo normal
+                    // The TextEdit already ran its normal leave flow before this handler.
                     return;
                 }
 
@@ -145,7 +142,6 @@ namespace Gestao._controles
                 if (!_ValidarCNPJ)
                 {
                     _cnpjInvalido = false;
-                    base.OnLeave(e); // agora deixa o TextEdit continuar o fluxo normal
                     return;
                 }
 
@@ -201,20 +197,17 @@ namespace Gestao._controles
                     else
                     {
                         _cnpjInvalido = false;
-                        base.OnLeave(e); // agora deixa o TextEdit continuar o fluxo normal
                         return;
                     }
                 }
 
                 // Fallback - nunca deve chegar aqui, mas por segurança
                 _cnpjInvalido = false;
-                base.OnLeave(e); // agora deixa o TextEdit continuar o fluxo normal
             }
             catch
             {
                 // Em caso de erro, não faz validação para evitar travamentos
                 _cnpjInvalido = false;
-                base.OnLeave(e); // deixa o TextEdit continuar o fluxo normal
             }
             finally
             {
