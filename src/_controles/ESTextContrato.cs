@@ -18,6 +18,10 @@ namespace Gestao._controles
         private bool _contratoInvalido = false;
         private bool _eventosRegistrados = false;
         private bool _validando = false;
+        private bool _coresSalvas = false;
+        private Color _corFundoOriginal;
+        private Color _corBordaOriginal;
+        private bool _usarBordaOriginal;
 
         #endregion
 
@@ -208,6 +212,15 @@ namespace Gestao._controles
             {
                 _validando = true;
 
+                // Guardar as cores originais antes de qualquer destaque
+                if (!_coresSalvas)
+                {
+                    _corFundoOriginal = this.BackColor;
+                    _corBordaOriginal = this.Properties.Appearance.BorderColor;
+                    _usarBordaOriginal = this.Properties.Appearance.Options.UseBorderColor;
+                    _coresSalvas = true;
+                }
+
                 // Pegar o texto digitado
                 string textoAtual = this.Text.Trim();
 
@@ -215,9 +228,7 @@ namespace Gestao._controles
                 if (string.IsNullOrWhiteSpace(textoAtual))
                 {
                     _contratoInvalido = false;
-                    // base.OnLeave raises the Leave event again, and these handlers are subscribed
-                    // to Leave, so the re-entry guard is what stops this from recursing.
-                    base.OnLeave(e);
+                    RestaurarCores();
                     return;
                 }
 
@@ -227,9 +238,8 @@ namespace Gestao._controles
                     // Não é um número válido
                     _contratoInvalido = true;
 
-                    // Once the invalid colours are applied here, nothing in this class puts the
-                    // original colours back, so the field stays highlighted after a later valid
-                    // entry.
+                    // Once the invalid colours are applied here, they stay until a later valid
+                    // entry puts the saved original colours back.
                     this.BackColor = _CorContratoInvalido;
                     this.Properties.Appearance.BorderColor = _CorBordaContratoInvalido;
                     this.Properties.Appearance.Options.UseBorderColor = true;
@@ -250,8 +260,7 @@ namespace Gestao._controles
                         this.SelectAll();
                     }));
 
-                    // An invalid entry returns without base.OnLeave, so no second Leave event is
-                    // raised and the text is left as typed, without zero padding.
+                    // An invalid entry returns with the text left as typed, without zero padding.
                     return;
                 }
 
@@ -263,7 +272,7 @@ namespace Gestao._controles
                     // padded; "000" pads to three digits only, so 1234 stays "1234" (MaxLength
                     // limits typing only).
                     CompletarComZeros();
-                    base.OnLeave(e);
+                    RestaurarCores();
                     return;
                 }
 
@@ -323,26 +332,38 @@ namespace Gestao._controles
                 // Se chegou aqui, o contrato é válido
                 _contratoInvalido = false;
 
+                // Restaurar as cores originais
+                RestaurarCores();
+
                 // Completar com zeros à esquerda
                 CompletarComZeros();
 
                 // ============================================================================
-                // CHAMAR O LEAVE ORIGINAL (para outros eventos funcionarem)
+                // O LEAVE ORIGINAL JÁ ESTÁ EM EXECUÇÃO (os outros eventos funcionam normalmente)
                 // ============================================================================
-                base.OnLeave(e);
             }
             catch (Exception)
             {
                 // Falha silenciosa
                 _contratoInvalido = false;
-                // Any unexpected error counts as valid and still raises the leave, so a failure
-                // here never blocks the user from leaving the field.
-                base.OnLeave(e);
+                // Any unexpected error counts as valid, so a failure here never blocks the user
+                // from leaving the field.
+                RestaurarCores();
             }
             finally
             {
                 _validando = false;
             }
+        }
+
+        private void RestaurarCores()
+        {
+            if (!_coresSalvas)
+                return;
+            this.BackColor = _corFundoOriginal;
+            this.Properties.Appearance.BorderColor = _corBordaOriginal;
+            this.Properties.Appearance.Options.UseBorderColor = _usarBordaOriginal;
+            _coresSalvas = false;
         }
 
         /// <summary>
