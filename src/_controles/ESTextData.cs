@@ -16,6 +16,11 @@ namespace Gestao._controles
         private bool _dataInvalida = false;
         private bool _eventosRegistrados = false;
         private bool _validando = false;
+        private bool _coresAlteradas = false;
+        private Color _corFundoOriginal;
+        private bool _usarFundoOriginal;
+        private Color _corBordaOriginal;
+        private bool _usarBordaOriginal;
 
         #endregion
 
@@ -182,9 +187,10 @@ namespace Gestao._controles
 
             try
             {
-                // The guard also covers base.OnLeave, which raises Leave again and re-enters this
-                // handler.
+                // The guard prevents this handler from re-entering itself.
                 _validando = true;
+
+                RestaurarCoresOriginais();
 
                 // Obter Data sem máscara
                 string dataSemMascara = DataSemMascara;
@@ -193,7 +199,6 @@ namespace Gestao._controles
                 if (string.IsNullOrWhiteSpace(dataSemMascara) || dataSemMascara.Length == 0)
                 {
                     _dataInvalida = false;
-                    base.OnLeave(e);
                     return;
                 }
 
@@ -201,7 +206,6 @@ namespace Gestao._controles
                 if (!_ValidarData)
                 {
                     _dataInvalida = false;
-                    base.OnLeave(e);
                     return;
                 }
 
@@ -209,6 +213,7 @@ namespace Gestao._controles
                 if (dataSemMascara.Length > 0 && dataSemMascara.Length < 8)
                 {
                     _dataInvalida = true;
+                    GuardarCoresOriginais();
 
                     this.BackColor = _CorDataInvalida;
                     this.Properties.Appearance.BorderColor = _CorBordaDataInvalida;
@@ -244,8 +249,8 @@ namespace Gestao._controles
                     {
                         _dataInvalida = true;
 
-                        // The invalid colours are never restored by this class, so a corrected
-                        // date stays highlighted.
+                        // The invalid colours are restored on the next focus loss.
+                        GuardarCoresOriginais();
                         this.BackColor = _CorDataInvalida;
                         this.Properties.Appearance.BorderColor = _CorBordaDataInvalida;
                         this.Properties.Appearance.Options.UseBorderColor = true;
@@ -269,22 +274,19 @@ namespace Gestao._controles
                     {
                         _dataInvalida = false;
 
-                        // APENAS CHAMAR O LEAVE ORIGINAL (para outros eventos funcionarem)
-                        base.OnLeave(e);
+                        // Data válida
                         return;
                     }
                 }
 
                 // Caso padrão: Data válida ou formato correto
                 _dataInvalida = false;
-                base.OnLeave(e);
             }
             catch (Exception)
             {
                 // Falha silenciosa
                 _dataInvalida = false;
                 // Any exception counts as valid so the user can still leave the field.
-                base.OnLeave(e);
             }
             finally
             {
@@ -292,6 +294,26 @@ namespace Gestao._controles
             }
         }
 
+
+        private void GuardarCoresOriginais()
+        {
+            if (_coresAlteradas) return;
+            _corFundoOriginal = this.BackColor;
+            _usarFundoOriginal = this.Properties.Appearance.Options.UseBackColor;
+            _corBordaOriginal = this.Properties.Appearance.BorderColor;
+            _usarBordaOriginal = this.Properties.Appearance.Options.UseBorderColor;
+            _coresAlteradas = true;
+        }
+
+        private void RestaurarCoresOriginais()
+        {
+            if (!_coresAlteradas) return;
+            this.BackColor = _corFundoOriginal;
+            this.Properties.Appearance.Options.UseBackColor = _usarFundoOriginal;
+            this.Properties.Appearance.BorderColor = _corBordaOriginal;
+            this.Properties.Appearance.Options.UseBorderColor = _usarBordaOriginal;
+            _coresAlteradas = false;
+        }
 
         /// <summary>
         /// Valida se a Data é válida
