@@ -17,6 +17,9 @@ namespace Gestao._controles
         private bool _emailInvalido = false;
         private bool _eventosRegistrados = false;
         private bool _validando = false;
+        private Color _corFundoOriginal;
+        private Color _corBordaOriginal;
+        private bool _usavaCorBorda;
 
         /// <summary>
         /// Valida se o email está no formato correto ao sair do campo
@@ -133,8 +136,8 @@ namespace Gestao._controles
         /// </summary>
         private void ESTextEmail_Leave(object sender, EventArgs e)
         {
-            // Calling base.OnLeave raises the Leave event again, which re-enters this handler. The
-            // _validando flag makes that nested call return at once instead of recursing.
+            // The _validando flag makes a nested Leave, raised by Focus() or a message box, return
+            // at once instead of validating again.
             if (DesignMode || _validando) return;
 
             try
@@ -147,26 +150,32 @@ namespace Gestao._controles
                 // Se vazio, não valida (pode ser obrigatório em outro momento)
                 if (string.IsNullOrWhiteSpace(email))
                 {
+                    RestaurarAparencia();
                     _emailInvalido = false;
                     // An empty field is accepted and leaves normally. Whether the field is
                     // required must be enforced elsewhere.
-                    base.OnLeave(e);
                     return;
                 }
 
                 // Se validação está desativada, permite sair normalmente
                 if (!_ValidarEmail)
                 {
+                    RestaurarAparencia();
                     _emailInvalido = false;
                     // With validation off, any text leaves the field, including malformed
                     // addresses.
-                    base.OnLeave(e);
                     return;
                 }
 
                 // Valida o email
                 if (!ValidarEmail(email))
                 {
+                    if (!_emailInvalido)
+                    {
+                        _corFundoOriginal = this.BackColor;
+                        _corBordaOriginal = this.Properties.Appearance.BorderColor;
+                        _usavaCorBorda = this.Properties.Appearance.Options.UseBorderColor;
+                    }
                     _emailInvalido = true;
 
                     // Muda a cor de fundo para indicar email inválido
@@ -189,22 +198,19 @@ namespace Gestao._controles
                         this.SelectAll(); // Seleciona o texto para facilitar correção
                     }));
 
-                    // NÃO chama base.OnLeave() para impedir a saída do campo
                     return;
                 }
 
                 // Email válido
+                RestaurarAparencia();
                 _emailInvalido = false;
-
-                // Permite sair normalmente
-                base.OnLeave(e);
             }
             catch
             {
                 // If anything throws, the user is let out of the field rather than being trapped
                 // in it.
+                RestaurarAparencia();
                 _emailInvalido = false;
-                base.OnLeave(e);
             }
             finally
             {
@@ -379,8 +385,20 @@ namespace Gestao._controles
         {
             // The flag is reset before the text is cleared, so the field is no longer marked
             // invalid.
+            RestaurarAparencia();
             _emailInvalido = false;
             this.Text = string.Empty;
+        }
+
+        /// <summary>
+        /// Restaura as cores originais se o estado de erro estiver ativo
+        /// </summary>
+        private void RestaurarAparencia()
+        {
+            if (!_emailInvalido) return;
+            this.BackColor = _corFundoOriginal;
+            this.Properties.Appearance.BorderColor = _corBordaOriginal;
+            this.Properties.Appearance.Options.UseBorderColor = _usavaCorBorda;
         }
 
         /// <summary>
