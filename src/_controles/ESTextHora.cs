@@ -17,6 +17,8 @@ namespace Gestao._controles
         private bool _horaInvalida = false;
         private bool _eventosRegistrados = false;
         private bool _validando = false;
+        private Color _corFundoOriginal;
+        private Color _corBordaOriginal;
 
         /// <summary>
         /// Valida se a hora está dentro do intervalo permitido de 00:00 a 23:59
@@ -171,13 +173,20 @@ namespace Gestao._controles
         /// </summary>
         private void ESTextHora_Leave(object sender, EventArgs e)
         {
-            // base.OnLeave raises Leave again. The _validando flag stops this handler from
-            // recursing.
+            // The _validando flag stops this handler from running again while it is already
+            // validating.
             if (DesignMode || _validando) return;
 
             try
             {
                 _validando = true;
+
+                // As cores de erro de uma saída anterior voltam às originais
+                if (this.BackColor == _CorHoraInvalida)
+                {
+                    this.BackColor = _corFundoOriginal;
+                    this.Properties.Appearance.BorderColor = _corBordaOriginal;
+                }
 
                 string hora = HoraSemMascara;
 
@@ -185,7 +194,6 @@ namespace Gestao._controles
                 if (string.IsNullOrWhiteSpace(hora) || hora.Length == 0)
                 {
                     _horaInvalida = false;
-                    base.OnLeave(e);
                     return;
                 }
 
@@ -193,13 +201,13 @@ namespace Gestao._controles
                 if (!_ValidarHora)
                 {
                     _horaInvalida = false;
-                    base.OnLeave(e);
                     return;
                 }
 
                 // Valida se não completou os 4 dígitos
                 if (hora.Length > 0 && hora.Length < 4)
                 {
+                    if (this.BackColor != _CorHoraInvalida) { _corFundoOriginal = this.BackColor; _corBordaOriginal = this.Properties.Appearance.BorderColor; }
                     _horaInvalida = true;
 
                     // Muda a cor de fundo para indicar hora inválida
@@ -220,7 +228,6 @@ namespace Gestao._controles
                         this.SelectAll(); // Seleciona o texto para facilitar correção
                     }));
 
-                    // NÃO chama base.OnLeave() para impedir a saída do campo
                     return;
                 }
 
@@ -232,6 +239,7 @@ namespace Gestao._controles
                     // shown as it is.
                     if (!ValidarHora(hora, out TimeSpan _, out mensagemErro))
                     {
+                        if (this.BackColor != _CorHoraInvalida) { _corFundoOriginal = this.BackColor; _corBordaOriginal = this.Properties.Appearance.BorderColor; }
                         _horaInvalida = true;
 
                         // Muda a cor de fundo para indicar hora inválida
@@ -252,7 +260,6 @@ namespace Gestao._controles
                             this.SelectAll();
                         }));
 
-                        // NÃO chama base.OnLeave() para impedir a saída do campo
                         return;
                     }
 
@@ -260,7 +267,6 @@ namespace Gestao._controles
                     _horaInvalida = false;
 
                     // Permite sair normalmente
-                    base.OnLeave(e);
                     // Returning here avoids the fall-through acceptance below.
                     return;
                 }
@@ -268,13 +274,11 @@ namespace Gestao._controles
                 // Reached only when there are more than four digits. Such text leaves the field
                 // without validation.
                 _horaInvalida = false;
-                base.OnLeave(e);
             }
             catch
             {
                 _horaInvalida = false;
                 // On any exception the user is let out of the field rather than trapped.
-                base.OnLeave(e);
             }
             finally
             {
@@ -389,12 +393,13 @@ namespace Gestao._controles
                 try
                 {
                     string hora = HoraSemMascara;
-                    // No range check is applied here. "2575" yields new TimeSpan(25, 75, 0), which
-                    // is 1 day 02:15, so Horas returns 2.
+                    // Values outside 00:00 to 23:59 give null.
                     if (hora.Length == 4)
                     {
                         int horas = int.Parse(hora.Substring(0, 2));
                         int minutos = int.Parse(hora.Substring(2, 2));
+                        if (horas > 23 || minutos > 59)
+                            return null;
                         return new TimeSpan(horas, minutos, 0);
                     }
                     return null;
