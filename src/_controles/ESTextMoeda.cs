@@ -15,10 +15,13 @@ namespace Gestao._controles;
 public class ESTextMoeda : ESTexedit
 {
     /// <summary>
-    /// Set on every leave outcome but never read in this class; the red background and border are
-    /// set on failure and never reset here.
+    /// Set on every leave outcome; the red background and border are set on failure and
+    /// RestaurarCores puts the saved colours back.
     /// </summary>
     private bool _moedaInvalida = false;
+    private Color _corFundoOriginal;
+    private Color _corBordaOriginal;
+    private bool _usarBordaOriginal;
     private bool _eventosRegistrados = false;
     /// <summary>
     /// Reentrancy guard: setting Text inside the handlers raises TextChanged again, and showing a
@@ -124,7 +127,8 @@ public class ESTextMoeda : ESTexedit
     private void ESTextMoeda_KeyPress(object? sender, KeyPressEventArgs e)
     {
         // Permite apenas números, vírgula (separador decimal), backspace e ponto
-        if (!char.IsDigit(e.KeyChar) && e.KeyChar != ',' && e.KeyChar != (char)Keys.Back && e.KeyChar != '.')
+        if (!char.IsDigit(e.KeyChar) && e.KeyChar != ',' && e.KeyChar != (char)Keys.Back && e.KeyChar != '.'
+            && !(_PermitirNegativos && e.KeyChar == '-'))
         {
             e.Handled = true;
             return;
@@ -224,6 +228,13 @@ public class ESTextMoeda : ESTexedit
         {
             _validando = true;
 
+            if (!_moedaInvalida)
+            {
+                _corFundoOriginal = BackColor;
+                _corBordaOriginal = Properties.Appearance.BorderColor;
+                _usarBordaOriginal = Properties.Appearance.Options.UseBorderColor;
+            }
+
             string texto = Text
                 .Replace("R$", "")
                 .Replace(" ", "")
@@ -232,17 +243,15 @@ public class ESTextMoeda : ESTexedit
 
             if (string.IsNullOrWhiteSpace(texto))
             {
-                _moedaInvalida = false;
-                base.OnLeave(e);
+                RestaurarCores();
                 return;
             }
 
             // Se a validação está desativada, apenas formata e permite sair
             if (!_ValidarMoeda)
             {
-                _moedaInvalida = false;
+                RestaurarCores();
                 FormatarValor();
-                base.OnLeave(e);
                 return;
             }
 
@@ -326,25 +335,31 @@ public class ESTextMoeda : ESTexedit
                 return;
             }
 
-            _moedaInvalida = false;
+            RestaurarCores();
             FormatarValor();
-
-            // Calls the base OnLeave from inside a Leave handler; the return paths for a failed
-            // check skip this call.
-            base.OnLeave(e);
         }
         catch
         {
             // Any unexpected error is treated as valid input, so the user is never trapped in the
             // box.
-            _moedaInvalida = false;
+            RestaurarCores();
             FormatarValor();
-            base.OnLeave(e);
         }
         finally
         {
             _validando = false;
         }
+    }
+
+    private void RestaurarCores()
+    {
+        if (_moedaInvalida)
+        {
+            BackColor = _corFundoOriginal;
+            Properties.Appearance.BorderColor = _corBordaOriginal;
+            Properties.Appearance.Options.UseBorderColor = _usarBordaOriginal;
+        }
+        _moedaInvalida = false;
     }
 
     private void FormatarValor()
@@ -453,7 +468,7 @@ public class ESTextMoeda : ESTexedit
 
     public void LimparMoeda()
     {
-        _moedaInvalida = false;
+        RestaurarCores();
         Text = string.Empty;
     }
 
@@ -461,6 +476,7 @@ public class ESTextMoeda : ESTexedit
     {
         try
         {
+            RestaurarCores();
             Text = valor.ToString("C2", CultureInfo.GetCultureInfo("pt-BR"));
         }
         catch
