@@ -17,6 +17,8 @@ namespace Gestao._controles
         private bool _telefoneInvalido = false;
         private bool _eventosRegistrados = false;
         private bool _validando = false; // ← Previne recursão
+        private Color _corFundoOriginal;
+        private Color _corBordaOriginal;
 
         [Category("Behavior")]
         [DisplayName("_ValidarTelefone")]
@@ -166,6 +168,13 @@ namespace Gestao._controles
             {
                 _validando = true; // ← PREVINE RECURSÃO
 
+                // As cores de erro de uma saída anterior voltam às originais
+                if (this.BackColor == _CorTelefoneInvalido)
+                {
+                    this.BackColor = _corFundoOriginal;
+                    Properties.Appearance.BorderColor = _corBordaOriginal;
+                }
+
                 // Verificar se está VAZIO
                 string telefoneNumeros = TelefoneSemMascara;
                 // An empty field is always accepted with no warning, even when _ValidarTelefone is
@@ -173,16 +182,13 @@ namespace Gestao._controles
                 if (string.IsNullOrWhiteSpace(telefoneNumeros) || telefoneNumeros.Length == 0)
                 {
                     _telefoneInvalido = false;
-                    base.OnLeave(e); // ← SEM MessageBox
                     return;
                 }
 
-                // With validation off, any non-empty content is accepted and the invalid colours
-                // are not cleared.
+                // With validation off, any non-empty content is accepted.
                 if (!_ValidarTelefone)
                 {
                     _telefoneInvalido = false;
-                    base.OnLeave(e);
                     return;
                 }
 
@@ -191,6 +197,7 @@ namespace Gestao._controles
                 {
                     // Example: "(11) 3333-5" yields 7 digits, which lands in this branch.
                     _telefoneInvalido = true;
+                    if (this.BackColor != _CorTelefoneInvalido) { _corFundoOriginal = this.BackColor; _corBordaOriginal = Properties.Appearance.BorderColor; }
 
                     // Visual feedback para INCOMPLETO
                     this.BackColor = _CorTelefoneInvalido;
@@ -214,8 +221,7 @@ namespace Gestao._controles
                         this.SelectAll();
                     }));
 
-                    // base.OnLeave is skipped on a rejected value, so the base class's own leave
-                    // handling runs only for accepted values.
+                    // A rejected value returns here and focus is pulled back to the field.
                     return; // ← SAIR SEM CHAMAR base.OnLeave()
                 }
 
@@ -228,6 +234,7 @@ namespace Gestao._controles
                     if (!telefoneValido)
                     {
                         _telefoneInvalido = true;
+                        if (this.BackColor != _CorTelefoneInvalido) { _corFundoOriginal = this.BackColor; _corBordaOriginal = Properties.Appearance.BorderColor; }
 
                         this.BackColor = _CorTelefoneInvalido;
                         Properties.Appearance.BorderColor = _CorBordaTelefoneInvalido;
@@ -253,14 +260,12 @@ namespace Gestao._controles
                     else
                     {
                         _telefoneInvalido = false;
-                        // The invalid background and border set on an earlier failure are not
-                        // reset on this path, so they remain after a correction.
-                        base.OnLeave(e); // ← CHAMAR AQUI APENAS SE TUDO OK
                     }
                 }
                 else if (telefoneNumeros.Length > 11)
                 {
                     _telefoneInvalido = true;
+                    if (this.BackColor != _CorTelefoneInvalido) { _corFundoOriginal = this.BackColor; _corBordaOriginal = Properties.Appearance.BorderColor; }
 
                     this.BackColor = _CorTelefoneInvalido;
                     Properties.Appearance.BorderColor = _CorBordaTelefoneInvalido;
@@ -286,7 +291,6 @@ namespace Gestao._controles
                 else
                 {
                     _telefoneInvalido = false;
-                    base.OnLeave(e);
                 }
             }
             catch
@@ -294,7 +298,6 @@ namespace Gestao._controles
                 // Any exception during validation is treated as a valid number, and leaving
                 // proceeds normally.
                 _telefoneInvalido = false;
-                base.OnLeave(e);
             }
             finally
             {
