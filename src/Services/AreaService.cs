@@ -52,6 +52,9 @@ namespace Gestao.Services
         public async Task<Area> AtualizarAsync(Area area)
         {
             // Update marks every column as modified on an entity that is not yet tracked.
+            var rastreada = _context.Areas.Local.FirstOrDefault(a => a.Id == area.Id);
+            if (rastreada != null && !ReferenceEquals(rastreada, area))
+                _context.Entry(rastreada).State = EntityState.Detached;
             _context.Areas.Update(area);
             await _context.SaveChangesAsync();
             return area;
