@@ -1080,6 +1080,7 @@ namespace Gestao.View.apps_nr13
             if (double.TryParse(valor.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out double numero))
             {
                 // Formata o número com duas casas decimais
+                valor = valor.Replace(".", ",");
                 if (!valor.Contains(","))
                 {
                     valor += ",00";
