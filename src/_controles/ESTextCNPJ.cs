@@ -20,6 +20,8 @@ namespace Gestao._controles
         private bool _cnpjInvalido;
         private bool _eventosRegistrados = false;
         private bool _validando = false;
+        private Color _corFundoOriginal;
+        private Color _corBordaOriginal;
 
         [Category("Behavior")]
         [DisplayName("_ValidarCNPJ")]
@@ -128,6 +130,13 @@ namespace Gestao._controles
                 // leave are not covered by this flag.
                 _validando = true; // Evita recursão
 
+                // As cores de erro de uma saída anterior voltam às originais
+                if (this.BackColor == _CorCNPJInvalido)
+                {
+                    this.BackColor = _corFundoOriginal;
+                    Properties.Appearance.BorderColor = _corBordaOriginal;
+                }
+
                 var textoCompleto = CNPJSemMascara;
 
                 // VALIDAÇÃO 1: Campo vazio
@@ -149,6 +158,7 @@ namespace Gestao._controles
                 if (textoCompleto.Length > 0 && textoCompleto.Length < 14)
                 {
                     _cnpjInvalido = true;
+                    if (this.BackColor != _CorCNPJInvalido) { _corFundoOriginal = this.BackColor; _corBordaOriginal = Properties.Appearance.BorderColor; }
 
                     // Aplica cores de erro
                     BackColor = _CorCNPJInvalido;
@@ -175,6 +185,7 @@ namespace Gestao._controles
                     if (!ValidarCNPJ(textoCompleto))
                     {
                         _cnpjInvalido = true;
+                        if (this.BackColor != _CorCNPJInvalido) { _corFundoOriginal = this.BackColor; _corBordaOriginal = Properties.Appearance.BorderColor; }
 
                         // Aplica cores de erro
                         this.BackColor = _CorCNPJInvalido;

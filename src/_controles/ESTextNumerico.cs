@@ -16,11 +16,13 @@ public class ESTextNumerico : ESTexedit
 {
     /// <summary>
     /// Set on every leave outcome but never read in this class; the red background and border are
-    /// not reset here.
+    /// put back to the saved colours on the next leave.
     /// </summary>
     private bool _numeroInvalido = false;
     private bool _eventosRegistrados = false;
     private bool _validando = false;
+    private Color _corFundoOriginal;
+    private Color _corBordaOriginal;
     private int _casasDecimais = 2;
 
     [Category("Behavior")]
@@ -193,6 +195,13 @@ public class ESTextNumerico : ESTexedit
         {
             _validando = true;
 
+            // As cores de erro de uma saída anterior voltam às originais
+            if (BackColor == _CorNumeroInvalido)
+            {
+                BackColor = _corFundoOriginal;
+                Properties.Appearance.BorderColor = _corBordaOriginal;
+            }
+
             // Dots are not stripped here, so pt-BR grouping is honoured: "1.234,5" parses as
             // 1234.5. A dot can still land in odd places, though, because KeyPress allows dots
             // anywhere.
@@ -201,7 +210,6 @@ public class ESTextNumerico : ESTexedit
             if (string.IsNullOrWhiteSpace(texto))
             {
                 _numeroInvalido = false;
-                base.OnLeave(e);
                 return;
             }
 
@@ -209,13 +217,13 @@ public class ESTextNumerico : ESTexedit
             if (!_ValidarNumero)
             {
                 _numeroInvalido = false;
-                base.OnLeave(e);
                 return;
             }
 
             if (!decimal.TryParse(texto, NumberStyles.Any, CultureInfo.GetCultureInfo("pt-BR"), out decimal valor))
             {
                 _numeroInvalido = true;
+                if (BackColor != _CorNumeroInvalido) { _corFundoOriginal = BackColor; _corBordaOriginal = Properties.Appearance.BorderColor; }
                 BackColor = _CorNumeroInvalido;
                 Properties.Appearance.BorderColor = _CorBordaNumeroInvalido;
                 Properties.Appearance.Options.UseBorderColor = true;
@@ -234,6 +242,7 @@ public class ESTextNumerico : ESTexedit
             if (valor < _ValorMinimo)
             {
                 _numeroInvalido = true;
+                if (BackColor != _CorNumeroInvalido) { _corFundoOriginal = BackColor; _corBordaOriginal = Properties.Appearance.BorderColor; }
                 BackColor = _CorNumeroInvalido;
                 Properties.Appearance.BorderColor = _CorBordaNumeroInvalido;
                 Properties.Appearance.Options.UseBorderColor = true;
@@ -255,6 +264,7 @@ public class ESTextNumerico : ESTexedit
             if (valor > _ValorMaximo)
             {
                 _numeroInvalido = true;
+                if (BackColor != _CorNumeroInvalido) { _corFundoOriginal = BackColor; _corBordaOriginal = Properties.Appearance.BorderColor; }
                 BackColor = _CorNumeroInvalido;
                 Properties.Appearance.BorderColor = _CorBordaNumeroInvalido;
                 Properties.Appearance.Options.UseBorderColor = true;
@@ -274,6 +284,7 @@ public class ESTextNumerico : ESTexedit
             if (!_PermitirNegativos && valor < 0)
             {
                 _numeroInvalido = true;
+                if (BackColor != _CorNumeroInvalido) { _corFundoOriginal = BackColor; _corBordaOriginal = Properties.Appearance.BorderColor; }
                 BackColor = _CorNumeroInvalido;
                 Properties.Appearance.BorderColor = _CorBordaNumeroInvalido;
                 Properties.Appearance.Options.UseBorderColor = true;
@@ -291,14 +302,11 @@ public class ESTextNumerico : ESTexedit
 
             _numeroInvalido = false;
             FormatarValor();
-
-            base.OnLeave(e);
         }
         catch
         {
             // An unexpected error lets the user leave without reformatting the text.
             _numeroInvalido = false;
-            base.OnLeave(e);
         }
         finally
         {
