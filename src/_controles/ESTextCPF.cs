@@ -90,7 +90,7 @@ namespace Gestao._controles
                 // The simple mask shows dots and a dash; SaveLiteral set to false keeps those
                 // literals out of the edit value, but Text still shows them, which is why
                 // CPFSemMascara strips them.
-                this.Properties.Mask.EditMask = "000.000.000-00";
+                this.Properties.Mask.EditMask = @"000\.000\.000-00";
                 this.Properties.Mask.UseMaskAsDisplayFormat = true;
                 this.Properties.Mask.SaveLiteral = false;
                 this.Properties.CharacterCasing = CharacterCasing.Normal;
@@ -105,9 +105,7 @@ namespace Gestao._controles
                 // Registrar eventos apenas uma vez
                 if (!_eventosRegistrados)
                 {
-                    // An invalid CPF returns without base.OnLeave, unlike the other two controls,
-                    // while a valid one does not call it either; this handler never raises Leave
-                    // again.
+                    // This handler never calls base.OnLeave, so it never raises Leave again.
                     this.Leave += ESTextCPF_Leave;
                     this.Enter += ESTextCPF_Enter;
                     this.KeyPress += ESTextCPF_KeyPress;
