@@ -124,7 +124,8 @@ namespace Gestao.View
                     prop.SetValue(registro, LerEditor(_editores[campo], prop.PropertyType, titulo));
                 }
                 if (_modoNovo) _context.Set<T>().Add(registro);
-                _context.SaveChanges();
+                try { _context.SaveChanges(); }
+                catch { if (_modoNovo) _context.Entry(registro).State = Microsoft.EntityFrameworkCore.EntityState.Detached; throw; }
                 _modoNovo = false;
                 botoesUS.ExibirSucesso("Registro salvo com sucesso!");
                 CarregarDados();

@@ -359,7 +359,8 @@ namespace Gestao.View.nr_12
                 if (equipamento != null)
                 {
                     _db.Set<Nr12Equipamentos>().Remove(equipamento);
-                    _db.SaveChanges();
+                    try { _db.SaveChanges(); }
+                    catch { foreach (var entrada in _db.ChangeTracker.Entries().Where(x => x.State == EntityState.Deleted).ToList()) entrada.State = EntityState.Unchanged; throw; }
 
                     XtraMessageBox.Show("Equipamento excluído com sucesso!", "Sucesso", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     CarregarEquipamentos();

@@ -304,9 +304,10 @@ namespace Gestao.View.nr_12
                     MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
                     // Remove plus SaveChanges deletes immediately, with no soft delete; if the
-                    // save fails, the entity stays marked Deleted in the context.
+                    // save fails, the entity goes back to Unchanged in the context.
                     _db.Nr12Riscos.Remove(risco);
-                    _db.SaveChanges();
+                    try { _db.SaveChanges(); }
+                    catch { _db.Entry(risco).State = EntityState.Unchanged; throw; }
                     CarregarDadosRelacionados();
                     XtraMessageBox.Show("Risco excluído com sucesso!", "Sucesso", 
                         MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -575,7 +576,8 @@ namespace Gestao.View.nr_12
                     MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
                     _db.Nr12Documentacoes.Remove(doc);
-                    _db.SaveChanges();
+                    try { _db.SaveChanges(); }
+                    catch { _db.Entry(doc).State = EntityState.Unchanged; throw; }
                     CarregarDadosRelacionados();
                     XtraMessageBox.Show("Documentação excluída com sucesso!", "Sucesso", 
                         MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -788,7 +790,8 @@ namespace Gestao.View.nr_12
                     MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
                     _db.Nr12DispositivosSeguranca.Remove(dispositivo);
-                    _db.SaveChanges();
+                    try { _db.SaveChanges(); }
+                    catch { _db.Entry(dispositivo).State = EntityState.Unchanged; throw; }
                     CarregarDadosRelacionados();
                     XtraMessageBox.Show("Dispositivo de segurança excluído com sucesso!", "Sucesso", 
                         MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -228,7 +228,8 @@ namespace Gestao.View.nr_12
                     if (result == DialogResult.Yes)
                     {
                         _db.Nr12Treinamentos.Remove(treinamento);
-                        _db.SaveChanges();
+                        try { _db.SaveChanges(); }
+                        catch { _db.Entry(treinamento).State = EntityState.Unchanged; throw; }
                         CarregarDadosRelacionados();
                         XtraMessageBox.Show("Treinamento excluído com sucesso!", "Sucesso", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
