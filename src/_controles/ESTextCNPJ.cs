@@ -20,6 +20,8 @@ namespace Gestao._controles
         private bool _cnpjInvalido;
         private bool _eventosRegistrados = false;
         private bool _validando = false;
+        private Color _corFundoOriginal;
+        private Color _corBordaOriginal;
 
         [Category("Behavior")]
         [DisplayName("_ValidarCNPJ")]
@@ -54,7 +56,7 @@ namespace Gestao._controles
                 // Configurações do CNPJ com máscara automática
                 Properties.Mask.MaskType = MaskType.Simple;
                 // Fourteen digits in 2.3.3/4-2 groups; MaxLength 18 matches the formatted length.
-                Properties.Mask.EditMask = @"00.000.000/0000-00";
+                Properties.Mask.EditMask = @"00\.000\.000\/0000-00";
                 Properties.Mask.UseMaskAsDisplayFormat = true;
                 Properties.Mask.SaveLiteral = false;
                 Properties.CharacterCasing = CharacterCasing.Normal;
@@ -128,16 +130,20 @@ namespace Gestao._controles
                 // leave are not covered by this flag.
                 _validando = true; // Evita recursão
 
+                // As cores de erro de uma saída anterior voltam às originais
+                if (this.BackColor == _CorCNPJInvalido)
+                {
+                    this.BackColor = _corFundoOriginal;
+                    Properties.Appearance.BorderColor = _corBordaOriginal;
+                }
+
                 var textoCompleto = CNPJSemMascara;
 
                 // VALIDAÇÃO 1: Campo vazio
                 if (string.IsNullOrWhiteSpace(textoCompleto) || textoCompleto.Length == 0)
                 {
                     _cnpjInvalido = false;
-                    // Raises Leave again from inside its own handler; the _validando flag keeps
-                    // this handler from running twice, while the base handler still gets a second
-                    // call.
-                    base.OnLeave(e); // agora deixa o TextEdit continuar o fluxo normal
+                    // The TextEdit already ran its normal leave flow before this handler.
                     return;
                 }
 
@@ -145,7 +151,6 @@ namespace Gestao._controles
                 if (!_ValidarCNPJ)
                 {
                     _cnpjInvalido = false;
-                    base.OnLeave(e); // agora deixa o TextEdit continuar o fluxo normal
                     return;
                 }
 
@@ -153,6 +158,7 @@ namespace Gestao._controles
                 if (textoCompleto.Length > 0 && textoCompleto.Length < 14)
                 {
                     _cnpjInvalido = true;
+                    if (this.BackColor != _CorCNPJInvalido) { _corFundoOriginal = this.BackColor; _corBordaOriginal = Properties.Appearance.BorderColor; }
 
                     // Aplica cores de erro
                     BackColor = _CorCNPJInvalido;
@@ -179,6 +185,7 @@ namespace Gestao._controles
                     if (!ValidarCNPJ(textoCompleto))
                     {
                         _cnpjInvalido = true;
+                        if (this.BackColor != _CorCNPJInvalido) { _corFundoOriginal = this.BackColor; _corBordaOriginal = Properties.Appearance.BorderColor; }
 
                         // Aplica cores de erro
                         this.BackColor = _CorCNPJInvalido;
@@ -201,20 +208,17 @@ namespace Gestao._controles
                     else
                     {
                         _cnpjInvalido = false;
-                        base.OnLeave(e); // agora deixa o TextEdit continuar o fluxo normal
                         return;
                     }
                 }
 
                 // Fallback - nunca deve chegar aqui, mas por segurança
                 _cnpjInvalido = false;
-                base.OnLeave(e); // agora deixa o TextEdit continuar o fluxo normal
             }
             catch
             {
                 // Em caso de erro, não faz validação para evitar travamentos
                 _cnpjInvalido = false;
-                base.OnLeave(e); // deixa o TextEdit continuar o fluxo normal
             }
             finally
             {

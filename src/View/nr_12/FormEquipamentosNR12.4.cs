@@ -178,13 +178,14 @@ namespace Gestao.View.nr_12
                         
                         // Verificar estado das entidades afetadas
                         var entradas = _db.ChangeTracker.Entries<Nr12Riscos>().ToList();
-                        // Logs the tracked state of every risk entity after a failed save. An
-                        // entity whose insert failed stays Added in the context and will be
-                        // retried by the next SaveChanges on this same context.
+                        // Logs the tracked state of every risk entity after a failed save. The
+                        // entity whose insert failed is then detached, so the next SaveChanges on
+                        // this same context does not retry it.
                         foreach (var entrada in entradas)
                         {
                             System.Diagnostics.Debug.WriteLine($">>> Entidade estado: {entrada.State}");
                         }
+                        _db.Entry(novoRisco).State = EntityState.Detached;
                         
                         XtraMessageBox.Show(
                             $"Erro ao salvar risco no banco de dados:{Environment.NewLine}{dbEx.Message}{Environment.NewLine}{Environment.NewLine}Detalhes internos:{Environment.NewLine}{innerEx?.Message ?? "N/A"}",
@@ -303,9 +304,10 @@ namespace Gestao.View.nr_12
                     MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
                     // Remove plus SaveChanges deletes immediately, with no soft delete; if the
-                    // save fails, the entity stays marked Deleted in the context.
+                    // save fails, the entity goes back to Unchanged in the context.
                     _db.Nr12Riscos.Remove(risco);
-                    _db.SaveChanges();
+                    try { _db.SaveChanges(); }
+                    catch { _db.Entry(risco).State = EntityState.Unchanged; throw; }
                     CarregarDadosRelacionados();
                     XtraMessageBox.Show("Risco excluído com sucesso!", "Sucesso", 
                         MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -498,6 +500,7 @@ namespace Gestao.View.nr_12
                     catch (DbUpdateException dbEx)
                     {
                         var innerEx = dbEx.InnerException;
+                        _db.Entry(novaDoc).State = EntityState.Detached;
                         System.Diagnostics.Debug.WriteLine($">>> ERRO ao salvar documentação: {dbEx.Message}");
                         System.Diagnostics.Debug.WriteLine($">>> Inner: {innerEx?.Message ?? "N/A"}");
                         XtraMessageBox.Show(
@@ -573,7 +576,8 @@ namespace Gestao.View.nr_12
                     MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
                     _db.Nr12Documentacoes.Remove(doc);
-                    _db.SaveChanges();
+                    try { _db.SaveChanges(); }
+                    catch { _db.Entry(doc).State = EntityState.Unchanged; throw; }
                     CarregarDadosRelacionados();
                     XtraMessageBox.Show("Documentação excluída com sucesso!", "Sucesso", 
                         MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -708,6 +712,7 @@ namespace Gestao.View.nr_12
                     catch (DbUpdateException dbEx)
                     {
                         var innerEx = dbEx.InnerException;
+                        _db.Entry(novoDispositivo).State = EntityState.Detached;
                         System.Diagnostics.Debug.WriteLine($">>> ERRO ao salvar dispositivo: {dbEx.Message}");
                         System.Diagnostics.Debug.WriteLine($">>> Inner: {innerEx?.Message ?? "N/A"}");
                         XtraMessageBox.Show(
@@ -785,7 +790,8 @@ namespace Gestao.View.nr_12
                     MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
                     _db.Nr12DispositivosSeguranca.Remove(dispositivo);
-                    _db.SaveChanges();
+                    try { _db.SaveChanges(); }
+                    catch { _db.Entry(dispositivo).State = EntityState.Unchanged; throw; }
                     CarregarDadosRelacionados();
                     XtraMessageBox.Show("Dispositivo de segurança excluído com sucesso!", "Sucesso", 
                         MessageBoxButtons.OK, MessageBoxIcon.Information);
