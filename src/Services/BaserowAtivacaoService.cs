@@ -456,7 +456,7 @@ namespace Gestao.Services
         }
 
         // These fuller copies need LicenseManager.Instance.RemoteApiService and AtivacaoData.IsTrial,
-        // which the program holds nowhere; the copies in BaserowAtivacaoService.4.cs are built instead.
+        // which the program holds nowhere; the copies in BaserowAtivacaoService.Verificacoes.cs are built instead.
 #if BASEROW_REMOTE_API
         /// <summary>
         /// Obtém os módulos ativados baseado na licença
