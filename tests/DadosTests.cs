@@ -83,7 +83,7 @@ public class DadosTests : IDisposable
         _db.SaveChanges();
         var id = _db.Nr12Equipamentos.Single().Id;
 
-        // FormEquipamentosNR12.2.cs:33-48: as colunas já existem, o ALTER falha e o form ignora.
+        // FormEquipamentosNR12.CadastroEquipamento.cs:33-48: as colunas já existem, o ALTER falha e o form ignora.
         foreach (var alter in new[] {
             "ALTER TABLE nr12_equipamentos ADD COLUMN tag TEXT(50)",
             "ALTER TABLE nr12_equipamentos ADD COLUMN tipo_equipamento TEXT(100)",
@@ -91,7 +91,7 @@ public class DadosTests : IDisposable
             "ALTER TABLE nr12_equipamentos ADD COLUMN foto_panoramica TEXT(500)" })
             Assert.Contains("duplicate column", Assert.Throws<SqliteException>(() => _db.Database.ExecuteSqlRaw(alter)).Message);
 
-        // FormEquipamentosNR12.2.cs:272-294
+        // FormEquipamentosNR12.CadastroEquipamento.cs:272-294
         var sql = @"
                     SELECT 
                         id, 
@@ -117,7 +117,7 @@ public class DadosTests : IDisposable
         Assert.Equal("Prensa hidráulica", lido.TipoEquipamento);
         Assert.Equal("", lido.Descricao);
 
-        // FormEquipamentosNR12.3.cs:445-464
+        // FormEquipamentosNR12.CamposEOperacao.cs:445-464
         _db.Database.ExecuteSqlRaw(@"
                             CREATE TABLE IF NOT EXISTS nr12_operacao (
                                 id INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -141,7 +141,7 @@ public class DadosTests : IDisposable
         _db.SaveChanges();
         Assert.Equal("2", Consultar(_db, "SELECT operadores FROM nr12_operacao").Single());
 
-        // FormEquipamentosNR12.4.cs:73-119, 429-479, 664-687 e .5.cs:93-120: as colunas que os forms
+        // FormEquipamentosNR12.RiscosDocumentacoesDispositivos.cs:73-119, 431-481, 668-691 e FormEquipamentosNR12.Treinamentos.cs:93-120: as colunas que os forms
         // procuram já existem, salvo certificado_path, que o form acrescenta.
         Assert.Equal("nr12_riscos", Consultar(_db, "SELECT name FROM sqlite_master WHERE type='table' AND name='nr12_riscos'").Single());
         var colunasRiscos = Consultar(_db, "SELECT name FROM pragma_table_info('nr12_riscos')");
