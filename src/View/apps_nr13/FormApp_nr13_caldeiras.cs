@@ -1250,16 +1250,16 @@ namespace Gestao.View.apps_nr13
                     return;
 
                 // Converte prazo de inspeção para int
-                int anosInspecao;
+                int mesesInspecao;
                 // A prazo that does not parse becomes 0, which makes the next date equal to the
                 // last inspection. The prazo text holds months and is applied with AddMonths here.
-                anosInspecao = int.TryParse(textPrazoInspecao.Text, out anosInspecao) ? anosInspecao : 0;
+                mesesInspecao = int.TryParse(textPrazoInspecao.Text, out mesesInspecao) ? mesesInspecao : 0;
 
                 // Calcula data futura se há data da última inspeção
                 if (sender == dateUltimaInspecao && dateUltimaInspecao.EditValue != null)
                 {
                     DateTime ultimaInspecao = Convert.ToDateTime(dateUltimaInspecao.EditValue);
-                    dateInspecaoFutura.EditValue = ultimaInspecao.AddMonths(anosInspecao);
+                    dateInspecaoFutura.EditValue = ultimaInspecao.AddMonths(mesesInspecao);
 
                 }
             }
@@ -1281,14 +1281,14 @@ namespace Gestao.View.apps_nr13
                     return;
 
                 // Converte prazo de inspeção para int
-                int anosInspecao;
-                anosInspecao = int.TryParse(textPrazoInspecao.Text, out anosInspecao) ? anosInspecao : 0;
+                int mesesInspecao;
+                mesesInspecao = int.TryParse(textPrazoInspecao.Text, out mesesInspecao) ? mesesInspecao : 0;
 
                 // Calcula data futura se há data da última inspeção
                 if (dateUltimaInspecao.EditValue != null)
                 {
                     DateTime ultimaInspecao = Convert.ToDateTime(dateUltimaInspecao.EditValue);
-                    dateInspecaoFutura.EditValue = ultimaInspecao.AddMonths(anosInspecao);
+                    dateInspecaoFutura.EditValue = ultimaInspecao.AddMonths(mesesInspecao);
                 }
             }
             catch (Exception)
