@@ -105,41 +105,41 @@ namespace Gestao.View.apps_nr13
                     pmoKPa, volumeM3, classeFluido, diametroInterno, apenasVacuo, 0);
                 
                 // E. CÁLCULOS ADICIONAIS
-                bool invalidaCadeiraDados = energiaKj <= 8; // Energia <= 8 kJ invalida Cadeira de Dados
+                bool pvMenorQue8 = energiaKj <= 8; // Energia <= 8 kJ
                 
                 // F. PRAZOS DE INSPEÇÃO
-                int? prazoExternoMeses = null;
-                int? prazoExternoMesesSpie = null;
-                int? prazoInternoMeses = null;
-                int? prazoInternoMesesSpie = null;
+                int? prazoExternoAnos = null;
+                int? prazoExternoAnosSpie = null;
+                int? prazoInternoAnos = null;
+                int? prazoInternoAnosSpie = null;
                 
                 if (enquadradoNR13)
                 {
-                    bool impeditivo = checkCriogenico.Checked;
+                    bool criogenico = checkCriogenico.Checked;
                     bool semCodigos = checkSemCodigos.Checked;
                     
-                    var (extMeses, intMeses, extMesesSpie, intMesesSpie) = 
-                        Utils.ClassificacaoNR13.CalcularPrazosInspecao(categoria, impeditivo, semCodigos);
+                    var (extAnos, intAnos, extAnosSpie, intAnosSpie) = 
+                        Utils.ClassificacaoNR13.CalcularPrazosInspecao(categoria, criogenico, semCodigos);
                     
                     // Prazos específicos por tipo de inspeção
                     if (checkCriogenico.Checked) // Criogênico
                     {
-                        prazoExternoMeses = 2;
-                        prazoInternoMeses = -1; // Não requer inspeção interna
+                        prazoExternoAnos = 2;
+                        prazoInternoAnos = -1; // Não requer inspeção interna
                     }
                     else if (checkSemCodigos.Checked) // Sem códigos de projeto
                     {
-                        prazoExternoMeses = 1;
-                        prazoInternoMeses = 3;
+                        prazoExternoAnos = 1;
+                        prazoInternoAnos = 3;
                     }
                     else
                     {
-                        prazoExternoMeses = extMeses;
-                        prazoInternoMeses = intMeses >= 0 ? intMeses : (int?)null;
+                        prazoExternoAnos = extAnos;
+                        prazoInternoAnos = intAnos >= 0 ? intAnos : (int?)null;
                         
                         // Prazos SPIE
-                        prazoExternoMesesSpie = extMesesSpie;
-                        prazoInternoMesesSpie = intMesesSpie;
+                        prazoExternoAnosSpie = extAnosSpie;
+                        prazoInternoAnosSpie = intAnosSpie;
                     }
                 }
                 
@@ -180,7 +180,7 @@ namespace Gestao.View.apps_nr13
                     categoriaTexto,
                     justificativaCategoria,
                     enquadradoNR13,
-                    invalidaCadeiraDados,
+                    pvMenorQue8,
                     checkCriogenico.Checked,
                     checkSemCodigos.Checked,
                     checkDiametroInterno.Checked,
@@ -192,10 +192,10 @@ namespace Gestao.View.apps_nr13
                     checkTrocadorPlacas.Checked,
                     checkVasoSubmarino.Checked,
                     checkPanelasCoccao.Checked,
-                    prazoExternoMeses,
-                    prazoInternoMeses,
-                    prazoExternoMesesSpie,
-                    prazoInternoMesesSpie,
+                    prazoExternoAnos,
+                    prazoInternoAnos,
+                    prazoExternoAnosSpie,
+                    prazoInternoAnosSpie,
                     dataVistoriaExternaSemSpie,
                     dataVistoriaInternaSemSpie,
                     dataVistoriaExternaComSpie,
