@@ -45,18 +45,18 @@ namespace Gestao.View.apps_nr13 {
 			if (pmo.Contains("x") || pmo.Contains("X")) {
 				// RemoveEmptyEntries drops blanks around the separator, so "16 x 39" gives the two
 				// parts "16 " and " 39".
-				string[] dimensoes = pmo.Split(new char[] { 'x', 'X' }, StringSplitOptions.RemoveEmptyEntries);
+				string[] partes = pmo.Split(new char[] { 'x', 'X' }, StringSplitOptions.RemoveEmptyEntries);
 				// Only an input with exactly two parts is accepted. Anything else, such as
 				// "16x39x2", leaves the pressure at 0.
-				if (dimensoes.Length == 2) {
-					double diametro, altura;
+				if (partes.Length == 2) {
+					double valorNumerico, multiplicador;
 					// The comma is turned into a dot before parsing with the invariant culture, so
 					// "1,5" reads as 1.5. Both parts must parse, but only the first is kept. If
 					// either part fails, the pressure stays 0.
-					if (double.TryParse(dimensoes[0].Trim().Replace(",", "."), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out diametro) &&
-						double.TryParse(dimensoes[1].Trim().Replace(",", "."), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out altura)) {
+					if (double.TryParse(partes[0].Trim().Replace(",", "."), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out valorNumerico) &&
+						double.TryParse(partes[1].Trim().Replace(",", "."), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out multiplicador)) {
 						// For "16 x 39" the pressure taken is 16.
-						pressaoOriginal = diametro;
+						pressaoOriginal = valorNumerico;
 					}
 				}
 			} else {
@@ -71,15 +71,15 @@ namespace Gestao.View.apps_nr13 {
 			if (volume.Contains("x") || volume.Contains("X")) {
 				// The volume uses the same rule as the pressure. RemoveEmptyEntries strips blanks,
 				// and only an input with exactly two parts is accepted.
-				string[] dimensoes = volume.Split(new char[] { 'x', 'X' }, StringSplitOptions.RemoveEmptyEntries);
-				if (dimensoes.Length == 2) {
-					double diametro, altura;
+				string[] partes = volume.Split(new char[] { 'x', 'X' }, StringSplitOptions.RemoveEmptyEntries);
+				if (partes.Length == 2) {
+					double valorNumerico, multiplicador;
 					// Both parts must parse, and only the first is kept. If either part fails, the
 					// volume stays 0, which gives PV = 0 further on.
-					if (double.TryParse(dimensoes[0].Trim().Replace(",", "."), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out diametro) &&
-						double.TryParse(dimensoes[1].Trim().Replace(",", "."), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out altura)) {
+					if (double.TryParse(partes[0].Trim().Replace(",", "."), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out valorNumerico) &&
+						double.TryParse(partes[1].Trim().Replace(",", "."), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out multiplicador)) {
 						// For "16 x 39" the volume taken is 16.
-						volumeOriginal = diametro;
+						volumeOriginal = valorNumerico;
 					}
 				}
 			} else {
