@@ -278,7 +278,7 @@ namespace Gestao.View.apps_nr13
                     System.Globalization.CultureInfo.InvariantCulture, out volumeValue);
 
                 // Calcular a categoria
-                var (categoria, formulaGPR, classe) = Gestao.Utils.ClassificacaoNR13.DeterminarCategoria(fluidoSelecionado, pmoValue, volumeValue);
+                var (classe, grupoRisco, categoria) = Gestao.Utils.ClassificacaoNR13.DeterminarCategoria(fluidoSelecionado, pmoValue, volumeValue);
                 
                 // Calcular o produto pressão x volume (PV)
                 CalcularPV(); // Chama o método que já calcula PV em diferentes unidades
@@ -566,9 +566,9 @@ namespace Gestao.View.apps_nr13
         #region Métodos auxiliares para classificação
         
         /// <summary>
-        /// Obtém categoria, fórmula GPR e classe a partir dos valores informados.
+        /// Obtém classe do fluido, grupo de risco e categoria a partir dos valores informados.
         /// </summary>
-        private (string categoria, string formulaGPR, string classe) ObterInfoClassificacao()
+        private (string classe, string grupoRisco, string categoria) ObterInfoClassificacao()
         {
             string fluidoSelecionado = comboFluidoTrabalho.EditValue?.ToString() ?? comboFluidoTrabalho.Text;
             string pmoText = textPmo.EditValue?.ToString() ?? textPmo.Text;
@@ -643,9 +643,9 @@ namespace Gestao.View.apps_nr13
                 double volumeM3 = Gestao.Utils.ConversaoUnidades.ConverterVolume(volumeValue, unidadeVolumeEnum, Gestao.Utils.ConversaoUnidades.UnidadeVolume.M3);
 
                 // Determinar a categoria usando a lógica atualizada
-                var (categoria, formulaGPR, classe) = Gestao.Utils.ClassificacaoNR13.DeterminarCategoria(fluidoSelecionado, pmoMPa, volumeM3);
+                var (classe, grupoRisco, categoria) = Gestao.Utils.ClassificacaoNR13.DeterminarCategoria(fluidoSelecionado, pmoMPa, volumeM3);
                 
-                return (categoria, formulaGPR, classe);
+                return (classe, grupoRisco, categoria);
             }
             catch (System.ArgumentException) {
                 // Se ocorrer erro no processamento das unidades, retorna valores vazios
