@@ -103,65 +103,65 @@ namespace Gestao.View.apps_nr12
 
                 // The null-conditional plus empty fallback means a missing editor gives an empty
                 // field, never null.
-                string empresa = comboBoxEdit1?.Text ?? "";
-                string endereco = comboBoxEdit2?.Text ?? "";
-                string cidade = comboBoxEdit3?.Text ?? "";
-                string responsavel = comboBoxEdit4?.Text ?? "";
-                string maquina = comboBoxEdit8?.Text ?? "";
-                string tag = comboBoxEdit7?.Text ?? "";
-                string numero_serie = comboBoxEdit6?.Text ?? "";
-                string modelo = comboBoxEdit5?.Text ?? "";
+                string probabilidadeAtual = comboBoxEdit1?.Text ?? "";
+                string frequenciaAtual = comboBoxEdit2?.Text ?? "";
+                string severidadeAtual = comboBoxEdit3?.Text ?? "";
+                string pessoasAtual = comboBoxEdit4?.Text ?? "";
+                string probabilidadeResidual = comboBoxEdit8?.Text ?? "";
+                string frequenciaResidual = comboBoxEdit7?.Text ?? "";
+                string severidadeResidual = comboBoxEdit6?.Text ?? "";
+                string pessoasResidual = comboBoxEdit5?.Text ?? "";
 
                 // This value is read from the "before" result label, in the culture it was
                 // written in (HRNCalculator formats it with the current culture); an empty label
                 // leaves it null.
-                double? numero_expostos = null;
+                double? hrnAtual = null;
                 if (lbl_resultado_hrn_antes != null && !string.IsNullOrEmpty(lbl_resultado_hrn_antes.Text) &&
                     double.TryParse(lbl_resultado_hrn_antes.Text,
                           System.Globalization.NumberStyles.Float,
                           System.Globalization.CultureInfo.CurrentCulture,
-                          out double valueNumExp))
+                          out double valueHrnAntes))
                 {
-                    numero_expostos = valueNumExp;
+                    hrnAtual = valueHrnAntes;
                 }
                 // Same rule as above: text that does not parse leaves the "after" value null, not
                 // zero.
-                double? hrn_depois = null;
+                double? hrnResidual = null;
                 if (lbl_resultado_hrn_depois != null && !string.IsNullOrEmpty(lbl_resultado_hrn_depois.Text) &&
                     double.TryParse(lbl_resultado_hrn_depois.Text,
                           System.Globalization.NumberStyles.Float,
                           System.Globalization.CultureInfo.CurrentCulture,
                           out double valueHrnDepois))
                 {
-                    hrn_depois = valueHrnDepois;
+                    hrnResidual = valueHrnDepois;
                 }
 
-                string opcaoAntesRisco = "";
-                string opcaoAntesTempo = "";        
+                string classificacaoAtual = "";
+                string avaliacaoAtual = "";        
 
                 // Panel text is only a fallback: the label lookups below replace it with the band
                 // and the evaluation that HRNAuxiliar.ConfigurarControles writes to the labels.
                 if (panel13 != null && !string.IsNullOrEmpty(panel13.Text))
                 {
-                    opcaoAntesRisco = panel13.Text;
+                    classificacaoAtual = panel13.Text;
                 }
 
                 if (panel14 != null && !string.IsNullOrEmpty(panel14.Text))
                 {
-                    opcaoAntesTempo = panel14.Text;
+                    avaliacaoAtual = panel14.Text;
                 }
 
-                string opcaoDepoisRisco = "";
-                string opcaoDepoisTempo = "";   
+                string classificacaoResidual = "";
+                string avaliacaoResidual = "";   
 
                 if (panel15 != null && !string.IsNullOrEmpty(panel15.Text))
                 {
-                    opcaoDepoisRisco = panel15.Text;
+                    classificacaoResidual = panel15.Text;
                 }
 
                 if (panel16 != null && !string.IsNullOrEmpty(panel16.Text))
                 {
-                    opcaoDepoisTempo = panel16.Text;
+                    avaliacaoResidual = panel16.Text;
                 }
 
                 // Controls.Find with true searches all nested containers and takes the first
@@ -170,31 +170,31 @@ namespace Gestao.View.apps_nr12
                 var lbl35 = this.Controls.Find("label35", true).FirstOrDefault() as System.Windows.Forms.Label;
                 if (lbl35 != null && !string.IsNullOrEmpty(lbl35.Text))
                 {
-                    opcaoAntesRisco = lbl35.Text;
+                    classificacaoAtual = lbl35.Text;
                 }
 
                 var lbl36 = this.Controls.Find("label36", true).FirstOrDefault() as System.Windows.Forms.Label;
                 if (lbl36 != null && !string.IsNullOrEmpty(lbl36.Text))
                 {
-                    opcaoAntesTempo = lbl36.Text;
+                    avaliacaoAtual = lbl36.Text;
                 }
 
                 var lbl37 = this.Controls.Find("label37", true).FirstOrDefault() as System.Windows.Forms.Label;
                 if (lbl37 != null && !string.IsNullOrEmpty(lbl37.Text))
                 {
-                    opcaoDepoisRisco = lbl37.Text;
+                    classificacaoResidual = lbl37.Text;
                 }
 
                 var lbl40 = this.Controls.Find("label40", true).FirstOrDefault() as System.Windows.Forms.Label;
                 if (lbl40 != null && !string.IsNullOrEmpty(lbl40.Text))
                 {
-                    opcaoDepoisTempo = lbl40.Text;
+                    avaliacaoResidual = lbl40.Text;
                 }
 
-                string justificativaRiscoAntes = "";
-                string justificativaTempoAntes = "";     
-                string justificativaRiscoDepois = "";    
-                string justificativaTempoDepois = "";
+                string explicacaoProbabilidadeAtual = "";
+                string explicacaoFrequenciaAtual = "";     
+                string explicacaoSeveridadeAtual = "";    
+                string explicacaoPessoasAtual = "";
 
                 // SelectedIndex is -1 when nothing is chosen. The null-conditional comparison is
                 // false for a missing editor, so the justification stays empty in both cases.
@@ -204,32 +204,32 @@ namespace Gestao.View.apps_nr12
                     var exemplo = ObterExemploComboBox(1, comboBoxEdit1.SelectedIndex);
                     // Reason and example are joined by one space. If the example is empty, the
                     // text ends with a trailing space.
-                    justificativaRiscoAntes = $"{justificativa} {exemplo}";
+                    explicacaoProbabilidadeAtual = $"{justificativa} {exemplo}";
                 }
                 if (comboBoxEdit2?.SelectedIndex >= 0)
                 {
                     var justificativa = ObterJustificativaComboBox(2, comboBoxEdit2.SelectedIndex);
                     var exemplo = ObterExemploComboBox(2, comboBoxEdit2.SelectedIndex);
-                    justificativaTempoAntes = $"{justificativa} {exemplo}";
+                    explicacaoFrequenciaAtual = $"{justificativa} {exemplo}";
                 }
                 if (comboBoxEdit3?.SelectedIndex >= 0)
                 {
                     var justificativa = ObterJustificativaComboBox(3, comboBoxEdit3.SelectedIndex);
                     var exemplo = ObterExemploComboBox(3, comboBoxEdit3.SelectedIndex);
-                    justificativaRiscoDepois = $"{justificativa} {exemplo}";
+                    explicacaoSeveridadeAtual = $"{justificativa} {exemplo}";
                 }
                 if (comboBoxEdit4?.SelectedIndex >= 0)
                 {
                     var justificativa = ObterJustificativaComboBox(4, comboBoxEdit4.SelectedIndex);
                     var exemplo = ObterExemploComboBox(4, comboBoxEdit4.SelectedIndex);
-                    justificativaTempoDepois = $"{justificativa} {exemplo}";
+                    explicacaoPessoasAtual = $"{justificativa} {exemplo}";
                 }
 
 
-                string justificativaDanoAntes = "";
-                string justificativaExpostosAntes = "";
-                string justificativaDanoDepois = "";
-                string justificativaExpostosDepois = "";
+                string explicacaoProbabilidadeResidual = "";
+                string explicacaoSeveridadeResidual = "";
+                string explicacaoFrequenciaResidual = "";
+                string explicacaoPessoasResidual = "";
 
                 // These four pass their own box numbers, 8, 7, 6 and 5, to the lookups. Which
                 // table they get depends on the content-type mapping, not on the order used here.
@@ -237,37 +237,37 @@ namespace Gestao.View.apps_nr12
                 {
                     var justificativa = ObterJustificativaComboBox(8, comboBoxEdit8.SelectedIndex);
                     var exemplo = ObterExemploComboBox(8, comboBoxEdit8.SelectedIndex);
-                    justificativaDanoAntes = $"{justificativa} {exemplo}";
+                    explicacaoProbabilidadeResidual = $"{justificativa} {exemplo}";
                 }
                 if (comboBoxEdit7?.SelectedIndex >= 0)
                 {
                     var justificativa = ObterJustificativaComboBox(7, comboBoxEdit7.SelectedIndex);
                     var exemplo = ObterExemploComboBox(7, comboBoxEdit7.SelectedIndex);
-                    justificativaDanoDepois = $"{justificativa} {exemplo}";
+                    explicacaoFrequenciaResidual = $"{justificativa} {exemplo}";
                 }
                 if (comboBoxEdit6?.SelectedIndex >= 0)
                 {
                     var justificativa = ObterJustificativaComboBox(6, comboBoxEdit6.SelectedIndex);
                     var exemplo = ObterExemploComboBox(6, comboBoxEdit6.SelectedIndex);
-                    justificativaExpostosAntes = $"{justificativa} {exemplo}";
+                    explicacaoSeveridadeResidual = $"{justificativa} {exemplo}";
                 }
                 if (comboBoxEdit5?.SelectedIndex >= 0)
                 {
                     var justificativa = ObterJustificativaComboBox(5, comboBoxEdit5.SelectedIndex);
                     var exemplo = ObterExemploComboBox(5, comboBoxEdit5.SelectedIndex);
-                    justificativaExpostosDepois = $"{justificativa} {exemplo}";
+                    explicacaoPessoasResidual = $"{justificativa} {exemplo}";
                 }
 
                 // The argument order must match the service signature exactly. Many of these are
                 // strings, so a swap still compiles but puts text in the wrong report field.
                 var service = new Gestao.Services.RelatorioHRNService();
                 service.VisualizarRelatorio(
-                    empresa, endereco, cidade, responsavel, numero_expostos,
-                    opcaoAntesRisco, opcaoAntesTempo, imgAntes,
-                    maquina, tag, numero_serie, modelo,
-                    hrn_depois, opcaoDepoisRisco, opcaoDepoisTempo, imgDepois,
-                  justificativaRiscoAntes, justificativaTempoAntes, justificativaRiscoDepois, justificativaTempoDepois,
-                justificativaDanoAntes, justificativaDanoDepois, justificativaExpostosAntes, justificativaExpostosDepois
+                    probabilidadeAtual, frequenciaAtual, severidadeAtual, pessoasAtual, hrnAtual,
+                    classificacaoAtual, avaliacaoAtual, imgAntes,
+                    probabilidadeResidual, frequenciaResidual, severidadeResidual, pessoasResidual,
+                    hrnResidual, classificacaoResidual, avaliacaoResidual, imgDepois,
+                  explicacaoProbabilidadeAtual, explicacaoFrequenciaAtual, explicacaoSeveridadeAtual, explicacaoPessoasAtual,
+                explicacaoProbabilidadeResidual, explicacaoFrequenciaResidual, explicacaoSeveridadeResidual, explicacaoPessoasResidual
                 );
 
 
