@@ -61,24 +61,24 @@ namespace Gestao.View.apps_nr12
                 }
 
                 // Preparar parâmetros para o service
-                string IdOpcao = "";
-                string IdOpSeveridade = null;
-                string IdOpIntFreqTempo = null;
+                string severidade = "";
+                string frequencia = null;
+                string possibilidade = null;
 
                 if (RadioButton1.Checked)
-                    IdOpcao = "S1";
+                    severidade = "S1";
                 else if (RadioButton2.Checked)
-                    IdOpcao = "S2";
+                    severidade = "S2";
 
                 if (RadioButton3.Checked)
-                    IdOpSeveridade = "F1";
+                    frequencia = "F1";
                 else if (RadioButton4.Checked)
-                    IdOpSeveridade = "F2";
+                    frequencia = "F2";
 
                 if (RadioButton5.Checked)
-                    IdOpIntFreqTempo = "P1";
+                    possibilidade = "P1";
                 else if (RadioButton6.Checked)
-                    IdOpIntFreqTempo = "P2";
+                    possibilidade = "P2";
 
                 // Preparar explicações e exemplos
                 string explicacaoS = "", exemploS = "";
@@ -166,9 +166,9 @@ namespace Gestao.View.apps_nr12
                 // examples.
                 reportService.VisualizarRelatorio(
                     categoriaRelatorio,
-                    IdOpcao,
-                    IdOpSeveridade,
-                    IdOpIntFreqTempo,
+                    severidade,
+                    frequencia,
+                    possibilidade,
                     explicacaoS,
                     exemploS,
                     explicacaoF,
