@@ -910,11 +910,11 @@ namespace Gestao.View.apps_nr12
         /// <summary>
         /// Processa as ações conforme o radioButton marcado (35 a 38)
         /// </summary>
-        private void ProcessRadioButton35Actions()
+        private void ProcessRadioButtons35To38Actions()
         {
             // The sum is read once and shared by whichever branch runs. All twenty cells, 41 to
             // 60, lose their border first, so at most one cell is bordered when this returns.
-            // Despite the name, this handles all four buttons: 35 uses labels 41–45, 37 uses
+            // It handles all four buttons: 35 uses labels 41–45, 37 uses
             // 46–50, 36 uses 51–55 and 38 uses 56–60. The buttons are tested in the order 35, 37,
             // 36, 38. If more than one reports Checked, the first in that order decides the row.
             int sum = CalculateGroupControlSum();

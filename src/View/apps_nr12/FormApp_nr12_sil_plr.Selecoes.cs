@@ -903,7 +903,7 @@ public partial class FormApp_nr12_sil_plr : DevExpress.XtraEditors.XtraForm
             
             InvalidateAllTableLayoutPanels();
             
-            ProcessRadioButton35Actions();
+            ProcessRadioButtons35To38Actions();
         }
         catch (Exception)
         {
