@@ -228,11 +228,11 @@ namespace Gestao.View.apps_nr12
                 bool shPreenchido = nudSh.Value > 0;
                 
                 // Verificar se a aba "Abertura regular" está selecionada
-                bool abaProtecaoFixa = tabDistSeg != null && 
+                bool abaAberturaRegular = tabDistSeg != null && 
                                       tabDistSeg.SelectedTab == tabAberturaRegular;
                 
                 // Mostrar quando SH está preenchido E está na aba "Abertura regular"
-                btnProtecaoFixa.Visible = shPreenchido & abaProtecaoFixa;
+                btnProtecaoFixa.Visible = shPreenchido & abaAberturaRegular;
                 
                 if (btnProtecaoFixa.Visible)
                 {
