@@ -69,9 +69,8 @@ namespace Gestao.Controls
             int canvasHeight = this.Height - 2 * margin;
 
             // The origin is the bottom-left corner of the canvas. GDI+ Y grows downward, so every
-            // height is subtracted from floorY.Y.
+            // height is subtracted from origin.Y.
             PointF origin = new PointF(margin, this.Height - margin);
-            PointF floorY = origin;
 
             // Escala para caber no espaço
             float maxDist = Math.Max(3000f, (float)((double)_distanciaS_mm * 1.2));
@@ -82,20 +81,20 @@ namespace Gestao.Controls
             float scaleY = canvasHeight / 1500f;
 
             // Linha do solo/piso
-            g.DrawLine(pen, floorY, new PointF(floorY.X + canvasWidth, floorY.Y));
+            g.DrawLine(pen, origin, new PointF(origin.X + canvasWidth, origin.Y));
 
             // Eixo vertical
-            g.DrawLine(pen, floorY, new PointF(floorY.X, floorY.Y - canvasHeight));
+            g.DrawLine(pen, origin, new PointF(origin.X, origin.Y - canvasHeight));
 
             // Zona perigosa (S)
             if (_distanciaS_mm > 0)
             {
                 // The decimal is converted through double because the drawing works in float
                 // pixels.
-                float safetyX = floorY.X + (float)((double)_distanciaS_mm * scaleX);
+                float safetyX = origin.X + (float)((double)_distanciaS_mm * scaleX);
                 float zoneWidth = canvasWidth * 0.15f;
                 float zoneHeight = canvasHeight * 0.4f;
-                RectangleF zoneRect = new RectangleF(safetyX, floorY.Y - zoneHeight, zoneWidth, zoneHeight);
+                RectangleF zoneRect = new RectangleF(safetyX, origin.Y - zoneHeight, zoneWidth, zoneHeight);
                 using (var zoneBrush = new SolidBrush(Color.FromArgb(150, Color.Red)))
                 {
                     g.FillRectangle(zoneBrush, zoneRect);
@@ -110,26 +109,26 @@ namespace Gestao.Controls
 
                 // Linha da distância S
                 using var distPen = new Pen(Color.DarkGreen, 2) { DashStyle = DashStyle.Dash };
-                g.DrawLine(distPen, floorY, new PointF(safetyX, floorY.Y));
+                g.DrawLine(distPen, origin, new PointF(safetyX, origin.Y));
                 
                 string sText = $"S = {_distanciaS_mm:F0} mm";
                 SizeF sSize = g.MeasureString(sText, fontBold);
                 g.DrawString(sText, fontBold, Brushes.DarkGreen, 
-                    floorY.X + (safetyX - floorY.X - sSize.Width) / 2, floorY.Y - 20);
+                    origin.X + (safetyX - origin.X - sSize.Width) / 2, origin.Y - 20);
             }
 
             // Pedal ou Botão
             // Usa a altura de instalação se fornecida, caso contrário usa padrão
-            float deviceHeight;
+            float deviceY;
             if (_alturaInstalacao_mm > 0)
             {
                 // A positive installation height is placed to scale. Zero or a negative value
                 // falls back to the type's default height.
-                deviceHeight = floorY.Y - (float)((double)_alturaInstalacao_mm * scaleY);
+                deviceY = origin.Y - (float)((double)_alturaInstalacao_mm * scaleY);
             }
             else
             {
-                deviceHeight = floorY.Y - (_ehPedal ? 125 : 1000) * scaleY; // padrão: pedal 125mm, botão 1000mm
+                deviceY = origin.Y - (_ehPedal ? 125 : 1000) * scaleY; // padrão: pedal 125mm, botão 1000mm
             }
             
             // Desenhar representação visual baseada no tipo
@@ -137,11 +136,11 @@ namespace Gestao.Controls
             float deviceHeight_px = _ehPedal ? 15 : 20;  // pedal é mais baixo que botão
             // The device and the operator sit at a fixed pixel offset from the axis, not at a
             // scaled distance.
-            float deviceX = floorY.X + 20; // um pouco dentro da área útil
+            float deviceX = origin.X + 20; // um pouco dentro da área útil
             
             RectangleF deviceRect = new RectangleF(
                 deviceX,
-                deviceHeight - deviceHeight_px / 2,
+                deviceY - deviceHeight_px / 2,
                 deviceWidth,
                 deviceHeight_px
             );
@@ -157,38 +156,38 @@ namespace Gestao.Controls
             g.DrawString(deviceLabel, fontBold, Brushes.DarkBlue, deviceRect.X + (deviceWidth - deviceLabelSize.Width) / 2, deviceRect.Y - 18);
 
             // Silhueta do operador
-            float personX = floorY.X + 30;
+            float personX = origin.X + 30;
             // This offset is in pixels, not millimetres, so the operator stays 80 px above the
             // device centre at any scale.
-            float personHeight = deviceHeight - 80; // acima do pedal/botão
+            float personY = deviceY - 80; // acima do pedal/botão
             
             using (var personBrush = new SolidBrush(Color.FromArgb(200, Color.DarkGray)))
             {
                 g.FillEllipse(personBrush,
                     personX - 20,
-                    personHeight - 20,
+                    personY - 20,
                     40,
                     40);
             }
-            g.DrawEllipse(Pens.DarkGray, personX - 20, personHeight - 20, 40, 40);
+            g.DrawEllipse(Pens.DarkGray, personX - 20, personY - 20, 40, 40);
 
             string personText = "OPERADOR";
             SizeF personSize = g.MeasureString(personText, fontSmall);
             g.DrawString(personText, fontSmall, Brushes.DarkGray,
-                personX - personSize.Width / 2, personHeight + 25);
+                personX - personSize.Width / 2, personY + 25);
 
             // Anteparo (se existir)
             if (_temAnteparo && _distanciaS_mm > 0)
             {
                 // The screen uses the same X mapping as the zone and is shifted 10 px left, so it
                 // stands just in front of the zone edge.
-                float anteparoX = floorY.X + (float)((double)_distanciaS_mm * scaleX) - 10;
+                float anteparoX = origin.X + (float)((double)_distanciaS_mm * scaleX) - 10;
                 float anteparoWidth = 5;
                 float anteparoHeight = canvasHeight * 0.5f;
                 
                 RectangleF anteparoRect = new RectangleF(
                     anteparoX,
-                    floorY.Y - anteparoHeight,
+                    origin.Y - anteparoHeight,
                     anteparoWidth,
                     anteparoHeight
                 );
@@ -202,12 +201,12 @@ namespace Gestao.Controls
                 string anteparoText = "ANTEPARO";
                 SizeF anteparoSize = g.MeasureString(anteparoText, fontSmall);
                 g.DrawString(anteparoText, fontSmall, Brushes.Orange, 
-                    anteparoX - anteparoSize.Width / 2, floorY.Y - anteparoHeight - 15);
+                    anteparoX - anteparoSize.Width / 2, origin.Y - anteparoHeight - 15);
             }
 
             // Legenda
-            float legendX = floorY.X + canvasWidth - 120;
-            float legendY = floorY.Y - canvasHeight + 10;
+            float legendX = origin.X + canvasWidth - 120;
+            float legendY = origin.Y - canvasHeight + 10;
             RectangleF legendRect = new RectangleF(legendX, legendY, 110, 100);
             g.DrawRectangle(Pens.LightGray, Rectangle.Round(legendRect));
             g.DrawString("Legenda:", fontBold, Brushes.Black, legendX + 5, legendY + 5);
