@@ -157,9 +157,7 @@ namespace Gestao
             ConfigurarStatusBar();
 
             // Registrar os eventos para o botão de emissão de GRD
-            btnEmissaoGRD.ItemClick += new ItemClickEventHandler(btnEmissaoGRD_ItemClick);
-            // Both GRD buttons are wired next to each other; btnEmissaoGRD uses the explicit
-            // delegate form, which behaves the same as the short form used everywhere else.
+            btnEmissaoGRD.ItemClick += btnEmissaoGRD_ItemClick;
             btnEmissor.ItemClick += btnEmissor_ItemClick;
 
             btn_banco_dados.ItemClick += btn_banco_dados_ItemClick;

@@ -566,7 +566,7 @@ namespace Gestao.View.apps_nr12
             {
                 // If the resource cannot be read, the picture is cleared and the rest of the
                 // category is still applied.
-                pictureEdit1.Image = (Image)Gestao.Properties.Resources._2;
+                pictureEdit1.Image = Gestao.Properties.Resources._2;
             }
             catch
             {
@@ -591,7 +591,7 @@ namespace Gestao.View.apps_nr12
             
             try
             {
-                pictureEdit1.Image = (Image)Gestao.Properties.Resources._3;
+                pictureEdit1.Image = Gestao.Properties.Resources._3;
             }
             catch
             {
@@ -616,7 +616,7 @@ namespace Gestao.View.apps_nr12
             
             try
             {
-                pictureEdit1.Image = (Image)Gestao.Properties.Resources._4;
+                pictureEdit1.Image = Gestao.Properties.Resources._4;
             }
             catch
             {

@@ -177,7 +177,7 @@ namespace Gestao.View.apps_nr12
                         AtualizarStatusStrip(Gestao.Utilities.Translations.CatRisco_SistemaEletricoCopiado, Color.Green);
                         
                         // Liberar recursos se criamos uma cópia
-                        if ((object)imageToCopy != this.pictureEdit1.EditValue)
+                        if (imageToCopy != this.pictureEdit1.EditValue)
                         {
                             imageToCopy.Dispose();
                         }
@@ -422,7 +422,7 @@ namespace Gestao.View.apps_nr12
                             }
 
                             // Liberar recursos se criamos uma cópia
-                            if ((object)imageToSave != this.pictureEdit1.EditValue)
+                            if (imageToSave != this.pictureEdit1.EditValue)
                             {
                                 imageToSave?.Dispose();
                             }
