@@ -412,7 +412,6 @@ namespace Gestao.View.apps_nr12
                         return;
                     }
 
-                    var t = _t2;
                     int hh = (int)nudHh.Value;
                     int hps = (int)nudHps.Value;
                     int sh = (int)nudSh.Value;
@@ -430,17 +429,17 @@ namespace Gestao.View.apps_nr12
                     if (rbSolveHps.Checked)
                     {
                         // Calcular HPS
-                        res = Iso13857TableSolver.SolveHpsMin(t, hh, sh);
+                        res = Iso13857TableSolver.SolveHpsMin(_t2, hh, sh);
                     }
                     else if (rbSolveSh.Checked)
                     {
                         // Calcular SH com notas especiais
-                        res = Iso13857TableSolver.SolveShMin_ComNotas(t, hh, hps);
+                        res = Iso13857TableSolver.SolveShMin_ComNotas(_t2, hh, hps);
                     }
                     else
                     {
                         // Calcular HH com múltiplas faixas (sem interpolação)
-                        var resHh = Iso13857TableSolver.SolveHh_Faixas_ComNotas(t, hps, sh);
+                        var resHh = Iso13857TableSolver.SolveHh_Faixas_ComNotas(_t2, hps, sh);
 
                         // Tratar caso "não alcançável"
                         if (resHh.Status == SolveStatus.Erro)

@@ -479,13 +479,12 @@ namespace Gestao.View.apps_nr12
             {
                 if (nudHh == null || nudSh == null) return;
 
-                var table2 = _t2;
                 int hh = (int)nudHh.Value;
                 int sh = (int)nudSh.Value;
                 string tableName = "Tabela 2";
 
                 // Calcula HPS automaticamente
-                var result = Iso13857TableSolver.SolveHpsMin(table2, hh, sh);
+                var result = Iso13857TableSolver.SolveHpsMin(_t2, hh, sh);
 
                 // HpsUsado of zero is treated as no usable result even when the status is not an
                 // error.
@@ -497,7 +496,7 @@ namespace Gestao.View.apps_nr12
                         // The result is clamped to the editor's Min/MaxValue range, since
                         // assigning an out-of-range Value would otherwise be rejected; the shown
                         // value can then differ from the one in the report.
-                        nudHps.Value = Math.Min(nudHps.Properties.MaxValue, Math.Max(nudHps.Properties.MinValue, (decimal)result.HpsUsado));
+                        nudHps.Value = Math.Min(nudHps.Properties.MaxValue, Math.Max(nudHps.Properties.MinValue, result.HpsUsado));
                         DestacarCampoResultado(nudHps);
                         // The computed field is locked so the user cannot overwrite the result; it
                         // stays locked until something outside this file re-enables it.
@@ -553,11 +552,10 @@ namespace Gestao.View.apps_nr12
             {
                 if (nudHps == null || nudSh == null) return;
 
-                var table2 = _t2;
                 int hps = (int)nudHps.Value;
                 int sh = (int)nudSh.Value;
 
-                var faixasResult = Iso13857TableSolver.SolveHh_Faixas_ComNotas(table2, hps, sh);
+                var faixasResult = Iso13857TableSolver.SolveHh_Faixas_ComNotas(_t2, hps, sh);
                 
                 // Success here needs at least one valid HH range; an empty range list is reported
                 // as an error even if the status is not Erro.
@@ -568,7 +566,7 @@ namespace Gestao.View.apps_nr12
                     {
                         int hhMinArredondado = faixasResult.HhMinSugerido.Value;
 
-                        nudHh.Value = Math.Min(nudHh.Properties.MaxValue, Math.Max(nudHh.Properties.MinValue, (decimal)hhMinArredondado));
+                        nudHh.Value = Math.Min(nudHh.Properties.MaxValue, Math.Max(nudHh.Properties.MinValue, hhMinArredondado));
                         DestacarCampoResultado(nudHh);
                         nudHh.Properties.ReadOnly = true;
                         nudHh.Enabled = false;
@@ -625,12 +623,11 @@ namespace Gestao.View.apps_nr12
             {
                 if (nudHh == null || nudHps == null) return;
 
-                var table2 = _t2; // Usar Tabela 2 para cálculo de SH
                 int hh = (int)nudHh.Value;
                 int hps = (int)nudHps.Value;
                 string tableName = "Tabela 2";
 
-                var result = Iso13857TableSolver.SolveShMin_ComNotas(table2, hh, hps);
+                var result = Iso13857TableSolver.SolveShMin_ComNotas(_t2, hh, hps);
 
                 // A null ShUsado means the table gave no distance for this HH/HPS pair and is
                 // treated as a failure.
@@ -638,7 +635,7 @@ namespace Gestao.View.apps_nr12
                 {
                     if (nudSh != null)
                     {
-                        nudSh.Value = Math.Min(nudSh.Properties.MaxValue, Math.Max(nudSh.Properties.MinValue, (decimal)result.ShUsado.Value));
+                        nudSh.Value = Math.Min(nudSh.Properties.MaxValue, Math.Max(nudSh.Properties.MinValue, result.ShUsado.Value));
                         DestacarCampoResultado(nudSh);
                         nudSh.Properties.ReadOnly = true;
                         nudSh.Enabled = false;
