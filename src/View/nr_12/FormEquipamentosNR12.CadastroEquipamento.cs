@@ -102,30 +102,30 @@ namespace Gestao.View.nr_12
                 var areasDict = areas.ToDictionary(a => a.Id);
                 var clientesDict = clientes.ToDictionary(c => c.Id);
 
-                // Projetar para anonymous type usando cast explícito
+                // Projetar para anonymous type
                 var listaEquipamentos = equipamentos
                     .Select(e =>
                     {
                         var area = e.AreaId.HasValue && areasDict.ContainsKey(e.AreaId.Value) ? areasDict[e.AreaId.Value] : null;
                         var cliente = area?.IdCli.HasValue == true && clientesDict.ContainsKey(area.IdCli!.Value) ? clientesDict[area.IdCli.Value] : null;
                         
-                                // Converter para anonymous type explícito para garantir que todas as propriedades sejam acessíveis
+                                // Converter para anonymous type
                                 return new
                                 {
-                                    Id = (int)e.Id,
+                                    Id = e.Id,
                                     ClienteNome = cliente != null ? cliente.Razao : "N/A",
                                     AreaNome = area == null ? "N/A" : string.IsNullOrWhiteSpace(area.Area1) ? area.Regiao ?? "N/A" : area.Area1,
-                                    Tag = (string?)(e.Tag ?? ""),
-                                    TipoEquipamento = (string?)(e.TipoEquipamento ?? ""),
-                                    Descricao = (string?)(e.Descricao ?? ""),
-                                    Nome = (string?)(e.Nome ?? ""),
-                                    Modelo = (string?)(e.Modelo ?? ""),
-                                    Fabricante = (string?)(e.Fabricante ?? ""),
-                                    AnoFabricacao = (int?)(e.AnoFabricacao),
-                                    NumeroSerie = (string?)(e.NumeroSerie ?? ""),
-                                    Potencia = (string?)(e.Potencia ?? ""),
-                                    TipoAcionamento = (string?)(e.TipoAcionamento ?? ""),
-                                    AreaId = (int?)(e.AreaId)
+                                    Tag = e.Tag ?? "",
+                                    TipoEquipamento = e.TipoEquipamento ?? "",
+                                    Descricao = e.Descricao ?? "",
+                                    Nome = e.Nome ?? "",
+                                    Modelo = e.Modelo ?? "",
+                                    Fabricante = e.Fabricante ?? "",
+                                    AnoFabricacao = e.AnoFabricacao,
+                                    NumeroSerie = e.NumeroSerie ?? "",
+                                    Potencia = e.Potencia ?? "",
+                                    TipoAcionamento = e.TipoAcionamento ?? "",
+                                    AreaId = e.AreaId
                                 };
                     })
                     .OrderBy(e => e.ClienteNome)
@@ -154,7 +154,6 @@ namespace Gestao.View.nr_12
             {
                 var fieldName = col.FieldName;
                 var caption = col.Caption;
-                var isVisible = col.Visible == true;
                 // Se o FieldName for vazio ou "UnboundColumn", a coluna pode não estar usando o campo correto
                 if (string.IsNullOrEmpty(fieldName))
                 {
@@ -181,17 +180,10 @@ namespace Gestao.View.nr_12
 
             gridControlEquipamentos.DataSource = listaEquipamentos;
 
-            // Verificar se o DataSource foi realmente setado
-            var dataSource = gridControlEquipamentos.DataSource;
-            var dataList = dataSource as System.Collections.IList;
-
             // Forçar refresh e atualização completa dos dados
             gridViewEquipamentos.RefreshData();
             gridControlEquipamentos.Refresh();
             gridViewEquipamentos.LayoutChanged();
-
-            // Verificar o valor das colunas no grid
-            var rowCount = gridViewEquipamentos.RowCount;
 
             // Verificar se os dados estão realmente visíveis
             if (listaEquipamentos.Count > 0 && gridViewEquipamentos.RowCount == 0)

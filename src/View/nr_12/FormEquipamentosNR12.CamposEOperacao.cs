@@ -365,10 +365,9 @@ namespace Gestao.View.nr_12
                 // Carregar dados de Operação
                 CarregarDadosOperacao();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 // Load errors are swallowed, and the grids keep their earlier data or stay empty.
-                _ = ex.InnerException;
             }
         }
 

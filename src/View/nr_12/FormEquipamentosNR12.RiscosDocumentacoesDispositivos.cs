@@ -70,7 +70,7 @@ namespace Gestao.View.nr_12
                     try
                     {
                         // Verificar se a tabela existe
-                        var tabelaExiste = _db.Database.ExecuteSqlRaw("SELECT name FROM sqlite_master WHERE type='table' AND name='nr12_riscos'");
+                        _db.Database.ExecuteSqlRaw("SELECT name FROM sqlite_master WHERE type='table' AND name='nr12_riscos'");
                         
                         using var conexao = _db.Database.GetDbConnection();
                         conexao.Open();
