@@ -112,7 +112,7 @@ namespace Gestao.View.apps_nr13
             bool enquadradoNR13 = false;
             bool pvDentroFaixa = false;
             double pvCalculado = 0;
-            string classePV = "";
+            string classeFluido = "";
             string grupoRisco = "";
             string categoria = "";
                 
@@ -167,14 +167,7 @@ namespace Gestao.View.apps_nr13
                     {
                         // Class, risk group and category are filled only when the vessel is in
                         // scope. Otherwise they stay empty and the status line shows "--".
-                        var infoClassificacao = ObterInfoClassificacao();
-                        string classe = infoClassificacao.Item1;
-                        string gpr = infoClassificacao.Item2;
-                        string cat = infoClassificacao.Item3;
-                                    
-                        classePV = classe;
-                        grupoRisco = gpr;
-                        categoria = cat;
+                        (classeFluido, grupoRisco, categoria) = ObterInfoClassificacao();
                     
                     }
                 }
@@ -227,7 +220,7 @@ namespace Gestao.View.apps_nr13
                 }
                 else
                 {
-                    statusLabelNr13.Text = $"NR13 - Categoria: {categoria} | GPR: {grupoRisco} | Classe: {classePV}";
+                    statusLabelNr13.Text = $"NR13 - Categoria: {categoria} | GPR: {grupoRisco} | Classe: {classeFluido}";
                 }
         }
         
