@@ -1250,10 +1250,9 @@ namespace Gestao.View.apps_nr13
                     return;
 
                 // Converte prazo de inspeção para int
-                int mesesInspecao;
                 // A prazo that does not parse becomes 0, which makes the next date equal to the
                 // last inspection. The prazo text holds months and is applied with AddMonths here.
-                mesesInspecao = int.TryParse(textPrazoInspecao.Text, out mesesInspecao) ? mesesInspecao : 0;
+                int.TryParse(textPrazoInspecao.Text, out int mesesInspecao);
 
                 // Calcula data futura se há data da última inspeção
                 if (sender == dateUltimaInspecao && dateUltimaInspecao.EditValue != null)
@@ -1281,8 +1280,7 @@ namespace Gestao.View.apps_nr13
                     return;
 
                 // Converte prazo de inspeção para int
-                int mesesInspecao;
-                mesesInspecao = int.TryParse(textPrazoInspecao.Text, out mesesInspecao) ? mesesInspecao : 0;
+                int.TryParse(textPrazoInspecao.Text, out int mesesInspecao);
 
                 // Calcula data futura se há data da última inspeção
                 if (dateUltimaInspecao.EditValue != null)
