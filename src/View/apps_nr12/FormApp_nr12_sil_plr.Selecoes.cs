@@ -777,8 +777,7 @@ public partial class FormApp_nr12_sil_plr : DevExpress.XtraEditors.XtraForm
             var label = Controls.Find(labelName, true).FirstOrDefault() as Label;
             if (label == null) return;
             
-            var selectedText = selectedRadioButton.Text;
-            label.Text = selectedText;
+            label.Text = selectedRadioButton.Text;
         }
         catch (Exception)
         {
@@ -918,15 +917,11 @@ public partial class FormApp_nr12_sil_plr : DevExpress.XtraEditors.XtraForm
     {
         try
         {
-            int sum = 0;
-            
             var value1 = GetSelectedNumberFromGroupControl("groupControl1");
             var value2 = GetSelectedNumberFromGroupControl("groupControl2");
             var value3 = GetSelectedNumberFromGroupControl("groupControl3");
             
-            sum = value1 + value2 + value3;
-            
-            return sum;
+            return value1 + value2 + value3;
         }
         catch (Exception)
         {
