@@ -17,11 +17,11 @@ namespace Gestao
                 Gestao.Logging.LogHelper.Debug("[AplicarTraducoes] Iniciando aplicação de traduções");
                 
                 // Carregar idioma salvo
-                string _idiomaSalvo = Gestao.Utilities.LanguageManager.CarregarIdiomaSalvo();
+                string idiomaSalvo = Gestao.Utilities.LanguageManager.CarregarIdiomaSalvo();
                 // The saved language is only logged here. The strings below come from Translations
                 // properties, so they reflect whatever language Translations resolves to at the
                 // moment of reading.
-                Gestao.Logging.LogHelper.Debug($"[AplicarTraducoes] Idioma atual: {_idiomaSalvo}");
+                Gestao.Logging.LogHelper.Debug($"[AplicarTraducoes] Idioma atual: {idiomaSalvo}");
 
                 // Traduzir título do formulário
                 this.Text = Gestao.Utilities.Translations.FormPrincipal_Title;
