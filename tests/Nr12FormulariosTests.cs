@@ -42,10 +42,10 @@ public class Nr12FormulariosTests
     public void Relatorio_da_cortina_recebe_K_C_S_e_memorial_calculados()
     {
         // T = 0,28 s: com K = 2000 S passaria de 500, então K = 1600; com alcance por cima
-        // (Hh 800, Hps 1400) C é o CRO de 450 e S = 448 + 450 = 898
+        // (Hh 2000, Hps 1100) C é o CRO de 150 e S = 448 + 150 = 598
         using var form = CortinaVerticalMaoBraco(30, 250);
-        Campo<NumericUpDown>(form, "numAlturaZonaPerigo_mm").Value = 800;
-        Campo<NumericUpDown>(form, "numAlturaBordaSuperior_mm").Value = 1400;
+        Campo<NumericUpDown>(form, "numAlturaZonaPerigo_mm").Value = 2000;
+        Campo<NumericUpDown>(form, "numAlturaBordaSuperior_mm").Value = 1100;
         Campo<CheckBox>(form, "chkAlcancePorCima").Checked = true;
         string[] textos = null;
         string memorial = null;
@@ -65,12 +65,63 @@ public class Nr12FormulariosTests
 
         var resumo = string.Join("\n", textos);
         Assert.Contains("K (velocidade): 1600 mm/s", resumo);
-        Assert.Contains("C: 450 mm", resumo);
-        Assert.Contains("S: 898 mm", resumo);
+        Assert.Contains("C: 150 mm", resumo);
+        Assert.Contains("S: 598 mm", resumo);
         Assert.Contains("CONSIDERAÇÃO ESPECÍFICA PARA MÃO/BRAÇO", memorial);
-        Assert.Contains("CRO consultado na Tabela 1 = 450mm", memorial);
+        Assert.Contains("CRO consultado na Tabela 1 = 150mm", memorial);
         Assert.Contains("= (1600 × 0", memorial);
-        Assert.Contains("requerida é S = 898mm", memorial);
+        Assert.Contains("requerida é S = 598mm", memorial);
+    }
+
+    [Fact]
+    public void Alcance_por_cima_sem_alturas_da_tabela_nao_da_S_e_Hh_800_com_Hps_1400_tem_CRO_0()
+    {
+        using var form = CortinaVerticalMaoBraco(30, 250);
+        Campo<CheckBox>(form, "chkAlcancePorCima").Checked = true;
+
+        // Hh and Hps left at 0: Hps is below the table's 900 mm, so no CRO and no S
+        Assert.Equal("", Campo<TextBox>(form, "txtS_mm").Text);
+        Assert.Contains("Tabela A.1", Campo<ErrorProvider>(form, "errorProvider").GetError(Campo<NumericUpDown>(form, "numAlturaBordaSuperior_mm")));
+
+        Campo<NumericUpDown>(form, "numAlturaZonaPerigo_mm").Value = 800;
+        Campo<NumericUpDown>(form, "numAlturaBordaSuperior_mm").Value = 1400;
+        Assert.Equal("448", Campo<TextBox>(form, "txtS_mm").Text);
+        Assert.Equal(0, Gestao.Utils.TabelaA1.ConsultarCRO(800, 1400));
+    }
+
+    [Fact]
+    public void Cortina_horizontal_sincroniza_H_e_d_sem_acumular_tratadores()
+    {
+        using var form = new FormApp_nr12_cortina_luz();
+        Campo<ComboBox>(form, "comboxPosicionamento").SelectedItem = "Horizontal";
+        var h = Campo<NumericUpDown>(form, "numH_mm");
+        var d = Campo<NumericUpDown>(form, "numResolucao_d_mm");
+        int Tratadores(Control c) =>
+            ((System.ComponentModel.EventHandlerList)typeof(System.ComponentModel.Component).GetProperty("Events", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(c))
+            [typeof(NumericUpDown).GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Single(f => f.Name.IndexOf("ValueChanged", StringComparison.OrdinalIgnoreCase) >= 0).GetValue(null)]
+            .GetInvocationList().Length;
+        int antesH = Tratadores(h), antesD = Tratadores(d);
+
+        foreach (var valor in new[] { 60m, 70m, 80m }) d.Value = valor;
+        h.Value = 450;
+
+        Assert.Equal(80m, d.Value);
+        Assert.Equal(antesH, Tratadores(h));
+        Assert.Equal(antesD, Tratadores(d));
+    }
+
+    [Fact]
+    public void Grafico_vertical_desenha_os_dois_feixes_dentro_da_cortina()
+    {
+        using var grafico = new Gestao.Controls.PlotCortinaLuz();
+        grafico.AtualizarParametros(Gestao.Controls.PlotCortinaLuz.TipoMontagem.Vertical, 200, 0.1, 2000, 0);
+        using var imagem = new System.Drawing.Bitmap(grafico.Width, grafico.Height);
+        grafico.DrawToBitmap(imagem, new System.Drawing.Rectangle(0, 0, imagem.Width, imagem.Height));
+
+        // 500 × 400: the curtain runs from y = 100 to 300, so beams at 300 and 900 mm lie at y = 240
+        // and y = 120; the beam colour is yellow, with little blue
+        Assert.True(imagem.GetPixel(290, 240).B < 180);
+        Assert.True(imagem.GetPixel(290, 120).B < 180);
     }
 
     [Fact]
@@ -133,6 +184,11 @@ public class Nr12FormulariosTests
             Campo<SpinEdit>(form, "nudDistanciaD").Value = 300;
 
             Assert.Equal("30 mm", Campo<Label>(form, "label3").Text);
+
+            // Unticked, the slot length is not known, so 20 < e ≤ 30 keeps its 850
+            Campo<CheckEdit>(form, "chkNotaAFenda").Checked = false;
+            Chamar(form, "CalcularProtecao");
+            Assert.NotEqual("30 mm", Campo<Label>(form, "label3").Text);
         }
     }
 

@@ -15,7 +15,8 @@ namespace Gestao.Controls
         private TipoMontagem _tipoMontagem;
         /// <summary>
         /// Distances here are in millimetres, and the drawing methods add them straight to pixel
-        /// coordinates, so one millimetre is drawn as one pixel.
+        /// coordinates, so one millimetre is drawn as one pixel (the beam heights are scaled to
+        /// the curtain instead).
         /// </summary>
         private double _distanciaS;
         private double _tempoT;
@@ -170,15 +171,19 @@ namespace Gestao.Controls
             // Desenhar feixes de luz
             if (_distanciaS > 0)
             {
+                // Beam heights are in mm, scaled so the higher beam sits at nine tenths of the
+                // curtain's height. For the default size and beams that is y = 240 and y = 120.
+                float escala = 0.9f * (height - 100) / (float)Math.Max(1, Math.Max(_feixeInferior, _feixeSuperior));
+
                 // Feixe inferior
-                var inicioFeixeInferior = new PointF(Width - margin - 120, margin + 50 + height - 100 - (float)_feixeInferior);
+                var inicioFeixeInferior = new PointF(Width - margin - 120, margin + 50 + height - 100 - (float)_feixeInferior * escala);
                 // The beam runs left from the curtain's left edge to x = margin + S. For example,
                 // S = 300 ends at x = 350.
                 var fimFeixeInferior = new PointF(margin + (float)_distanciaS, inicioFeixeInferior.Y);
                 DesenharFeixeLuz(g, inicioFeixeInferior, fimFeixeInferior, "Feixe Inferior");
 
                 // Feixe superior
-                var inicioFeixeSuperior = new PointF(Width - margin - 120, margin + 50 + height - 100 - (float)_feixeSuperior);
+                var inicioFeixeSuperior = new PointF(Width - margin - 120, margin + 50 + height - 100 - (float)_feixeSuperior * escala);
                 var fimFeixeSuperior = new PointF(margin + (float)_distanciaS, inicioFeixeSuperior.Y);
                 DesenharFeixeLuz(g, inicioFeixeSuperior, fimFeixeSuperior, "Feixe Superior");
 

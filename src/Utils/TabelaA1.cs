@@ -171,7 +171,7 @@ namespace Gestao.Utils
             new EntradaTabelaA1 { AlturaZonaPerigo = 800, AlturaBordaSuperior = 1100, CRO = 0 },
             new EntradaTabelaA1 { AlturaZonaPerigo = 800, AlturaBordaSuperior = 1200, CRO = 0 },
             new EntradaTabelaA1 { AlturaZonaPerigo = 800, AlturaBordaSuperior = 1300, CRO = 0 },
-            new EntradaTabelaA1 { AlturaZonaPerigo = 800, AlturaBordaSuperior = 1400, CRO = 450 },
+            new EntradaTabelaA1 { AlturaZonaPerigo = 800, AlturaBordaSuperior = 1400, CRO = 0 },
             new EntradaTabelaA1 { AlturaZonaPerigo = 800, AlturaBordaSuperior = 1600, CRO = 0 },
             new EntradaTabelaA1 { AlturaZonaPerigo = 800, AlturaBordaSuperior = 1800, CRO = 0 },
             new EntradaTabelaA1 { AlturaZonaPerigo = 800, AlturaBordaSuperior = 2000, CRO = 0 },
@@ -321,10 +321,9 @@ namespace Gestao.Utils
 
                 // Within a row, CRO is not monotonic in b. For example, row 2500 drops to 150 at b
                 // = 1400 and then rises again to 300 at 1600. So the lowest b with CRO = 0 is not
-                // necessarily a height above which every CRO is 0. For row 800, the minimum is
-                // 900, even though b = 1400 needs 450. For row 2000, the minimum is 1400, even
-                // though 1600 and 1800 still need distance. This method returns only the first
-                // zero it finds.
+                // necessarily a height above which every CRO is 0. For row 2000, the minimum is
+                // 1400, even though 1600 and 1800 still need distance. This method returns only
+                // the first zero it finds.
                 if (entradasAltura.Any())
                 {
                     // For example, a = 2400 returns 2200, and a = 1800 returns 1300. Every row in

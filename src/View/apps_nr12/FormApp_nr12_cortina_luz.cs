@@ -145,13 +145,12 @@ namespace Gestao.View.apps_nr12
                 btnExportar.Click += BtnExportar_Click;
                 
                 // Eventos de cálculo automático H↔d
-                numH_mm.ValueChanged += (s, e) => CalcularDAutomatico();
-                // H and d feed each other. A change to d sets H through CalcularHAutomatico, and
-                // that raises numH_mm.ValueChanged, which runs CalcularDAutomatico. The 0.1 mm
-                // tolerance in both methods stops the loop once the pair agrees. For example, d =
-                // 70 gives H = 15 × (70 − 50) = 300, and H = 300 gives d = 300/15 + 50 = 70, so
-                // the second write is skipped.
-                numResolucao_d_mm.ValueChanged += (s, e) => CalcularHAutomatico();
+                numH_mm.ValueChanged += NumH_mm_ValueChanged;
+                // H and d feed each other. A change to d sets H through CalcularHAutomatico, which
+                // detaches this H handler while it writes, so the write does not run
+                // CalcularDAutomatico back; the same holds the other way. For example, d = 70
+                // gives H = 15 × (70 − 50) = 300.
+                numResolucao_d_mm.ValueChanged += NumResolucao_d_mm_ValueChanged;
 
                 // Eventos de mudança de cenário
                 comboxPosicionamento.SelectedIndexChanged += (s, e) => CalcularAutomaticamente();
@@ -790,6 +789,13 @@ namespace Gestao.View.apps_nr12
                     double alturaZonaPerigo = (double)this.numAlturaZonaPerigo_mm.Value;
                     double alturaBordaSuperior = (double)this.numAlturaBordaSuperior_mm.Value;
                     CRO_mm = CalcularCRO(alturaZonaPerigo, alturaBordaSuperior);
+                    if (CRO_mm < 0)
+                    {
+                        this.errorProvider.SetError(this.numAlturaBordaSuperior_mm, "Informe Hh (0 a 2600mm) e Hps (900 a 2600mm) da Tabela A.1 para o alcance por cima");
+                        this.txtS_mm.Text = "";
+                        AtualizarStatusBar("❌ Alturas fora da Tabela A.1", DateTime.Now);
+                        return;
+                    }
                     
                     // ✅ Atualizar campo CRO com valor calculado (exibição)
                     this.numCRO_mm.Value = (decimal)CRO_mm;
@@ -1323,6 +1329,11 @@ namespace Gestao.View.apps_nr12
                 $"Base normativa consultada: ABNT NBR ISO 13855:2019";
         }
 
+        // Named handlers, so the H↔d sync below can detach and re-attach them.
+        private void NumH_mm_ValueChanged(object sender, EventArgs e) => CalcularDAutomatico();
+
+        private void NumResolucao_d_mm_ValueChanged(object sender, EventArgs e) => CalcularHAutomatico();
+
         /// <summary>
         /// Cálculo automático de H baseado em d quando d muda
         /// </summary>
@@ -1347,9 +1358,9 @@ namespace Gestao.View.apps_nr12
                 {
                     // The H field is set from d = H/15-style inverse: H = 15(d − 50), e.g. d = 60
                     // → 150 mm.
-                    this.numH_mm.ValueChanged -= (s, e) => CalcularDAutomatico();
+                    this.numH_mm.ValueChanged -= NumH_mm_ValueChanged;
                     this.numH_mm.Value = (decimal)H;
-                    this.numH_mm.ValueChanged += (s, e) => CalcularDAutomatico();
+                    this.numH_mm.ValueChanged += NumH_mm_ValueChanged;
                     
                     // Registrar no histórico
                     string detalhes = $"d = {d:F0}mm\nH = 15×(d-50) = 15×({d:F0}-50) = 15×{d-50.0:F0} = {H:F0}mm\nEquação ISO 13855 (8): H = 15×(d-50)";
@@ -1387,9 +1398,9 @@ namespace Gestao.View.apps_nr12
                 // Atualiza campo d
                 if (Math.Abs((double)this.numResolucao_d_mm.Value - d) > 0.1)
                 {
-                    this.numResolucao_d_mm.ValueChanged -= (s, e) => CalcularHAutomatico();
+                    this.numResolucao_d_mm.ValueChanged -= NumResolucao_d_mm_ValueChanged;
                     this.numResolucao_d_mm.Value = (decimal)d;
-                    this.numResolucao_d_mm.ValueChanged += (s, e) => CalcularHAutomatico();
+                    this.numResolucao_d_mm.ValueChanged += NumResolucao_d_mm_ValueChanged;
                     
                     // Registrar no histórico
                     string detalhes = $"H = {H:F0}mm\nd = (H/15)+50 = ({H:F0}/15)+50 = {H/15.0:F1}+50 = {d:F0}mm\nEquação ISO 13855 (9): d = (H/15)+50";
@@ -1736,9 +1747,9 @@ namespace Gestao.View.apps_nr12
                 if (alturaZonaPerigo < 0 || alturaZonaPerigo > 2600 || 
                     alturaBordaSuperior < EXEMPLO_FEIXE_SUP || alturaBordaSuperior > 2600)
                 {
-                    // Inputs outside the ranges Hh 0–2600 mm and Hps 900–2600 mm give CRO = 0
-                    // rather than an error. CalcularSComCRO then reduces to K × T.
-                    return 0.0;
+                    // Inputs outside the ranges Hh 0–2600 mm and Hps 900–2600 mm are not in the
+                    // table: -1 tells the caller that no CRO can be read.
+                    return -1.0;
                 }
                 
                 // Consultar tabela A.1 para valor exato

@@ -380,18 +380,9 @@ namespace Gestao.View.apps_nr12
                     }
                     else
                     {
-                        // Se checkbox não está visível, aplicar regra automaticamente para distâncias críticas
-                        // Quando distância < 850mm, provavelmente é caso da fenda < 65mm
-                        if (distanciaD >= 200 && distanciaD < 850)
-                        {
-                            aplicarRegraFenda65mm = true;
-                            _regraFenda65mmAplicada = true;
-                            LogHelper.Info($"🔧 REGRA ESPECIAL: Detecção automática - Aplicando regra da fenda < 65mm (distância: {distanciaD}mm)");
-                        }
-                        else
-                        {
-                            _regraFenda65mmAplicada = false;
-                        }
+                        // Com o checkbox oculto o comprimento da fenda não foi informado, então a
+                        // regra da fenda < 65mm não se aplica.
+                        _regraFenda65mmAplicada = false;
                     }
                 }
                 else
