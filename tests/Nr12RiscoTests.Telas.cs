@@ -24,6 +24,19 @@ public partial class Nr12RiscoTests
     }
 
     [Fact]
+    public void Limpar_o_HRN_atual_nao_recolore_o_painel_do_HRN_residual()
+    {
+        using var form = new FormApp_nr12_hrn();
+        var residual = Achar<Panel>(form, "panel14");
+        var cor = residual.BackColor;
+        Achar<ComboBoxEdit>(form, "comboBoxEdit1").SelectedIndex = 4;
+
+        Achar<SimpleButton>(form, "btn_limpar").PerformClick();
+
+        Assert.Equal(cor, residual.BackColor);
+    }
+
+    [Fact]
     public void PLr_de_S2_F2_P2_e_e()
     {
         using var form = new FormApp_nr12_sil_plr();

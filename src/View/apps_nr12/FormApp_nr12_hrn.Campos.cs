@@ -18,7 +18,7 @@ namespace Gestao.View.apps_nr12
             comboBoxEdit8.EditValueChanged += ComboBoxEdit8_EditValueChanged;
             // Only the residual handlers (5-8) recalculate; the current side gets the same call here.
             foreach (var combo in new[] { comboBoxEdit1, comboBoxEdit2, comboBoxEdit3, comboBoxEdit4 })
-                combo.EditValueChanged += (s, e) => Utils.HRNCalculator.CalcularHRNAtual(comboBoxEdit1, comboBoxEdit2, comboBoxEdit3, comboBoxEdit4, lbl_resultado_hrn_antes, panel13, panel14, null);
+                combo.EditValueChanged += (s, e) => Utils.HRNCalculator.CalcularHRNAtual(comboBoxEdit1, comboBoxEdit2, comboBoxEdit3, comboBoxEdit4, lbl_resultado_hrn_antes, panel12, panel11, null);
             btnImprimir.Click += btnImprimir_Click;
             btn_copiar.Click += btn_copiar_Click;
             btn_copiar2.Click += btn_copiar2_Click;

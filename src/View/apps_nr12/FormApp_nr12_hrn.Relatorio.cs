@@ -141,14 +141,14 @@ namespace Gestao.View.apps_nr12
 
                 // Panel text is only a fallback: the label lookups below replace it with the band
                 // and the evaluation that HRNAuxiliar.ConfigurarControles writes to the labels.
-                if (panel13 != null && !string.IsNullOrEmpty(panel13.Text))
+                if (panel12 != null && !string.IsNullOrEmpty(panel12.Text))
                 {
-                    classificacaoAtual = panel13.Text;
+                    classificacaoAtual = panel12.Text;
                 }
 
-                if (panel14 != null && !string.IsNullOrEmpty(panel14.Text))
+                if (panel11 != null && !string.IsNullOrEmpty(panel11.Text))
                 {
-                    avaliacaoAtual = panel14.Text;
+                    avaliacaoAtual = panel11.Text;
                 }
 
                 string classificacaoResidual = "";

@@ -485,8 +485,8 @@ public partial class FormApp_nr12_hrn : XtraForm
 			comboBoxEdit3,  // Severidade
 			comboBoxEdit4,  // Número de Pessoas
 			lbl_resultado_hrn_antes,  // Label para exibir o HRN calculado
-			panel13,        // Panel para cor do risco
-			panel14,        // Panel para cor da avaliação
+			panel12,        // Panel para cor do risco
+			panel11,        // Panel para cor da avaliação
 			null          // Label de informações
 		);
 	}
