@@ -103,12 +103,17 @@ public class Nr13FormTests
         var form = new FormApp_nr13_vasos_pressao();
         form.Show();
         Campo<ComboBoxEdit>(form, "comboBoxEdit1").EditValue = tipo;
+        Preencher(form, fluido, pmo, unidadePmo, volume, unidadeVolume);
+        return form;
+    }
+
+    private static void Preencher(Form form, string fluido, string pmo, string unidadePmo, string volume, string unidadeVolume)
+    {
         Campo<ComboBoxEdit>(form, "comboFluidoTrabalho").EditValue = fluido;
         Campo<ComboBoxEdit>(form, "comboUnidadePmo").EditValue = unidadePmo;
         Campo<TextEdit>(form, "textPmo").Text = pmo;
         Campo<ComboBoxEdit>(form, "comboUnidadeVolume").EditValue = unidadeVolume;
         Campo<TextEdit>(form, "textVolume").Text = volume;
-        return form;
     }
 
     [Fact]
@@ -155,6 +160,23 @@ public class Nr13FormTests
         Campo<SimpleButton>(form, "btnCalcular").PerformClick();
 
         Assert.Contains("Resultado de escopo: **Enquadra**", Campo<MemoEdit>(form, "memoResultado").Text);
+    }
+
+    [Fact]
+    public void Vaso_de_PV_acima_de_8_com_diametro_menor_que_150_mm_fica_sem_prazos_na_tela_larga()
+    {
+        using var form = Vaso("Fixo", "Ar comprimido", "5", "Bar", "56", "Litros");
+        Campo<SimpleButton>(form, "btnCalcular").PerformClick();
+        // Widened by the user, the window rebuilds the detailed memo on each change
+        form.Width = 1100;
+        Campo<CheckEdit>(form, "checkDiametroInterno").Checked = true; // empties the data fields
+        Preencher(form, "Ar comprimido", "5", "Bar", "56", "Litros");
+        Campo<CheckEdit>(form, "checkSemCodigos").Checked = true;
+
+        var memo = Campo<MemoEdit>(form, "memoResultado").Text;
+        Assert.Contains("**Não enquadra** pelas exclusões do campo de aplicação", memo);
+        Assert.DoesNotContain("Categoria resultante", memo);
+        Assert.Equal("", Campo<TextEdit>(form, "textVisualExternoSemSpie").Text);
     }
 
     [Fact]

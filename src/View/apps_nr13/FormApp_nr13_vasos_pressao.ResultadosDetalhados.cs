@@ -134,7 +134,7 @@ namespace Gestao.View.apps_nr13 {
 				var dentroLimiar8 = pvKPaM3 <= 8.0;
 				
 				// Verificar escopo antes de categorização/prazos
-				if (dentroLimiar8 && !enquadradoNR13) {
+				if (!enquadradoNR13) {
 					// Fora do escopo: limpar prazos e bloquear datas
 					textVisualExternoSemSpie.Text = "";
 					textVisualInternoSemSpie.Text = "";
@@ -291,7 +291,7 @@ namespace Gestao.View.apps_nr13 {
 
 				// This repeats the scope condition from the interval step, so the report always
 				// matches what was shown in the fields.
-				if (dentroLimiar8 && !enquadradoNR13) {
+				if (!enquadradoNR13) {
 					// Use MemoEdit COMO OBJETO DO DEVEXPRESS, dentro do contexto correto!
 					memoResultado.AppendText($"# RELATÓRIO DE AUDITORIA – CLASSIFICAÇÃO NR-13\n" +
 						$"Portaria MTP nº 1.846, de 1º jul 2022, retificada em 20 out 2022\n\n" +
@@ -303,14 +303,14 @@ namespace Gestao.View.apps_nr13 {
 						$"  - Volume original: {volume} {unidadeVolume}\n" +
 						$"    - Conversão: {volume} {unidadeVolume} → {volumeEmM3:F4} m³\n" +
 						$"  - PV = {pressaoMPa:F4} × {volumeEmM3:F4} = {pv:F4} MPa·m³ = {pvKPaM3:F2} kPa·m³\n\n" +
-						$"- Resultado de escopo: **Não enquadra** por P×V, pois {pvKPaM3:F2} kPa·m³ ≤ 8 kPa·m³\n\n" +
+						$"- Resultado de escopo: **Não enquadra** {(dentroLimiar8 ? $"por P×V, pois {pvKPaM3:F2} kPa·m³ ≤ 8 kPa·m³" : "pelas exclusões do campo de aplicação (diâmetro interno < 150 mm ou apenas vácuo)")}\n\n" +
 						$"## 2. Dados operacionais\n" +
 						$"- Fluido: **{fluido}**\n" +
 						$"- P.M.O: **{pmo} {unidadePmo}** (**{pressaoMPa:F4} MPa**)\n" +
 						$"- Volume: **{volume} {unidadeVolume}** (**{volumeEmM3:F4} m³**)\n\n" +
 						$"## 3. Conclusão\n" +
 						$"- **Não enquadrado na NR-13**\n" +
-						$"- O equipamento não se enquadra no escopo da NR-13 por ter P×V ≤ 8 kPa·m³\n" +
+						$"- O equipamento não se enquadra no escopo da NR-13 {(dentroLimiar8 ? "por ter P×V ≤ 8 kPa·m³" : "pelas exclusões do campo de aplicação")}\n" +
 						$"- Não há prazos de inspeção definidos pela NR-13 para este equipamento\n" +
 						$"- Recomenda-se seguir boas práticas de manutenção e inspeção conforme recomendações do fabricante\n\n" +
 						$"## 4. Base legal consultada\n" +
