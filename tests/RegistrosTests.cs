@@ -100,6 +100,40 @@ public class RegistrosTests
     }
 
     [Fact]
+    public void Contratos_nao_salva_a_linha_deixada_sem_numero_ao_salvar_outra()
+    {
+        using var contexto = new ContextoDaThread();
+        Tela.BancoNovo();
+        var (idCliente, idResponsavel) = ClienteComResponsavel();
+        using (var db = new MeuDbContext())
+        {
+            db.Contratos.Add(new Contrato { NContrato = "001", IdCli = idCliente, IdRc = idResponsavel, Ano = "2024", Email = "contato@acme.com.br", TipoContrato = "Inspeção NR-13" });
+            db.Contratos.Add(new Contrato { NContrato = "002", IdCli = idCliente, IdRc = idResponsavel, Ano = "2024", Email = "contato@acme.com.br", TipoContrato = "Inspeção NR-13" });
+            db.SaveChanges();
+        }
+
+        using (var form = new FormContratos())
+        {
+            Abrir(form);
+            Digitar(form, "textNContrato", "");
+            Tela.Campo<DevExpress.XtraGrid.Views.Grid.GridView>(form, "gridView1").FocusedRowHandle = 1;
+            Dialogos.Processar(300);
+            // Typed a key at a time: each key after the first is seen as a change
+            Digitar(form, "textEmail", "c");
+            Digitar(form, "textEmail", "comercial@acme.com.br");
+            using (Dialogos.Responder(DialogResult.OK, out var textos))
+            {
+                Tela.Clicar(form, "Salvar");
+                Dialogos.Processar(300);
+                Assert.Contains("Campo 'Número do Contrato' é obrigatório!", textos);
+            }
+        }
+
+        using var banco = new MeuDbContext();
+        Assert.Equal(new[] { "001", "002" }, banco.Contratos.OrderBy(c => c.Id).Select(c => c.NContrato).ToArray());
+    }
+
+    [Fact]
     public void Profissionais_recusa_CPF_invalido()
     {
         using var contexto = new ContextoDaThread();

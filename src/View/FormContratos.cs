@@ -503,10 +503,18 @@ namespace Gestao.View
                 // Os LookUpEdits já sincronizaram os valores na classe durante EndEdit()
 
                 var current = contratoBindingSource.Current as Contrato;
-                // Only the current row is validated. Other pending entries in the tracker are
-                // saved as they are.
+                // The current row is validated first, then every other pending contract in the
+                // tracker; an invalid one becomes the current row, so its fields can be mended.
                 if (current != null && !AplicarValidacoes(current))
                 {
+                    return;
+                }
+                var invalido = _db.ChangeTracker.Entries<Contrato>()
+                    .Where(e => e.Entity != current && (e.State == EntityState.Added || e.State == EntityState.Modified))
+                    .Select(e => e.Entity).FirstOrDefault(c => !AplicarValidacoes(c));
+                if (invalido != null)
+                {
+                    contratoBindingSource.Position = contratoBindingSource.IndexOf(invalido);
                     return;
                 }
 
