@@ -69,5 +69,28 @@ public class PromptTests
 
         Assert.True(Tela.Campo<Button>(form, "btnEditar").Enabled);
         Assert.True(Tela.Campo<Button>(form, "btnExcluir").Enabled);
+
+        // A row picked while a new prompt is typed leaves the new prompt in the fields, and Save adds it
+        Tela.Campo<Button>(form, "btnNovo").PerformClick();
+        Tela.Campo<TextBox>(form, "txtTitulo").Text = "Checklist";
+        Tela.Campo<TextBox>(form, "txtTexto").Text = "c";
+        grade.FocusedRowHandle = 0;
+        Assert.Equal("Checklist", Tela.Campo<TextBox>(form, "txtTitulo").Text);
+        using (Dialogos.Responder(DialogResult.OK, out _))
+        {
+            Tela.Campo<Button>(form, "btnSalvar").PerformClick();
+            Assert.True(Dialogos.Esperar(() => grade.RowCount == 3));
+        }
+
+        // After a delete nothing stays selected, though the focused row stays the first
+        grade.FocusedRowHandle = 1;
+        grade.FocusedRowHandle = 0;
+        using (Dialogos.Responder(DialogResult.Yes, out _))
+        {
+            Tela.Campo<Button>(form, "btnExcluir").PerformClick();
+            Assert.True(Dialogos.Esperar(() => grade.RowCount == 2));
+        }
+        Assert.False(Tela.Campo<Button>(form, "btnEditar").Enabled);
+        Assert.False(Tela.Campo<Button>(form, "btnExcluir").Enabled);
     }
 }

@@ -360,8 +360,9 @@ namespace Gestao.View.IA
         private void GvPrompts_FocusedRowChanged(object sender, DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventArgs e)
         {
             // Negative row handles (no focused data row, such as an empty grid) are ignored, so
-            // the previous selection and field contents stay as they were.
-            if (gvPrompts.FocusedRowHandle >= 0)
+            // the previous selection and field contents stay as they were. So is a row change
+            // while editing: the prompt being edited and its typed text stay until Save or Cancel.
+            if (gvPrompts.FocusedRowHandle >= 0 && !_modoEdicao)
             {
                 // The row object is the same Prompt instance held in _prompts, so later edits
                 // through PreencherPrompt change the object the grid shows.
@@ -467,9 +468,9 @@ namespace Gestao.View.IA
                             MessageBoxButtons.OK, MessageBoxIcon.Information);
                         
                         // The grid is reloaded after a successful delete so the removed row
-                        // disappears. The input fields are then emptied.
+                        // disappears. The selection and the input fields are then cleared.
                         await CarregarPrompts();
-                        LimparCampos();
+                        CancelarEdicao();
                     }
                     catch (Exception ex)
                     {
