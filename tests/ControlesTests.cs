@@ -87,6 +87,18 @@ public class ControlesTests
     }
 
     [Fact]
+    public void Telefone_de_registro_sem_telefone_limpa_o_do_registro_anterior()
+    {
+        var telefone = new ESTextTelefone();
+        telefone.SetTelefone("(11) 98765-4321");
+        Assert.Equal("11987654321", telefone.TelefoneSemMascara);
+
+        telefone.SetTelefone(null);
+
+        Assert.Equal("", telefone.TelefoneSemMascara);
+    }
+
+    [Fact]
     public void Campo_obrigatorio_vazio_e_avisado_e_Validar_o_recusa()
     {
         var campo = new ESTexedit { _Obrigatorio = true };

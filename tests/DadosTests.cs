@@ -35,6 +35,19 @@ public class DadosTests : IDisposable
     }
 
     [Fact]
+    public void Configuracao_do_banco_ilegivel_e_informada_sem_trocar_para_o_banco_local()
+    {
+        var caminho = Gestao.Utils.ConfiguracaoBancoDados.CaminhoConfiguracao;
+        Directory.CreateDirectory(Path.GetDirectoryName(caminho));
+        File.WriteAllText(caminho, "{ \"TipoBanco\": ");
+        try
+        {
+            Assert.ThrowsAny<Exception>(() => Gestao.Utils.ConfiguracaoBancoDados.CarregarConfiguracao());
+        }
+        finally { File.Delete(caminho); }
+    }
+
+    [Fact]
     public void Contexto_sem_opcoes_cria_bd_gestao_db_ao_lado_do_programa()
     {
         var pastaBd = Path.Combine(Path.GetDirectoryName(typeof(MeuDbContext).Assembly.Location), "bd");

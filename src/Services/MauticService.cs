@@ -85,9 +85,9 @@ namespace Gestao.Services
         private const string MAUTIC_BASE_URL = "https://mautic.empresa.example";
         private const string API_ENDPOINT = "/api";
         
-        // Credenciais do Mautic
+        // Credenciais do Mautic (a senha vem do appSetting MauticSenha do Gestao.exe.config)
         private const string USERNAME = "utilizador.api";
-        private const string PASSWORD = "YOUR_MAUTIC_PASSWORD";
+        private static readonly string PASSWORD = System.Configuration.ConfigurationManager.AppSettings["MauticSenha"];
 
         static MauticService()
         {

@@ -81,10 +81,9 @@ namespace Gestao.Utils
             }
             catch (Exception)
             {
-                // Any failure while reading, parsing or decrypting the file, or a missing field,
-                // falls back silently to the local default. The file on disk is left as it is, so
-                // the same failure repeats on the next load.
-                _configuracaoAtual = CriarConfiguracaoPadrao();
+                // A file that exists but can't be read, parsed or decrypted is reported to the
+                // caller, not replaced by the local default, which would hold other data.
+                throw;
             }
         }
         public static void SalvarConfiguracao(ConfiguracaoBanco configuracao)

@@ -444,15 +444,19 @@ namespace Gestao._controles
         {
             try
             {
-                // A null argument throws here and the catch swallows it. Any value outside 10–11
-                // digits after cleaning is silently ignored and the field keeps its previous
-                // content.
-                string telefoneNumeros = telefone.Replace("(", "").Replace(")", "").Replace(" ", "").Replace("-", "").Replace("_", "").Trim();
+                // A value outside 10–11 digits after cleaning, null and empty included, clears the
+                // field, so a record without a phone doesn't show the previous one.
+                string telefoneNumeros = (telefone ?? "").Replace("(", "").Replace(")", "").Replace(" ", "").Replace("-", "").Replace("_", "").Trim();
                 if (telefoneNumeros.Length >= 10 && telefoneNumeros.Length <= 11)
                 {
-                    // Raw digits are assigned, and TextChanged then picks the mask from the third
-                    // digit.
+                    // Raw digits are assigned under the mask of their length, so an 11-digit
+                    // number keeps its last digit; TextChanged then checks it by the third digit.
+                    Properties.Mask.EditMask = telefoneNumeros.Length == 11 ? "(00) 00000-0000" : "(00) 0000-0000";
                     this.Text = telefoneNumeros;
+                }
+                else
+                {
+                    LimparTelefone();
                 }
             }
             catch { /* Ignorar erros */ }
