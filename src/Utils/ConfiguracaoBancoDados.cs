@@ -81,8 +81,8 @@ namespace Gestao.Utils
             }
             catch (Exception)
             {
-                // A file that exists but can't be read, parsed or decrypted is reported to the
-                // caller, not replaced by the local default, which would hold other data.
+                // A file that exists but can't be read or parsed is reported to the caller, not
+                // replaced by the local default, which would hold other data.
                 throw;
             }
         }
