@@ -98,6 +98,24 @@ public class Nr13FormTests
         Assert.Equal(new DateTime(2026, 9, 15), Campo<DateEdit>(form, "dateInspecaoFutura").EditValue);
     }
 
+    [Fact]
+    public void Caldeira_com_PMO_acima_da_PMTA_avisa_uma_vez_por_mudanca()
+    {
+        using var form = new FormApp_nr13_caldeiras();
+        form.Show();
+        Campo<ComboBoxEdit>(form, "comboUnidadePressao").EditValue = "kPa";
+        Campo<ComboBoxEdit>(form, "comboUnidadePressaoPMTA").EditValue = "kPa";
+        Campo<TextEdit>(form, "textpmta").Text = "500";
+        using (Dialogos.Responder(DialogResult.OK, out var avisos))
+        {
+            Campo<TextEdit>(form, "textPressaoOperacao").Text = "1000";
+            Assert.Single(avisos, t => t == "Aviso de Segurança");
+            Campo<ComboBoxEdit>(form, "tipo_caldeira").EditValue = "Aquatubular";
+            Campo<ComboBoxEdit>(form, "comboUnidadePressao").EditValue = "bar";
+            Assert.Equal(3, avisos.Count(t => t == "Aviso de Segurança"));
+        }
+    }
+
     private static FormApp_nr13_vasos_pressao Vaso(string tipo, string fluido, string pmo, string unidadePmo, string volume, string unidadeVolume)
     {
         var form = new FormApp_nr13_vasos_pressao();

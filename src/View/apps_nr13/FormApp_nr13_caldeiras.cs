@@ -192,8 +192,6 @@ namespace Gestao.View.apps_nr13
             // the results group is visible. Swapping them would leave the memo empty.
             textPressaoOperacao.EditValueChanged += CalcularCategoriaAutomatico;
             comboUnidadePressao.SelectedIndexChanged += CalcularCategoriaAutomatico;
-            
-            tipo_caldeira.SelectedIndexChanged += ComboBoxEdit1_SelectedIndexChanged;
 
             // Adiciona eventos para o cálculo automático
             ConfigurarEventosTempoReal();
@@ -280,17 +278,14 @@ namespace Gestao.View.apps_nr13
         private void ConfigurarEventosTempoReal()
         {
             // Evento para PMO
-            textPressaoOperacao.TextChanged += TextPressaoOperacao_TextChanged;
             textPressaoOperacao.Enter += CalcularClassificacaoEmTempoReal;
             textPressaoOperacao.Leave += CalcularClassificacaoEmTempoReal;
 
             // Eventos para tipo de caldeira
-            tipo_caldeira.SelectedIndexChanged += ComboBoxEdit1_SelectedIndexChanged;
             tipo_caldeira.Enter += CalcularClassificacaoEmTempoReal;
             tipo_caldeira.Leave += CalcularClassificacaoEmTempoReal;
 
             // Eventos para unidades de medida
-            comboUnidadePressao.SelectedIndexChanged += ComboUnidadePressao_SelectedIndexChanged;
             comboUnidadePressao.Enter += CalcularClassificacaoEmTempoReal;
             comboUnidadePressao.Leave += CalcularClassificacaoEmTempoReal;
         }
@@ -579,8 +574,6 @@ namespace Gestao.View.apps_nr13
             }
 
             // Calcula a categoria mesmo sem válvulas de segurança (cálculo preliminar)
-            CalcularCategoria();
-            
             CalcularClassificacaoEmTempoReal(sender, e);
             LimparCamposPrazosEDatas();
             // The memo is cleared on every pressure or unit change. When results are visible,
