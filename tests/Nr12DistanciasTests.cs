@@ -23,6 +23,15 @@ public class Nr12DistanciasTests
     }
 
     [Fact]
+    public void Altura_maxima_do_perigo_e_a_maior_da_grade_que_o_recuo_atende()
+    {
+        Iso13857Tables.LoadFromJson(LerRecurso("tabelas_iso13857.json"));
+
+        Assert.Equal(2500, Gestao.Domain.Iso13857Calc.CalcularHhMaxTabela1(1000, 600));
+        Assert.Equal(2700, Gestao.Domain.Iso13857Calc.CalcularHhMaxTabela2(1000, 900));
+    }
+
+    [Fact]
     public void Alturas_fora_da_grade_sao_lidas_pela_linha_e_coluna_abaixo()
     {
         var (_, t2) = Iso13857Tables.LoadFromJson(LerRecurso("tabelas_iso13857.json"));

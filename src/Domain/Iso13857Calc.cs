@@ -335,8 +335,8 @@ namespace Gestao.Domain
         // Tabela 1 - HH máximo para atingir o patamar sobre a borda
         public static int? CalcularHhMaxTabela1(int hps, int sh)
         {
-            // Scans from the end of GradeHH_Tabela1 and returns the first row whose SH is at most sh; on a
-            // descending grade that row holds the smallest HH.
+            // Scans GradeHH_Tabela1 from the start and returns the first row whose SH is at most sh; on a
+            // descending grade that row holds the largest HH.
             if (MatrizTabela1_SH == null || GradeHH_Tabela1.Length == 0 || GradeHPS_Tabela1.Length == 0)
                 return null;
                 
@@ -346,8 +346,8 @@ namespace Gestao.Domain
             
             if (hpsIndex == -1) return null;
             
-            // Varredura reversa da grade de HH
-            for (int hhIndex = GradeHH_Tabela1.Length - 1; hhIndex >= 0; hhIndex--)
+            // Varredura da grade de HH, do maior para o menor
+            for (int hhIndex = 0; hhIndex < GradeHH_Tabela1.Length; hhIndex++)
             {
                 var shValue = MatrizTabela1_SH[hhIndex, hpsIndex];
                 if (shValue != null && sh >= shValue.Value)
@@ -362,7 +362,7 @@ namespace Gestao.Domain
         // Tabela 2 - HH máximo para atingir o patamar sobre a borda
         public static int? CalcularHhMaxTabela2(int hps, int sh)
         {
-            // Same reverse scan as the Tabela 1 version, reading MatrizTabela2_SH.
+            // Same scan as the Tabela 1 version, reading MatrizTabela2_SH.
             if (MatrizTabela2_SH == null || GradeHH_Tabela2.Length == 0 || GradeHPS_Tabela2.Length == 0)
                 return null;
                 
@@ -371,8 +371,8 @@ namespace Gestao.Domain
             
             if (hpsIndex == -1) return null;
             
-            // Varredura reversa da grade de HH
-            for (int hhIndex = GradeHH_Tabela2.Length - 1; hhIndex >= 0; hhIndex--)
+            // Varredura da grade de HH, do maior para o menor
+            for (int hhIndex = 0; hhIndex < GradeHH_Tabela2.Length; hhIndex++)
             {
                 var shValue = MatrizTabela2_SH[hhIndex, hpsIndex];
                 if (shValue != null && sh >= shValue.Value)
