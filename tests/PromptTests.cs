@@ -93,4 +93,15 @@ public class PromptTests
         Assert.False(Tela.Campo<Button>(form, "btnEditar").Enabled);
         Assert.False(Tela.Campo<Button>(form, "btnExcluir").Enabled);
     }
+
+    [Fact]
+    public void Navegador_simples_fica_entre_os_paineis_de_prompts_e_de_imagens()
+    {
+        using var form = new Gestao.View.IA.FormBrowserIA_Simples();
+        form.Show();
+        var paineis = form.Controls.OfType<Panel>().ToDictionary(p => p.Dock);
+
+        Assert.Equal(paineis[DockStyle.Left].Right, paineis[DockStyle.Fill].Left);
+        Assert.Equal(paineis[DockStyle.Right].Left, paineis[DockStyle.Fill].Right);
+    }
 }

@@ -147,8 +147,8 @@ namespace Gestao.View.IA
             pnlImagens.Controls.Add(btnAdicionarImagem);
             pnlImagens.Controls.Add(btnLimparImagens);
 
-            this.Controls.Add(pnlImagens);
             this.Controls.Add(pnlBrowser);
+            this.Controls.Add(pnlImagens);
             this.Controls.Add(pnlPrompts);
 
             this.ResumeLayout(false);
